@@ -1,0 +1,10 @@
+namespace Qmake.Model
+{
+    public enum TypeOfHtmlNotification
+    {
+        info,
+        success,
+        danger,
+        warning
+    }
+}

@@ -1,0 +1,26 @@
+using QuizFaber.Common.Utils.Encode;
+using System;
+using System.Collections.Generic;
+
+namespace Qmake.Model
+{
+    public class HtmlNotificationWarning : HtmlNotification
+    {
+        public HtmlNotificationWarning() :
+            base("", TypeOfHtmlNotification.warning)
+        {
+        }
+
+        public String GetHtml(String label, String idName, String idMsgName, Int32 questIndex)
+        {
+            HtmlTag strong = new HtmlTag("strong", label);
+            HtmlTag span = new HtmlTag("span");
+            span.Attributes = new List<HtmlTagAttribute>() {
+                new HtmlTagAttribute { Name="id", Value=( idMsgName + (questIndex.ToString()))}
+            };
+
+            this.notificationText = strong.GetHtmlTag() + " " + span.GetHtmlTag();
+            return base.GetHtml(idName, questIndex);
+        }
+    }
+}

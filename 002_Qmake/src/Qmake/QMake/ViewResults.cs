@@ -1,0 +1,7 @@
+namespace Qmake
+{
+    public enum GenerationType
+    {
+        FULL, WITH_NO_VALUATION
+    };
+}

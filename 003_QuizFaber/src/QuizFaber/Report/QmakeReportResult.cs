@@ -1,0 +1,12 @@
+namespace QuizFaber.Report
+{
+	/// <summary>
+	/// Building Report results.
+	/// </summary>
+	public enum QmakeReportResult
+	{
+		OK,
+		NotFound,
+		Error
+	}
+}

@@ -1,0 +1,4 @@
+namespace QuizFaber.Utils
+{
+	public enum DebugLevel {Info = 0, Warning, Error };
+}

@@ -1,0 +1,8 @@
+namespace SelleDor.Model.Quiz.Options
+{
+    public enum QmakePositionType
+    {
+        TOP = 0,
+        BOTTOM = 1
+    }
+}

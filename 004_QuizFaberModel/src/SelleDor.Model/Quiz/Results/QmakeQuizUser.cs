@@ -1,0 +1,8 @@
+namespace SelleDor.Model.Quiz.Results
+{
+    public class QmakeQuizUser
+    {
+        public string UserIdentity { get; set; }
+        public string PersonName { get; set; }
+    }
+}
