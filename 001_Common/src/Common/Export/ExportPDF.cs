@@ -121,7 +121,7 @@ namespace QuizFaber.Common.Export
         {
             if (pdfDoc != null)
             {
-                pdfDoc.Add(iTextSharp.text.Chunk.NEWLINE);
+                pdfDoc.Add(iTextSharp.text.Chunk.Newline);
             }
         }
 
@@ -140,7 +140,7 @@ namespace QuizFaber.Common.Export
                 PdfStamper stamper = new PdfStamper(reader, output);
 
                 // Update dictionary (copy the existing dict)
-                Hashtable docInfo = reader.Info;
+                var docInfo = reader.Info;
                 if (!string.IsNullOrEmpty(title))
                 {
                     docInfo.Add("Title", title);

@@ -3,14 +3,9 @@ using System.Windows.Forms;
 using HtmlAgilityPack;
 using System.Net.NetworkInformation;
 using Microsoft.Win32;
-using QuizFaber.Layout;
-using QuizFaber.Utils.Export;
-using System.Management;
-//Referenza alla interopWMP.dll
-using WMPLib;
 
 
-namespace QuizFaber.Utils.Export
+namespace QuizFaber.Common.Export
 {
 	/// <summary>
 	/// Fornisce i tipi dei font che posso essere utilizzati per la stesura del quiz

@@ -1,21 +1,10 @@
 using System;
 using System.IO;
 using System.Diagnostics;
+using QuizFaber.Common.Processes;
 
-namespace QuizFaber.Utils
+namespace QuizFaber.Common.Utils
 {
-    public class LogEventArgs : System.EventArgs
-    {
-        public string message;
-        public string trailer;
-		
-        public LogEventArgs(string trailer, string message)
-        {
-            this.trailer = trailer;
-            this.message = message;
-        }
-    }
-	
     /// <summary>
     /// Log Class, used for debugging
     /// </summary>
@@ -26,6 +15,7 @@ namespace QuizFaber.Utils
         private static string defaultLogFilename = "QuizFaber.log";
         private static string defaultLogDir = System.IO.Path.GetTempPath();
         private static bool enable = true;
+        public static DebugLevel level = DebugLevel.LEVEL_FULL;
 		
         // condizioni
         public static DateTime last = DateTime.Now;
@@ -132,6 +122,15 @@ namespace QuizFaber.Utils
 
         public static void WriteLine(string s)
         {
+            // con i livelli "solo errori" e "solo warning ed errori" le righe normali non vengono scritte
+            if (level != DebugLevel.LEVEL_ONLY_ERRORS && level != DebugLevel.LEVEL_ONLY_WARNINGS_AND_ERRORS)
+            {
+                WriteLog(s);
+            }
+        }
+
+        private static void WriteLog(string s)
+        {
             if (enable)
             {
                 String trailer = GetDateAndTimeNow();
@@ -192,19 +191,19 @@ namespace QuizFaber.Utils
 
         public static void WriteError(System.Exception ex)
         {
-            WriteLine("ERROR :" + ex.Message);
-            WriteLine(ex.ToString());
+            WriteLog("ERROR :" + ex.Message);
+            WriteLog(ex.ToString());
         }
 
         public static void WriteError(string s)
         {
-            WriteLine("ERROR :" + s);
+            WriteLog("ERROR :" + s);
             StackTrace st = new StackTrace(true);
             StackFrame sf = st.GetFrame(1);
-            WriteLine("Trace:\n" + "function: " + sf.GetMethod().Name + "()\n" + "file: " + sf.GetFileName() + "\n" + "row: " + sf.GetFileLineNumber() + "\n");
+            WriteLog("Trace:\n" + "function: " + sf.GetMethod().Name + "()\n" + "file: " + sf.GetFileName() + "\n" + "row: " + sf.GetFileLineNumber() + "\n");
         }
 
-        public static void ClearAllLogs()
+        public static void ClearLogFile()
         {
             lock (thisLock)
             {
@@ -217,6 +216,11 @@ namespace QuizFaber.Utils
                 {
                 }
             }
+        }
+
+        public static void OpenLogFile()
+        {
+            ProcessHelper.OpenDocument(System.IO.Path.Combine(defaultLogDir, defaultLogFilename));
         }
     }
     

@@ -1,4 +1,0 @@
-namespace QuizFaber.Utils
-{
-	public enum DebugLevel {Info = 0, Warning, Error };
-}
