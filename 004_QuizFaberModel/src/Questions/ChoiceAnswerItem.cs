@@ -117,7 +117,7 @@ namespace QuizFaber.Model.Questions
                 TextFormatConverter    converter = new TextFormatConverter(ans, textFormat, ansFormat);
                 switch (newTextFormat)
                 {
-                    case QmakeTextFormat.QMAKE_TXT_PLAIN:
+                    case QmakeTextFormat.QMAKE_TXT_TEXT:
                         this.ans = converter.GetPlainText();
                         break;
                     case QmakeTextFormat.QMAKE_TXT_RTF:

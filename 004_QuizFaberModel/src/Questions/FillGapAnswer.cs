@@ -455,7 +455,7 @@ namespace QuizFaber.Model.Questions
                 TextFormatConverter converter = new TextFormatConverter(phrase, textFormat, ansFormat);
                 switch (newTextFormat)
                 {
-                    case QmakeTextFormat.QMAKE_TXT_PLAIN:
+                    case QmakeTextFormat.QMAKE_TXT_TEXT:
                         this.phrase = converter.GetPlainText();
                         break;
                     case QmakeTextFormat.QMAKE_TXT_RTF:

@@ -1,4 +1,3 @@
-using QuizFaber.Common.Interfaces;
 using QuizFaber.Common.Utils;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using QuizFaber.Common.Enums;
 using System;
 using System.Collections.Generic;
 using System.Web;

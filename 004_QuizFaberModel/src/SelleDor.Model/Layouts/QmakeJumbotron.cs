@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace SelleDor.Model.Layouts
+namespace QuizFaber.Model.Layouts
 {
     public class QmakeJumbotron : ICloneable
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace SelleDor.Model.Questions
+namespace QuizFaber.Model.Questions
 {
     public class QuestionPoints
     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using QuizFaber.Common.Security;
 using QuizFaber.Common.Utils;
-using QuizFaber.Common.Writers;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Model.Quiz;
 
@@ -182,7 +181,7 @@ namespace QuizFaber.Model.Questions
             if (!this.IsNullOrEmpty() && this.textFormat != newTextFormat)
             {                
                 TextFormatConverter text = new TextFormatConverter(this.sentence, this.textFormat, ansFormat);
-                if (newTextFormat == QmakeTextFormat.QMAKE_TXT_PLAIN)
+                if (newTextFormat == QmakeTextFormat.QMAKE_TXT_TEXT)
                     this.sentence = text.GetPlainText();
                 else if (newTextFormat == QmakeTextFormat.QMAKE_TXT_RTF)
                     this.sentence = text.GetRTF();
@@ -216,7 +215,7 @@ namespace QuizFaber.Model.Questions
         //------------------------------
         private List<AnswerItem> items;
 
-        public override int GetAnsType() { return (int)QmakeTypeOfQuestion.QMAKE_BOOLEAN; }
+        public override int GetAnsType() { return (int)QuestionType.QMAKE_BOOLEAN; }
         public override int Num() { return items.Count; }
 
         public override List<AnswerItem> Items()

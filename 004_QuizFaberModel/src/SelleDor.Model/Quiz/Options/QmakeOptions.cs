@@ -1,8 +1,8 @@
-using SelleDor.Common.Utils;
-using SelleDor.Model.Layouts;
-using SelleDor.Model.Questions;
+using QuizFaber.Common.Utils;
+using QuizFaber.Model.Layouts;
+using QuizFaber.Model.Questions;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// this is the main container of all the quiz options
@@ -50,6 +50,11 @@ namespace SelleDor.Model.Quiz.Options
         /// if RandAnswers == true the answers are presented in a random order
         /// </summary>
         public bool RandAnswers { get; set; }
+
+        /// <summary>
+        /// if TRUE the quiz can be reloaded
+        /// </summary>
+        public bool EnableReload { get; set; }
 
         /// <summary>
         /// if TRUE the status bar is hidden
@@ -153,6 +158,7 @@ namespace SelleDor.Model.Quiz.Options
             QuizRetire = false;
             RandQuest = false;
             RandAnswers = sortAns;
+            EnableReload = true;
             AllowChangeTheChoiceAlways = false;
 
             UseInternalLibrary = false;

@@ -1,6 +1,6 @@
 using System;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// represent a single input data item in the form

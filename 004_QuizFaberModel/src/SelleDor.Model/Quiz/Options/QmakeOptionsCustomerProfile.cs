@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// holds the options about the data requested to the customer when the quiz starts

@@ -1,6 +1,6 @@
 using System;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// holds the options about the actions at the end of the quiz

@@ -1,7 +1,7 @@
-using SelleDor.Model.Layouts;
+using QuizFaber.Model.Layouts;
 using System;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// holds a set of accessory information of the quiz (author, argument, copyright, engagement rules)

@@ -1,6 +1,6 @@
 using System;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// Hosts the options of the questions behaviour and appearance

@@ -1,7 +1,8 @@
-using SelleDor.Model.Layouts;
+using QuizFaber.Model.Layouts;
+using QuizFaber.Model.Quiz.Options;
 using System;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// hold options of the final report of the quiz
@@ -59,6 +60,15 @@ namespace SelleDor.Model.Quiz.Options
         /// if true the mark is shown as percentage
         /// </summary>
         public bool ShowMarkPercentage { get; set; }
+
+        /// <summary>
+        /// the same option as ShowMarkPercentage (name used by the quiz generator and by the .qz import)
+        /// </summary>
+        public bool MarkPercentage
+        {
+            get { return ShowMarkPercentage; }
+            set { ShowMarkPercentage = value; }
+        }
 
         /// <summary>
         /// if true the mark is shown

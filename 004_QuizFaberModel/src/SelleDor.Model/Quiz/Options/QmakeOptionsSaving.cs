@@ -1,14 +1,16 @@
-using SelleDor.Common.Utils;
+using QuizFaber.Common.Utils;
 using System;
 using System.Collections.Generic;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// holds the options to save the results of the quiz
     /// </summary>
     public class QmakeOptionsSaving : IServerUrl, ICloneable
     {
+        public const string DEFAULT_WEB_APP_URL= "https://script.google.com/macros/";
+
         /// <summary>
         /// where and how the results of the quiz are saved
         /// </summary>
@@ -50,11 +52,11 @@ namespace SelleDor.Model.Quiz.Options
         public QmakeOptionsSaving()
         {
             this.SaveLevel = QmakeSavingLevel.QMAKE_NO_SAVE;
-            this.SpreadSheetName = "";
+            this.SpreadSheetName = "quiz_archive";
             this.SpreadSheetURL = "";
             this.UseLocalHost = true;
             this.WebAddress = "";
-            this.WebAppURL = "";
+            this.WebAppURL = DEFAULT_WEB_APP_URL;
             this.PortNum = null;
             this.QuizID = 0;
         }

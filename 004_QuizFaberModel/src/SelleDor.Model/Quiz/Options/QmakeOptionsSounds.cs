@@ -1,6 +1,6 @@
 using System;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// holds the sounds of the quiz

@@ -1,8 +1,8 @@
-using SelleDor.Model.Layouts;
+using QuizFaber.Model.Layouts;
 using System;
 using System.Collections.Generic;
 
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz
 {
     /// <summary>
     /// this class describes a range of marks with a remark and a link

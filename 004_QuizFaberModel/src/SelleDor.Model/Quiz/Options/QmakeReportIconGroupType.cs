@@ -1,4 +1,4 @@
-namespace SelleDor.Model.Quiz.Options
+namespace QuizFaber.Model.Quiz.Options
 {
     /// <summary>
     /// the group of icons used in the report

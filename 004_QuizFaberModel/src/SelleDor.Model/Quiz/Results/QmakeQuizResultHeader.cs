@@ -1,4 +1,4 @@
-namespace SelleDor.Model.Quiz.Results
+namespace QuizFaber.Model.Quiz.Results
 {
     /// <summary>
     /// header of a quiz result

@@ -1,10 +1,10 @@
 using Newtonsoft.Json;
-using SelleDor.Model.Questions;
+using QuizFaber.Model.Questions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 
-namespace SelleDor.Model.Quiz.Results
+namespace QuizFaber.Model.Quiz.Results
 {
     /// <summary>
     /// STORES the ANSWER of a quiz QUESTION

@@ -1,4 +1,4 @@
-namespace SelleDor.Model.Quiz.Results
+namespace QuizFaber.Model.Quiz.Results
 {
     public class QmakeQuizUser
     {
