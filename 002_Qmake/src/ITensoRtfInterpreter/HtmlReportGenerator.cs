@@ -566,11 +566,11 @@ namespace Qmake
 
             Model.HtmlTag htmlTagLiNumOfRetake = null;
 
-            if (options.FinalAction.RepeatMode != QmakeQuizRepeatMode.NO_REPEAT)
+            if (options.FinalAction.RepeatMode != QmakeQuizRepeatMode.QMAKE_NO_REPEAT_QUIZ)
             {
                 string textNumOfRetake = null;
 
-                if (options.FinalAction.RepeatMode == QmakeQuizRepeatMode.REPEAT_LIMITED_BY_USER)
+                if (options.FinalAction.RepeatMode == QmakeQuizRepeatMode.QMAKE_MAN_REPEAT_QUIZ)
                 {
                     textNumOfRetake = result.NumOfRetake.ToString() + " / " + options.FinalAction.MaxRepeatTimes.ToString();
                 }
@@ -855,7 +855,7 @@ namespace Qmake
                     {
                         string stringSrc = "";
 
-                        if (options.Report.ReportNotation == QmakeReportNotationType.ONLY_ICONS)
+                        if (options.Report.ReportNotation == QmakeReportNotationType.QMAKE_REPNOT_SIMPLE)
                         {
                             if (answer.IsGuess)
                             {
@@ -867,7 +867,7 @@ namespace Qmake
                             }
                         }
                         else
-                        if (options.Report.ReportNotation == QmakeReportNotationType.ONLY_POINTS)
+                        if (options.Report.ReportNotation == QmakeReportNotationType.QMAKE_REPNOT_PT)
                         {
                             string fileImage;
 
@@ -961,7 +961,7 @@ namespace Qmake
 
         private string GetIconFileNameCorrect(QmakeOptions options)
         {
-            if (options.Report.TypeOfIcons == QmakeReportIconGroupType.FACES)
+            if (options.Report.TypeOfIcons == QmakeReportIconGroupType.QMAKE_REP_ALTERNATIVE_ICONS)
             {
                 return "smile.png";
             }
@@ -970,7 +970,7 @@ namespace Qmake
 
         private string GetIconFileNameWrong(QmakeOptions options)
         {
-            if (options.Report.TypeOfIcons == QmakeReportIconGroupType.FACES)
+            if (options.Report.TypeOfIcons == QmakeReportIconGroupType.QMAKE_REP_ALTERNATIVE_ICONS)
             {
                 return "ko.png";
             }

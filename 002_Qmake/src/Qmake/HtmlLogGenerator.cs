@@ -1,5 +1,6 @@
 using QuizFaber.Common.Utils;
 using QuizFaber.Model.Quiz;
+using QuizFaber.Model.Quiz.Results;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -17,7 +17,7 @@ namespace Qmake
     /// <summary>
     /// Generator delle questions per il Quiz ed assegnazione Html.
     /// </summary>
-    public class QmakeGenerator
+    public class QmakeGenerator : BaseGenerator
     {
         public const String CSS_DIR = "styles";
         public const String JS_DIR = "scripts";
@@ -150,7 +150,7 @@ namespace Qmake
                     { "QUIZ_ALLOW_RETAKE_QUIZ",  (quiz.Options.FinalAction.RepeatMode != 0).ToString().ToLower()  },
                     { "QUIZ_MAX_NUM_RETAKE",  quiz.Options.FinalAction.MaxRepeatTimes.ToString()  },
                     { "QUIZ_UPPER_MARK_FOR_RETAKE",  quiz.Options.FinalAction.MinRepeatMark.ToString()  },
-                    { "QUIZ_WARN_NEED_RETAKE",  (quiz.Options.FinalAction.RepeatMode == QmakeQuizRepeatMode.RETAKE_IF_INSUFFICIENT_MARK_WARNING).ToString().ToLower()  },
+                    { "QUIZ_WARN_NEED_RETAKE",  (quiz.Options.FinalAction.RepeatMode == QmakeQuizRepeatMode.QMAKE_AUTO_REPEAT_QUIZ).ToString().ToLower()  },
                     { "QUIZ_SHOW_PRINT_BUTTON",  quiz.Options.FinalAction.IncludePrintBtn.ToString().ToLower()  },
                     { "QUIZ_SHOW_LINK_BUTTON",  (!quiz.Options.FinalAction.NoLinkback).ToString().ToLower() },
                     { "QUIZ_MSG_FOR_NO_VALUATE",  htmlQuiz.FinalRemark },
@@ -162,15 +162,15 @@ namespace Qmake
                     { "QUIZ_UNIQUE_OK_BUTTON_POS",  Enum.GetName(typeof(QmakePositionType), quiz.Options.Questions.UniqueButtonPosition)},
                     { "QUIZ_HIDE_TITLEBAR",  quiz.Options.HideTitleBar.ToString().ToLower() },
                     { "QUIZ_HIDE_STATUSBAR",  quiz.Options.HideStatusBar.ToString().ToLower() },
-                    { "QUIZ_IS_ANONYMOUS", (quiz.Options.Customer.AskName == QmakeAskToCustomerType.NONE).ToString().ToLower() },
-                    { "QUIZ_NEED_LOGIN", (quiz.Options.Customer.AskName == QmakeAskToCustomerType.LOGIN).ToString().ToLower() },
+                    { "QUIZ_IS_ANONYMOUS", (quiz.Options.Customer.AskName == QmakeAskToCustomerType.QMAKE_NO_ASKNAME).ToString().ToLower() },
+                    { "QUIZ_NEED_LOGIN", (quiz.Options.Customer.AskName == QmakeAskToCustomerType.QMAKE_ENROLLED).ToString().ToLower() },
                     { "QUIZ_INCLUDE_PROFILE", quiz.Options.Profile.Include.ToString().ToLower() },
                     { "QUIZ_AUTHOR", Utility.GetJSStringValue(quiz.Options.Profile.Author)},
                     { "QUIZ_ARGUMENT", Utility.GetJSStringValue(quiz.Options.Profile.Argument)},
                     { "QUIZ_COMPANY", Utility.GetJSStringValue(quiz.Options.Profile.Corporation)},
                     { "QUIZ_DATE", Utility.GetJSStringValue(quiz.Options.Profile.Year)},
                     { "QUIZ_PLAY_SOUNDS",  (!quiz.Options.Sounds.ExcludeAllSounds).ToString().ToLower()},
-                    { "QUIZ_NEED_SAVE_QUIZ",  (QmakeSavingLevel.SAVE_DISABLED != quiz.Options.Saving.SaveLevel).ToString().ToLower()},
+                    { "QUIZ_NEED_SAVE_QUIZ",  (QmakeSavingLevel.QMAKE_NO_SAVE != quiz.Options.Saving.SaveLevel).ToString().ToLower()},
                     { "QUIZ_SAVE_QUIZ_MODE",  Enum.GetName(typeof(QmakeSavingLevel), quiz.Options.Saving.SaveLevel)},
                     { "QUIZ_SAVE_QUIZ_URL",  config.GetWebAddress(null, null)},
                     { "QUIZ_HAS_INTRO_TEXT",  (!String.IsNullOrEmpty(quiz.IntroText)).ToString().ToLower()},
@@ -182,6 +182,9 @@ namespace Qmake
 
                 // Aggiungo le substitution dei testi della lingua richiesta
                 values = values.Concat(quizParams.GetDefLanguage().Table).ToDictionary(x => x.Key, x => x.Value);
+
+                // Librerie (jQuery, Bootstrap): link esterni oppure copie interne in scripts/ e styles/ (UseInternalLibrary)
+                values = values.Concat(quiz.Options.UseInternalLibrary ? internalLinkDict : externalLinkDict).ToDictionary(x => x.Key, x => x.Value);
 
                 if (Utility.CopyFilesWithSubtitution(scriptsFileName, templateScriptDir, quizScriptDir, values, quizParams.QuizNamesList) < scriptsFileName.Length)
                 {
@@ -197,6 +200,25 @@ namespace Qmake
                 {
                     error = new QmakeError { errorCode = QmakeQuizCodeError.QMAKE_HTML_NO_MAKE, errMsg = _errMsg, errDescr = _errDescr };
                     return false;
+                }
+
+                // - Copie interne delle librerie
+                if (quiz.Options.UseInternalLibrary)
+                {
+                    foreach (String libraryFile in internalLinkDict.Values)
+                    {
+                        String libraryPath = Path.Combine(exePath, libraryFile);
+                        if (File.Exists(libraryPath))
+                        {
+                            String dest = Path.Combine(quizParams.QuizDir, libraryFile);
+                            if (!Utility.CopyFile(libraryPath, dest))
+                            {
+                                error = new QmakeError { errorCode = QmakeQuizCodeError.QMAKE_HTML_NO_MAKE, errMsg = _errMsg, errDescr = _errDescr };
+                                return false;
+                            }
+                            quizParams.QuizNamesList.Add(dest);
+                        }
+                    }
                 }
 
                 // Creazione file di shortcut
@@ -477,12 +499,12 @@ namespace Qmake
             {
                 switch (quest.Type)
                 {
-                    case QuestionType.CHOICE: htmlQuestion.AddChoiceAnswer(quest, questNum); break;
-                    case QuestionType.BOOLEAN: htmlQuestion.AddBooleanAnswer(quest, questNum); break;
-                    case QuestionType.OPEN_ANSWER: htmlQuestion.AddOpenAnswer(quest, questNum); break;
-                    case QuestionType.CUSTOM: htmlQuestion.AddCustomTypeAnswer(quest, questNum, customQuestions); break;
-                    case QuestionType.FILL_GAP: htmlQuestion.AddFillGapAnswer(quest, questNum); break;
-                    case QuestionType.MATCHING: htmlQuestion.AddMatchingAnswer(quest, questNum); break;
+                    case QuestionType.QMAKE_MULTIANS: htmlQuestion.AddChoiceAnswer(quest, questNum); break;
+                    case QuestionType.QMAKE_BOOLEAN: htmlQuestion.AddBooleanAnswer(quest, questNum); break;
+                    case QuestionType.QMAKE_OPENANS: htmlQuestion.AddOpenAnswer(quest, questNum); break;
+                    case QuestionType.QMAKE_CUSTOMQST: htmlQuestion.AddCustomTypeAnswer(quest, questNum, customQuestions); break;
+                    case QuestionType.QMAKE_FILLGAP: htmlQuestion.AddFillGapAnswer(quest, questNum); break;
+                    case QuestionType.QMAKE_MATCHING: htmlQuestion.AddMatchingAnswer(quest, questNum); break;
                 }
             }
             catch (Exception ex)
@@ -506,7 +528,7 @@ namespace Qmake
                     {
                         result += ",";
                     }
-                    result += (question.Type != QuestionType.OPEN_ANSWER) ? question.Weight.ToString() : "0";
+                    result += (question.Type != QuestionType.QMAKE_OPENANS) ? question.Weight.ToString() : "0";
                 }
             }
             result += "]";

@@ -125,9 +125,9 @@ namespace Qmake.Engine.Questions
                 {
                     if (parameter.IsEncrypt)
                     {
-                        if (parameter.Type == CustomParameterType.Integer)
+                        if (parameter.Type == CustomParameterType.INTEGER)
                             valStr = GetDecodeNumberJsCall(Int32.Parse(item.ParamValue), questIndex);
-                        else if (parameter.Type == CustomParameterType.Float)
+                        else if (parameter.Type == CustomParameterType.REAL)
                         {
                             var strEncrypt = EncryptString("0000" + item.ParamValue, quizParams.AutoPassword);
                             valStr = String.Format("parseFloat(unescape(DecodeString('{0}')))", strEncrypt);
@@ -140,7 +140,7 @@ namespace Qmake.Engine.Questions
                     }
                     else
                     {
-                        if (parameter.Type == CustomParameterType.AlphaNumeric)
+                        if (parameter.Type == CustomParameterType.STRING)
                         {
                             if (replaceInHtml == false)
                                 valStr = String.Format("'{0}'", item.ParamValue);

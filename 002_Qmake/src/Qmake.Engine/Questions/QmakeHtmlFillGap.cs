@@ -93,7 +93,7 @@ namespace Qmake.Engine.Questions
             {
                 jsInitQuestion.AddBodyLine("choice = $('#idGap{0}_{1}').val()", questNum.ToString(), gapIndex.ToString());
                 var lstWords = GapsWithoutAlt[wordHashTable];
-                if(fillGapAns.Type == FillGapAnswerType.Choose)
+                if(fillGapAns.Type == FillGapAnswerType.QMAKE_FILLGAP_TYPE_OPEN)
                     jsInitQuestion.AddBodyLine("valuation = new Array(1)");
                 else
                     jsInitQuestion.AddBodyLine("valuation = new Array({0})", lstWords.Count.ToString());
@@ -103,7 +103,7 @@ namespace Qmake.Engine.Questions
                     var strEncrypt = EncryptString(word, quizParams.AutoPassword);
                     jsInitQuestion.AddBodyLine("valuation[{0}] = unescape(DecodeString('{1}'))", valuationIndex.ToString(), strEncrypt);
                     valuationIndex = valuationIndex + 1;
-                    if (fillGapAns.Type == FillGapAnswerType.Choose)
+                    if (fillGapAns.Type == FillGapAnswerType.QMAKE_FILLGAP_TYPE_OPEN)
                         break;
                 }
                 jsInitQuestion.AddBodyLine("var answer{0} = new Answer(choice,valuation,1,0,'')", gapIndex.ToString());
@@ -133,7 +133,7 @@ namespace Qmake.Engine.Questions
                 var lstWords = fillGapAns.GetWordsFromGap(plainWord);
                 var wordsLength = lstWords.Select(x => x.Length).ToList();
                 GapsWithoutAlt.Add(wordHashTable, lstWords);
-                if (fillGapAns.Type == FillGapAnswerType.Complete)
+                if (fillGapAns.Type == FillGapAnswerType.QMAKE_FILLGAP_TYPE_HIDE)
                 {
                     var maxLength = wordsLength.Max();
                     var hiddenGapSize = (maxLength < 10 ) ? 10 : (maxLength > 60) ? 60 : (int)Math.Round(maxLength / 10.0) * 10;

@@ -53,7 +53,7 @@ namespace Qmake.Engine.Questions
 
                 foreach (var templateFile in templatesHtmlFileName)
                 {
-                    if (options.Customer.AskName == QmakeAskToCustomerType.Email
+                    if (options.Customer.AskName == QmakeAskToCustomerType.QMAKE_ASKNAME
                         || !templateFile.Contains("registration")
                         )
                     {
@@ -154,7 +154,7 @@ namespace Qmake.Engine.Questions
                         pagePrimary = pagePrimary + "<hr class='horizontal-bar'>";
                     }
 
-                    if (question.Quest.Type == QuizFaber.Model.Questions.QuestionType.Custom)
+                    if (question.Quest.Type == QuizFaber.Model.Questions.QuestionType.QMAKE_CUSTOMQST)
                     {
                         string myCustomName = ((QuizFaber.Model.Questions.CustomAnswer)question.Quest.Answer).Name;
                         if (!customName.Contains(myCustomName))
@@ -304,8 +304,8 @@ namespace Qmake.Engine.Questions
             int n = 1;
             foreach (QmakeMarkRemark item in options.Valuation.Items)
             {
-                if (item.TypeOfSubstitution == QmakeValuationType.success ||
-                    item.TypeOfSubstitution == QmakeValuationType.danger || item.TypeOfSubstitution == QmakeValuationType.warning)
+                if (item.TypeOfSubstitution == QmakeValuationType.QMAKE_VALUATION_NEAR_TO_MARK ||
+                    item.TypeOfSubstitution == QmakeValuationType.QMAKE_VALUATION_REPLACE_MARK || item.TypeOfSubstitution == QmakeValuationType.QMAKE_VALUATION_REPLACE_RESULTS)
                 {
                     if (!String.IsNullOrEmpty(item.Rem))
                     {
@@ -331,7 +331,7 @@ namespace Qmake.Engine.Questions
             int n = 1;
             foreach (QmakeMarkRemark item in options.Valuation.Items)
             {
-                if (item.TypeOfSubstitution == QmakeValuationType.link && !String.IsNullOrEmpty(item.Link))
+                if (item.TypeOfSubstitution == QmakeValuationType.QMAKE_CREATE_A_LINK && !String.IsNullOrEmpty(item.Link))
                 {
                     string jslink = JavascriptCodeBlock.GetJSStringConstant(item.Link);
                     if (n == items)

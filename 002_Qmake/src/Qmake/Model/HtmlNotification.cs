@@ -1,4 +1,3 @@
-using QuizFaber.Common.Utils.Encode;
 using System;
 using System.Collections.Generic;
 

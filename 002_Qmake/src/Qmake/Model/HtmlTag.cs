@@ -1,5 +1,3 @@
-using Qmake.Common;
-using QuizFaber.Common.Utils.Encode;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Qmake.Common;
 using System;
 
 namespace Qmake.Model

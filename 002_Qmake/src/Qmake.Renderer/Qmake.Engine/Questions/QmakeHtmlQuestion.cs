@@ -39,7 +39,7 @@ namespace Qmake.Engine.Questions
 
       Quest = quest;
       QuestionIndex = questIndex;
-      isSingleAns = (quest.Type == QuestionType.qtChoice) && (quest.Answer as ChoiceAnswer).SingleAns;
+      isSingleAns = (quest.Type == QuestionType.QMAKE_MULTIANS) && (quest.Answer as ChoiceAnswer).SingleAns;
       HtmlText = GetHTML(quest.Text, quest.TextFormat, "class_qst_format text_full_width", quest.Num, 0, 0, quizDir, mediaDir);
       HtmlText = ChooseFromAlternativeSections(HtmlText, false);
       HtmlText = GetHTMLWithMediaTag(quest.MediaObjects, HtmlText, mediaDir);
@@ -71,7 +71,7 @@ namespace Qmake.Engine.Questions
         string scriptFileName = string.Format("page_{0}.js", digits);
         string scriptDivTag = "";
         string styleDivTag = "";
-        if (quest.Type == QuestionType.qtCustom)
+        if (quest.Type == QuestionType.QMAKE_CUSTOMQST)
         {
           string customName = (quest.Answer as CustomAnswer).Name;
           foreach (string scriptFile in customQuestions.GetScripts(customName))
@@ -84,8 +84,8 @@ namespace Qmake.Engine.Questions
           }
         }
         // HTML fragments
-        string quizIntroTextHtml = GetHTML(quizIntroText, QmakeTextFormat.tfRtf, null, 0, 0, 1, quizDir, mediaDir);
-        string quizEpilogueTextHtml = GetHTML(quizEpilogueText, QmakeTextFormat.tfRtf, null, 0, 0, 2, quizDir, mediaDir);
+        string quizIntroTextHtml = GetHTML(quizIntroText, QmakeTextFormat.QMAKE_TXT_RTF, null, 0, 0, 1, quizDir, mediaDir);
+        string quizEpilogueTextHtml = GetHTML(quizEpilogueText, QmakeTextFormat.QMAKE_TXT_RTF, null, 0, 0, 2, quizDir, mediaDir);
         // Dictionary
         Dictionary<string, string> teplateTags = new Dictionary<string, string>
         {
@@ -322,7 +322,7 @@ namespace Qmake.Engine.Questions
 
     private bool IsCustomQuestionWithOkButton(CustomQuestions customQuestions)
     {
-      if (Quest.Type == QuestionType.qtCustom)
+      if (Quest.Type == QuestionType.QMAKE_CUSTOMQST)
       {
         string customAnsName = (Quest.Answer as CustomAnswer).Name;
         CustomQuestionType custom = customQuestions.Find(customAnsName);

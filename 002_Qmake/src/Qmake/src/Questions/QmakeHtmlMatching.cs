@@ -24,16 +24,16 @@ namespace Qmake.Engine.Questions
             int s = 1;
             this.questSlide = questSlide;
             
-            matchingAns.LeftIsFixed = matchingAns.Type == MatchingAnswerType.MatchingFixedLeft;
+            matchingAns.LeftIsFixed = matchingAns.Type == MatchingAnswerType.QMAKE_MATCHING_TYPE_MM_TEXT;
 
             foreach (PairNames pairs in matchingAns.Items())
             {
                 HtmlPairNames htmlPair = new HtmlPairNames();
 
-                if (matchingAns.Type == MatchingAnswerType.MatchingText)
+                if (matchingAns.Type == MatchingAnswerType.QMAKE_MATCHING_TYPE_TEXT)
                 {
-                    htmlPair.LeftHtml = GetHTML(pairs.LeftItem, QmakeTextFormat.Paragraph, null, questNum, s, 0, quizDir, mediaDir);
-                    htmlPair.RightHtml = GetHTML(pairs.RightItem, QmakeTextFormat.Paragraph, null, questNum, s, 1, quizDir, mediaDir);
+                    htmlPair.LeftHtml = GetHTML(pairs.LeftItem, QmakeTextFormat.QMAKE_TXT_TEXT, null, questNum, s, 0, quizDir, mediaDir);
+                    htmlPair.RightHtml = GetHTML(pairs.RightItem, QmakeTextFormat.QMAKE_TXT_TEXT, null, questNum, s, 1, quizDir, mediaDir);
                     htmlPair.LeftHtml = ChooseFromAlternativeSections(htmlPair.LeftHtml, false);
                     htmlPair.RightHtml = ChooseFromAlternativeSections(htmlPair.RightHtml, false);
 
@@ -43,7 +43,7 @@ namespace Qmake.Engine.Questions
                     htmlPair.LeftHtml = ChooseFromAlternativeSections(htmlPair.LeftHtml, false);
                     htmlPair.LeftHtml = GetHTMLWithMediaTag(matchingAns.MediaObjects, htmlPair.LeftHtml, mediaDir);
 
-                    htmlPair.RightHtml = GetHTML(pairs.RightItem, QmakeTextFormat.Paragraph, null, questNum, s, 1, quizDir, mediaDir);
+                    htmlPair.RightHtml = GetHTML(pairs.RightItem, QmakeTextFormat.QMAKE_TXT_TEXT, null, questNum, s, 1, quizDir, mediaDir);
                     htmlPair.RightHtml = ChooseFromAlternativeSections(htmlPair.RightHtml, false);
 
                     // Qui devono essere copiati i file multimediali nella directory di uscita
@@ -194,7 +194,7 @@ namespace Qmake.Engine.Questions
             });
 
             jsOnLoadBlock.AddBodyLine("var hideLeftDropdown = {0}", new string[] {
-                matchingAns.Type == MatchingAnswerType.MatchingFixedLeft ? "true" : "false"
+                matchingAns.Type == MatchingAnswerType.QMAKE_MATCHING_TYPE_MM_TEXT ? "true" : "false"
             });
             
             jsOnLoadBlock.AddBodyLine("var textHtml = CreateMatchingLists(listLeft{0}, listLeftHtml{0}, listRight{0}, orderLeft{0}, orderRight{0}, \"idDD{0}\", textSelect, hideLeftDropdown)", new string[] {
@@ -245,7 +245,7 @@ namespace Qmake.Engine.Questions
             funzSubListLeft.AddBodyLine("this.length = {0}", new string[] { matchingAns.Items().Count.ToString() });
             funzSubListLeftHtml.AddBodyLine("this.length = {0}", new string[] { matchingAns.Items().Count.ToString() });
 
-            if (matchingAns.Type == MatchingAnswerType.MatchingText)
+            if (matchingAns.Type == MatchingAnswerType.QMAKE_MATCHING_TYPE_TEXT)
             {
                 foreach (PairNames pairs in matchingAns.Items())
                 {

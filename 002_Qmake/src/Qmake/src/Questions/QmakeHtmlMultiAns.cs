@@ -75,7 +75,7 @@ namespace Qmake.Engine.Questions
             htmlAnswerItem.AnsHtml = ChooseFromAlternativeSections(htmlAnswerItem.AnsHtml, false);
             htmlAnswerItem.AnsHtml = GetHTMLWithMediaTag(choiceAns.MediaObjects, htmlAnswerItem.AnsHtml, mediaDir);
 
-            htmlAnswerItem.RemHtml = GetHTML(choiceItem.Remark, QmakeTextFormat.Paragraph, null, questNum, index, 1, quizDir, mediaDir);
+            htmlAnswerItem.RemHtml = GetHTML(choiceItem.Remark, QmakeTextFormat.QMAKE_TXT_TEXT, null, questNum, index, 1, quizDir, mediaDir);
 
             htmlAnswerItem.HintHtml = Utility.GetJSStringValue(choiceItem.Hint);
 
@@ -89,7 +89,7 @@ namespace Qmake.Engine.Questions
             jsInitQuestion = new JavascriptFunction("InitQuestion" + questNum.ToString(), "");
             jsInitQuestion.HeadRemark = "Code generated function";
             int s = 1;
-            if (choiceAns.Type == ChoiceAnswerType.SimpleChoice)
+            if (choiceAns.Type == ChoiceAnswerType.QMAKE_ANS_TYPE_RW)
             {
                 jsInitQuestion.AddBodyLine("const type = {0}", new string[] {
                     Enum.GetName(typeof(QuestionType),quest.Type)
@@ -186,7 +186,7 @@ namespace Qmake.Engine.Questions
                 jsInitQuestion.AddBodyLine("if (choice{0} === 1) question.noChoice = false", new string[] {
                     index.ToString()
                 });
-                if (choiceAns.Type == ChoiceAnswerType.SimpleChoice)
+                if (choiceAns.Type == ChoiceAnswerType.QMAKE_ANS_TYPE_RW)
                 {
                     jsInitQuestion.AddBodyLine("var answer{0} = new Answer(choice{1}, valuation{2}, 1, 0, '')", new string[] {
                         index.ToString(),
@@ -229,7 +229,7 @@ namespace Qmake.Engine.Questions
         {
             int defVal;
             
-            if(type == ChoiceAnswerType.SimpleChoice)
+            if(type == ChoiceAnswerType.QMAKE_ANS_TYPE_RW)
             {
                 defVal = choiceItem.Correct ? 1 : -1;
             } else {

@@ -1,0 +1,11 @@
+/*
+ * QuizFaber {TEXT_QF_VERSION} - {TEXT_QF_EMAIL}
+ * Licence: {TEXT_QF_SCRIPT_LICENCE}
+ */
+
+{JAVASCRIPT_GETTYPEOFSUBSTITUTION}
+{JAVASCRIPT_GETREMFROMMARK}
+{JAVASCRIPT_GETLINKFROMMARK}
+$(document).ready(function () {
+    ShowResults();
+});
