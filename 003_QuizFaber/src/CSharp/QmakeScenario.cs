@@ -10,9 +10,7 @@ using System.Linq;
 using QuizFaber.Common;
 using QuizFaber.Common.Export;
 using QuizFaber.Common.FileSystem;
-using QuizFaber.Common.Quiz;
 using QuizFaber.Common.Utils;
-using QuizFaber.Common.Utils.Langs;
 
 using QuizFaber.Export;
 using QuizFaber.Import;
@@ -20,11 +18,13 @@ using QuizFaber.Layout;
 using QuizFaber.Loader;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Model.Quiz;
+using QuizFaber.Model.Quiz.Results;
 using QuizFaber.Model.Questions;
 using QuizFaber.Moodle;
+using QuizFaber.Report;
 using QuizFaber.Utils;
 using QuizFaber.Utils.FTP;
-using QuizFaber.Utils.HttpClient;
+using QuizFaber.Common.Net;
 
 namespace QuizFaber
 {
@@ -659,7 +659,7 @@ namespace QuizFaber
                     if (lastUnderl2 > 0)
                     {
                         fileName = fileName.Substring(0, lastUnderl2);
-                        return Path.Combine(Path.GetDirectoryName(this.quiz.FileName), fileName + ".XQZ");
+                        return Path.Combine(Path.GetDirectoryName(this.quiz.FileName), fileName + ".xqz");
                     }
                 }
             }
@@ -778,7 +778,7 @@ namespace QuizFaber
                 LOGS.WriteError("CODING ERROR : import position unknown");
             }
 
-            importParams.Scenario.Close();
+            importParams.Scenario.Clear();
             return res;
         }
         
@@ -941,11 +941,11 @@ namespace QuizFaber
         void ResolveDeprecatedOptions()
         {
             // Corregge le opzioni deprecate
-            if (Options.Saving.SaveLevel == QmakeSavingLevel.SAVING_OFF ||
-               Options.Saving.SaveLevel == QmakeSavingLevel.SAVING_ON_ONCE ||
-               Options.Saving.SaveLevel == QmakeSavingLevel.SAVING_ONLY_NON_CORRECT)
+            if (Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_WEBFORM ||
+               Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_EMAIL ||
+               Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_WEBFORM_LOCAL)
             {
-                Options.Saving.SaveLevel = QmakeSavingLevel.NO_SAVING;
+                Options.Saving.SaveLevel = QmakeSavingLevel.QMAKE_NO_SAVE;
             }
         }
 
@@ -1443,26 +1443,26 @@ namespace QuizFaber
                     createdQuestIncluded = false;
                     createdQuest = question;
 
-                    if (QuizParams.Filter.Type == QmakeFilterType.NO_FILTER)  // senza filtro
+                    if (QuizParams.Filter.Type == QmakeFilterType.QMAKE_FILTER_QST_NONE)  // senza filtro
                     {
                         createdQuestIncluded = true;
                     }
-                    else if (QuizParams.Filter.Type == QmakeFilterType.ODD)
-                    {
-                        createdQuestIncluded = ((questNum % 2) == 0);
-                    }
-                    else if (QuizParams.Filter.Type == QmakeFilterType.EVEN)
+                    else if (QuizParams.Filter.Type == QmakeFilterType.QMAKE_FILTER_QST_ODD)
                     {
                         createdQuestIncluded = ((questNum % 2) != 0);
                     }
-                    else if (QuizParams.Filter.Type == QmakeFilterType.INTERVAL) // dalla domanda X alla domanda Y
+                    else if (QuizParams.Filter.Type == QmakeFilterType.QMAKE_FILTER_QST_EVEN)
+                    {
+                        createdQuestIncluded = ((questNum % 2) == 0);
+                    }
+                    else if (QuizParams.Filter.Type == QmakeFilterType.QMAKE_FILTER_QST_MIN_MAX) // dalla domanda X alla domanda Y
                     {
                         if ((question.Num >= QuizParams.Filter.QstMin) && (question.Num <= QuizParams.Filter.QstMax))
                         {
                             createdQuestIncluded = true;
                         }
                     }
-                    else if (QuizParams.Filter.Type == QmakeFilterType.RANDOMNESS)
+                    else if (QuizParams.Filter.Type == QmakeFilterType.QMAKE_FILTER_QST_SUBSET)
                     {
                         if (questNum <= QuizParams.Filter.QstNum)
                         {
@@ -1513,9 +1513,9 @@ namespace QuizFaber
             {
                 warnings.Add("WARN_LOCK_RIGHT_ANS_TIMED_QUESTIONS");
             }
-            if(this.Options.Customer.AskName == QmakeAskToCustomerType.ASK_WITH_CHECK
-                && this.Options.Saving.SaveLevel != QmakeSavingLevel.SAVING_SQL
-                && this.Options.Saving.SaveLevel != QmakeSavingLevel.SAVING_MYSQL)
+            if(this.Options.Customer.AskName == QmakeAskToCustomerType.QMAKE_ENROLLED
+                && this.Options.Saving.SaveLevel != QmakeSavingLevel.QMAKE_SEND_NODEJS
+                && this.Options.Saving.SaveLevel != QmakeSavingLevel.QMAKE_SEND_NODEJS_LOCAL)
             {
                 warnings.Add("WARN_INCOMPATIBLE_REGISTRATION_WITHOUT_NODEJS");
             }
@@ -1563,11 +1563,11 @@ namespace QuizFaber
                     }
 
                     uint j = 1;
-                    if (question.Type == QuestionType.FILL_GAP)
+                    if (question.Type == QuestionType.QMAKE_FILLGAP)
                     {
                         string msg = "";
                         FillGapAnswer fga = (FillGapAnswer)question.Answer;
-                        if (!fga.CheckSyntax(ref msg))
+                        if (!fga.CheckSyntax(out msg))
                         {
                             warning.question = (uint)question.Num;
                             warning.answer = 1;
@@ -1575,8 +1575,8 @@ namespace QuizFaber
                             warnings.Add(warning);
                         }
                     }
-                    else if (question.Type == QuestionType.NUMERICAL) { } // non ancora gestito
-                    else if (question.Type == QuestionType.CUSTOM)
+                    else if (question.Type == QuestionType.QMAKE_OPENANS) { } // non ancora gestito
+                    else if (question.Type == QuestionType.QMAKE_CUSTOMQST)
                     {
                         string name = ((CustomAnswer)question.Answer).Name;
                         if (!this.CustomQst.Exist(name))
@@ -1602,10 +1602,10 @@ namespace QuizFaber
                         }
 
                         // attenzione solo per le domande scelta multipla ha senso
-                        if (checkAlwaysRightAnswer && question.Type == QuestionType.CHOICE)
+                        if (checkAlwaysRightAnswer && question.Type == QuestionType.QMAKE_MULTIANS)
                         {
                             ChoiceAnswer ca = (ChoiceAnswer)question.Answer;
-                            if (ca.Type == ChoiceAnswerType.RIGHT_WRONG) // per le domande di Type != RightWrong non ha senso
+                            if (ca.Type == ChoiceAnswerType.QMAKE_ANS_TYPE_RW) // per le domande di Type != RightWrong non ha senso
                             {
                                 if (!ca.ExistAtLeastOneRightAnswer())
                                 {
@@ -1849,11 +1849,11 @@ namespace QuizFaber
 
             switch (type)
             {
-                case 0: return QmakeTextFormat.AFHOT;               
-                case 1: return QmakeTextFormat.CLASSIC;
-                case 2: return QmakeTextFormat.NO_PRE_FORMAT;
+                case 0: return QmakeTextFormat.QMAKE_TXT_TEXT;               
+                case 1: return QmakeTextFormat.QMAKE_TXT_HTML;
+                case 2: return QmakeTextFormat.QMAKE_TXT_RTF;
             }
-            return QmakeTextFormat.AFHOT;
+            return QmakeTextFormat.QMAKE_TXT_TEXT;
         }
 
         /// <summary>
@@ -1865,7 +1865,7 @@ namespace QuizFaber
         {
             foreach(Question question in this.quiz.Questions)
             {
-                if(question.Type == QuestionType.CUSTOM)
+                if(question.Type == QuestionType.QMAKE_CUSTOMQST)
                 {
                     CustomAnswer answer = question.Answer as CustomAnswer;
                     if(!string.IsNullOrEmpty(answer.Name) && !string.IsNullOrEmpty(name)

@@ -6,7 +6,6 @@ using System.IO;
 using System.Text;
 
 using QuizFaber.Common.Utils;
-using QuizFaber.GUI.DLG;
 using QuizFaber.Layout;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Model.Questions;
@@ -445,13 +444,13 @@ namespace QuizFaber.Loader
                     case QmakeTokenID.JQUIZ_EPI_TOKEN:          // /#EPILOGUE/	
 
                         this.scenario.EpilogueText = text;
-                        this.scenario.Quiz.EpilogueTextFormat = QmakeTextFormat.HTML;
+                        this.scenario.Quiz.EpilogueTextFormat = QmakeTextFormat.QMAKE_TXT_HTML;
                         break;
 
                     case QmakeTokenID.JQUIZ_REM_TOKEN:          // /#REMARK/
 
                         this.scenario.IntroText = text;
-                        this.scenario.Quiz.IntroTextFormat = QmakeTextFormat.HTML;
+                        this.scenario.Quiz.IntroTextFormat = QmakeTextFormat.QMAKE_TXT_HTML;
                         break;
 
                 }
@@ -464,7 +463,7 @@ namespace QuizFaber.Loader
         private Question ImportQuestionQZ(StreamReader reader, string bodyStr)
         {
             Question qst = this.scenario.NewQuestion();
-            qst.TextFormat = QmakeTextFormat.HTML;
+            qst.TextFormat = QmakeTextFormat.QMAKE_TXT_HTML;
             if (this.scenario.NumOfQuestions == 1)
             {
                 scenario.Num = 1;
@@ -538,7 +537,7 @@ namespace QuizFaber.Loader
 
             switch (qst.Type)
             {
-                case QuestionType.CHOICE:
+                case QuestionType.QMAKE_MULTIANS:
                     {
                         chcAns = (ChoiceAnswer)qst.Answer;
                         ChoiceAnswerItem aItem = (ChoiceAnswerItem)qst.NewAnswerItem(qst.TextFormat);
@@ -553,7 +552,7 @@ namespace QuizFaber.Loader
                     }
                     break;
 
-                case QuestionType.BOOLEAN:
+                case QuestionType.QMAKE_BOOLEAN:
                     {
                         booAns = (BooleanAnswer)qst.Answer;
 
@@ -567,26 +566,26 @@ namespace QuizFaber.Loader
                     }
                     break;
 
-                case QuestionType.FILL_GAP:
+                case QuestionType.QMAKE_FILLGAP:
                     {
                         FillGapAnswer fillAns = (FillGapAnswer)qst.Answer;
-                        fillAns.TextFormat = QmakeTextFormat.HTML;
+                        fillAns.TextFormat = QmakeTextFormat.QMAKE_TXT_HTML;
                         fillAns.Phrase = bodyStr.Replace('{', '[').Replace('}', ']');
 
-                        fillAns.Type = (isCorrect) ? FillGapAnswerType.AUTO : FillGapAnswerType.MANUAL;
+                        fillAns.Type = (isCorrect) ? FillGapAnswerType.QMAKE_FILLGAP_TYPE_HIDE : FillGapAnswerType.QMAKE_FILLGAP_TYPE_OPEN;
                     }
                     break;
 
-                case QuestionType.MATCHING:
+                case QuestionType.QMAKE_MATCHING:
                     {
                         matAns = (MatchingAnswer)qst.Answer;
-                        PairNames aItem = (PairNames)qst.NewAnswerItem(QmakeTextFormat.HTML);
+                        PairNames aItem = (PairNames)qst.NewAnswerItem(QmakeTextFormat.QMAKE_TXT_HTML);
 
                         string text = InsertMM(bodyStr, matAns.MediaObjects);
 
                         if (matAns.MediaObjects.Count > 0)
                         {
-                            matAns.Type = MatchingAnswerType.IMAGES_LEFT_COLUMN;
+                            matAns.Type = MatchingAnswerType.QMAKE_MATCHING_TYPE_MM_TEXT;
                         }
 
                         string[] parts = text.Split('\t');
@@ -597,7 +596,7 @@ namespace QuizFaber.Loader
                             throw new Exception(QuizFaber.GUI.DLG.ResourceManager.GetString("EX_PARSE_QZ_ERROR"));
                         }
 
-                        if (matAns.Type == MatchingAnswerType.PLAIN_TEXTS)
+                        if (matAns.Type == MatchingAnswerType.QMAKE_MATCHING_TYPE_TEXT)
                         {
                             aItem.LeftItem = Convert.ToString(parts[0]);
                         }
@@ -731,7 +730,7 @@ namespace QuizFaber.Loader
 
         private void ReadChoiceAnsInfo(Question qst, string[] parts, ref int index)
         {
-            if (qst.Type == QuestionType.CHOICE)
+            if (qst.Type == QuestionType.QMAKE_MULTIANS)
             {
                 ChoiceAnswer chcAns = (ChoiceAnswer)qst.Answer;
 
@@ -997,11 +996,11 @@ namespace QuizFaber.Loader
             {
                 if (ReadBool(reader))
                 {
-                    options.Customer.AskName = QmakeAskToCustomerType.YES;
+                    options.Customer.AskName = QmakeAskToCustomerType.QMAKE_ASKNAME;
                 }
                 else
                 {
-                    options.Customer.AskName = QmakeAskToCustomerType.NO;
+                    options.Customer.AskName = QmakeAskToCustomerType.QMAKE_NO_ASKNAME;
                 }
             }
             else
@@ -1164,7 +1163,7 @@ namespace QuizFaber.Loader
             if (VersionEqualOrGreaterTo(2, 7, 1))
             {
                 bool quizPublic = ReadBool(reader);
-                options.Saving.SaveLevel = (quizPublic) ? QmakeSavingLevel.WEB_SERVER : QmakeSavingLevel.DONT_SAVE;
+                options.Saving.SaveLevel = (quizPublic) ? QmakeSavingLevel.QMAKE_SEND_WEBFORM : QmakeSavingLevel.QMAKE_NO_SAVE;
                 ReadString(reader);
                 ReadString(reader);
             }
@@ -1436,6 +1435,7 @@ namespace QuizFaber.Loader
                 item.Link = ReadString(reader); //link
                 item.RemFormat = (QmakeTextFormat)ReadInteger(reader);  //format
                 item.TypeOfSubstitution = (QmakeValuationType)ReadInteger(reader);  //tos
+                valuation.Items.Add(item);
 
             }
         }

@@ -1,6 +1,6 @@
 using Qmake;
 using QuizFaber.Common.Utils;
-using QuizFaber.GUI.DLG;
+using static QuizFaber.GUI.DLG;
 using QuizFaber.Model.Quiz;
 using QuizFaber.Utils;
 
@@ -96,7 +96,7 @@ namespace QuizFaber
             QmakeError makeError;
             List<QmakeError> qmakeWarnings;
 
-            IServerUrl config = (scenario.Options.Saving.SaveLevel != QmakeSavingLevel.ToLocalServer ? (IServerUrl)scenario.Options.Saving : (IServerUrl)settings.LocalServerSettings);
+            IServerUrl config = (scenario.Options.Saving.SaveLevel != QmakeSavingLevel.QMAKE_SEND_NODEJS_LOCAL ? (IServerUrl)scenario.Options.Saving : (IServerUrl)settings.LocalServerSettings);
 
             generator.CreateQuiz(WinUtility.GetExecutablePath(), scenario.Quiz, scenario.QuizParams, config, out listQuizFilenames, out makeError, out qmakeWarnings);
 
@@ -108,9 +108,9 @@ namespace QuizFaber
                 return false;
             }
 
-            if (makeError.errorCode != QmakeQuizCodeError.Successfull)
+            if (makeError.errorCode != QmakeQuizCodeError.NONE)
             {
-                if(makeError.errorCode == QmakeQuizCodeError.GenerateHTMLError)
+                if(makeError.errorCode == QmakeQuizCodeError.QMAKE_HTML_NO_MAKE)
                 {
                     _errMsg = String.Format(ResourceManager.GetString("ERR_HTML_NO_MAKE"), makeError.errArg);
                 }

@@ -167,11 +167,11 @@ namespace QuizFaber.Import
 				String numPrefix = questNum.ToString() + ")";
 
 				Question question = scenario.NewQuestion();
-				question.TextFormat = QmakeTextFormat.Text;
+				question.TextFormat = QmakeTextFormat.QMAKE_TXT_TEXT;
 				question.Text = questCell.StringCellValue.StartsWith(numPrefix) 
                     ? questCell.StringCellValue.Replace(numPrefix, "").Trim()
 					: questCell.StringCellValue;
-				question.Type = QuestionType.Choice;
+				question.Type = QuestionType.QMAKE_MULTIANS;
 				question.SingleRightAnswer = true;
 				return question;
 			}
@@ -197,9 +197,9 @@ namespace QuizFaber.Import
 			if (!String.IsNullOrEmpty(celValue))
 			{
                 string numPrefix = Utility.StringToColumnNumber(numAns) + ")";
-				((ChoiceAnswer)qst.Answer).Type = ChoiceAnswerType.Multiple;
+				((ChoiceAnswer)qst.Answer).Type = ChoiceAnswerType.QMAKE_ANS_TYPE_RW;
 				ChoiceAnswerItem choiceAnswer = (ChoiceAnswerItem)qst.NewAnswerItem();
-				choiceAnswer.TextFormat = QmakeTextFormat.Text;
+				choiceAnswer.TextFormat = QmakeTextFormat.QMAKE_TXT_TEXT;
 				choiceAnswer.Text = celValue.StartsWith(numPrefix)
 					? celValue.Replace(numPrefix, "").Trim()
 					: celValue;

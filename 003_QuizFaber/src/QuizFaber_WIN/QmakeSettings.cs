@@ -1,8 +1,8 @@
 using QuizFaber.LocalServer;
 using QuizFaber.Common.FileSystem;
 using QuizFaber_Database;
-using QuizFaber.Utils.FTP;
-using QuizFaber.Utils.HttpClient;
+using QuizFaber.Common.FTP;
+using QuizFaber.Common.Net;
 using QuizFaber.Model.Questions;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Common;
@@ -58,13 +58,13 @@ namespace QuizFaber
             WorkingDir =  myDocs;
             HideIntroBmp = false;
             CheckQuestions = true;
-            DefaultTypeOfQuest = QuestionType.MULTIPLECHOICES;
+            DefaultTypeOfQuest = QuestionType.QMAKE_MULTIANS;
             DefSingleAns = false;
             DefRndAns = false;
             Charset = "Windows-1252";
             DefaultFontName = Utility.IsRunningOnMono() ? DEFAULT_FONT_NAME_LINUX : DEFAULT_FONT_NAME_WIN; 
             Browsers = new QmakeBrowsers();
-            DefTextFormat = QmakeTextFormat.Format_HTML;
+            DefTextFormat = QmakeTextFormat.QMAKE_TXT_HTML;
             LocalLanguage = Constants.QUIZFABER_CULTURE;
             IsDefCharset = true;
             LocalServerSettings = new QmakeLocalServerSettings();

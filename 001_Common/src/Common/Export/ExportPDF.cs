@@ -13,6 +13,7 @@ namespace QuizFaber.Common.Export
 
         private iTextSharp.text.Document pdfDoc = null;
         private PdfWriter writer = null;
+        private FileStream stream = null;
 
         private iTextSharp.text.Font titleFont;
         private iTextSharp.text.Font questionFont;
@@ -53,7 +54,8 @@ namespace QuizFaber.Common.Export
                 try
                 {
                     pdfDoc = new iTextSharp.text.Document();
-                    writer = PdfWriter.GetInstance(pdfDoc, new FileStream(fileName, FileMode.Create));
+                    stream = new FileStream(fileName, FileMode.Create);
+                    writer = PdfWriter.GetInstance(pdfDoc, stream);
                     pdfDoc.Open();
                     return true;
                 }
@@ -70,6 +72,7 @@ namespace QuizFaber.Common.Export
             {
                 pdfDoc.Close();
                 writer.Close();
+                stream.Close();
             }
         }
         public override void WriteRow(string text)

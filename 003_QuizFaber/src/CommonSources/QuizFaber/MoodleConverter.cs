@@ -4,7 +4,7 @@ using System.Text;
 using QuizFaber.Common.FileSystem;
 using QuizFaber.Common.Utils;
 using QuizFaber.Common.Utils.RtfToText;
-using QuizFaber.GUI.DLG;
+using static QuizFaber.GUI.DLG;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Model.Questions;
 using QuizFaber.Utils;
@@ -18,17 +18,17 @@ namespace QuizFaber.Moodle
             switch (type)
             {
                 case "multichoice":
-                    return QuestionType.MULTICHOICE;
+                    return QuestionType.QMAKE_MULTIANS;
                 case "truefalse":
-                    return QuestionType.TRUEFALSE;
+                    return QuestionType.QMAKE_BOOLEAN;
                 case "essay":
-                    return QuestionType.ESSAY;
+                    return QuestionType.QMAKE_OPENANS;
                 case "cloze":
-                    return QuestionType.FILLGAP;
+                    return QuestionType.QMAKE_FILLGAP;
                 case "matching":
-                    return QuestionType.MATCHING;
+                    return QuestionType.QMAKE_MATCHING;
                 default:
-                    return QuestionType.UNKNOWN;
+                    return QuestionType.QMAKE_HIDDENQST;
             }
         }
 
@@ -36,15 +36,15 @@ namespace QuizFaber.Moodle
         {
             switch (type)
             {
-                case QuestionType.MULTICHOICE:
+                case QuestionType.QMAKE_MULTIANS:
                     return "multichoice";
-                case QuestionType.TRUEFALSE:
+                case QuestionType.QMAKE_BOOLEAN:
                     return "truefalse";
-                case QuestionType.ESSAY:
+                case QuestionType.QMAKE_OPENANS:
                     return "essay";
-                case QuestionType.FILLGAP:
+                case QuestionType.QMAKE_FILLGAP:
                     return "cloze";
-                case QuestionType.MATCHING:
+                case QuestionType.QMAKE_MATCHING:
                     return "matching";
                 default:
                     return null;
@@ -61,7 +61,7 @@ namespace QuizFaber.Moodle
             string formattedGap;
             int TotMCG = 0, TotSCG = 0;
             conversionDone = false;
-            fillGapType = FillGapAnswerType.SAME_LENGTH;
+            fillGapType = FillGapAnswerType.QMAKE_FILLGAP_TYPE_HIDE;
 
             posLG = text.IndexOf('{', posLG);
             while (posLG != -1)
@@ -90,9 +90,9 @@ namespace QuizFaber.Moodle
             }
                 
             hiddenGapStr += text.Substring(prevPosLG);
-            fillGapType = FillGapAnswerType.SAME_LENGTH;
+            fillGapType = FillGapAnswerType.QMAKE_FILLGAP_TYPE_HIDE;
             if (TotMCG > TotSCG)
-                fillGapType = FillGapAnswerType.MULTI_LENGTH;
+                fillGapType = FillGapAnswerType.QMAKE_FILLGAP_TYPE_OPEN;
 
             conversionDone = true;
             return hiddenGapStr;
@@ -119,7 +119,7 @@ namespace QuizFaber.Moodle
                     selectionType = gapStr.Substring(0, indexOf);
                     if (selectionType.ToUpper().Equals("MULTICHOICE"))
                         typeOfCloze = TypeOfCloze.MULTICHOICE;
-                    else if (selectionType.ToUpper().Equals("SINGLECHOICE"))
+                    else if (selectionType.ToUpper().Equals("SHORTANSWER"))
                         typeOfCloze = TypeOfCloze.SINGLECHOICE;
                     else
                         return null;
@@ -236,15 +236,15 @@ namespace QuizFaber.Moodle
         {
             string gap = "";
 
-            if (textFormat == QmakeTextFormat.RTF)
+            if (textFormat == QmakeTextFormat.QMAKE_TXT_RTF)
                 gap = "\\{1";
             else
                 gap += "{1";
 
             string wrongStr = ResourceManager.GetString("LABEL_WRONG");
-            if (fillGapType == FillGapAnswerType.SAME_LENGTH)
+            if (fillGapType == FillGapAnswerType.QMAKE_FILLGAP_TYPE_HIDE)
                 gap += ":SHORTANSWER:";
-            else if (fillGapType == FillGapAnswerType.MULTI_LENGTH)
+            else if (fillGapType == FillGapAnswerType.QMAKE_FILLGAP_TYPE_OPEN)
                 gap += ":MULTICHOICE:";
             else
                 return null;
@@ -258,14 +258,14 @@ namespace QuizFaber.Moodle
             {
                 for (int i = 0; i < splitted.Length; i++)
                 {
-					if (fillGapType == FillGapAnswerType.MULTI_LENGTH)
+					if (fillGapType == FillGapAnswerType.QMAKE_FILLGAP_TYPE_OPEN)
                     {
                         if (i == 0)
                             gap = gap + "=" + splitted[0] + "#OK";
                         else
                             gap = gap + "~" + splitted[i] + "#" + wrongStr;
                     }
-                    else if (fillGapType == FillGapAnswerType.SAME_LENGTH)
+                    else if (fillGapType == FillGapAnswerType.QMAKE_FILLGAP_TYPE_HIDE)
                     {
                         if (i > 0 )
                             gap += "~";
@@ -274,7 +274,7 @@ namespace QuizFaber.Moodle
                 }
             }
 
-            if (textFormat == QmakeTextFormat.RTF)
+            if (textFormat == QmakeTextFormat.QMAKE_TXT_RTF)
                 gap += "\\}";
             else
                 gap += "}";
@@ -286,9 +286,9 @@ namespace QuizFaber.Moodle
         public static QmakeTextFormat GetQFTextFormat(string moodleFormat)
         {
             if (moodleFormat == "html")
-                return QmakeTextFormat.HTML;
+                return QmakeTextFormat.QMAKE_TXT_HTML;
             else
-                return QmakeTextFormat.TEXT;
+                return QmakeTextFormat.QMAKE_TXT_TEXT;
         }
 
 
@@ -300,14 +300,14 @@ namespace QuizFaber.Moodle
 
             if (text != null && text.Trim().Length > 0)
             {
-                if (format == QmakeTextFormat.RTF)
+                if (format == QmakeTextFormat.QMAKE_TXT_RTF)
                 {
                     if (RtfToText.IsStringRFTFormat(text))
                         status = Utility.RtfToHTML(text, out htmlText);
                     else
                         status = Utility.TextToHTML(text, out htmlText);
                 }
-                else if (format == QmakeTextFormat.TEXT)
+                else if (format == QmakeTextFormat.QMAKE_TXT_TEXT)
                     status = Utility.TextToHTML(text, out htmlText);
                 else
                 {
@@ -331,9 +331,9 @@ namespace QuizFaber.Moodle
         /// </summary>
         public static List<int> ConvertMultiAnswersToFraction(ChoiceAnswer answers)
         {
-            if (answers.Type == ChoiceAnswerType.POINTS)
+            if (answers.Type == ChoiceAnswerType.QMAKE_ANS_TYPE_PT)
                 return ConvertPointsToFraction(answers);
-            else if (answers.Type == ChoiceAnswerType.RIGHTWRONG)
+            else if (answers.Type == ChoiceAnswerType.QMAKE_ANS_TYPE_RW)
                 return ConvertRightWrongToFraction(answers);
             else
                 return null;
@@ -364,7 +364,7 @@ namespace QuizFaber.Moodle
                 if (item.PointsIn > 0 && totPointsCorrect != 0)
                     fraction = (int)Math.Round(((float)item.PointsIn / (float)totPointsCorrect) * 100d);
                 else if (item.PointsIn < 0 && totPointsWrong != 0)
-                    fraction = (int)Math.Round(((float)item.PointsIn / (float)totPointsWrong) * 100d);
+                    fraction = (int)Math.Round(((float)item.PointsIn / (float)-totPointsWrong) * 100d);
 
                 fractions.Add(fraction);
             }

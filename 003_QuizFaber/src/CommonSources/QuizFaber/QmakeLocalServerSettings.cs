@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using QuizFaber.Common.FileSystem;
 using QuizFaber.Common.Processes;
 using QuizFaber.Common.Utils;
 using QuizFaber.Model.Quiz;

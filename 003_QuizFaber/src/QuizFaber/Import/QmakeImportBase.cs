@@ -115,7 +115,7 @@ namespace QuizFaber.Import
 
             qst = scenario.NewQuestion();
 
-            qst.TextFormat = QmakeTextFormat.TEXT;
+            qst.TextFormat = QmakeTextFormat.QMAKE_TXT_TEXT;
             qst.Text = GetTextQuestion(line);
             qst.Type = GetQuestionType(line);
             qst.SortAns = true;
@@ -130,11 +130,11 @@ namespace QuizFaber.Import
 
         protected virtual bool ManageAnswer(string line)
         {
-            if (qst.Type == QuestionType.BOOLEAN)
+            if (qst.Type == QuestionType.QMAKE_BOOLEAN)
             {
                 BooleanAnswer ans = (BooleanAnswer)qst.Answer;
 
-                answer = qst.NewAnswerItem(QmakeTextFormat.TEXT);
+                answer = qst.NewAnswerItem(QmakeTextFormat.QMAKE_TXT_TEXT);
                 var answerItem = (BooleanItem)answer;
                 answerItem.Sentence = GetTextAnswer(line);
                 answerItem.IsTrue = IsAnswerCorrect(line);
@@ -143,7 +143,7 @@ namespace QuizFaber.Import
                 Question newQst = (Question)qst.Clone();
                 qst = scenario.NewQuestion();
 
-                qst.TextFormat = QmakeTextFormat.TEXT;
+                qst.TextFormat = QmakeTextFormat.QMAKE_TXT_TEXT;
                 qst.Text = newQst.Text;
                 qst.Type = newQst.Type;
                 qst.SortAns = true;

@@ -34,7 +34,7 @@ namespace QuizFaber.Import
 
         protected override QuestionType GetQuestionType(string line)
         {
-            return QuestionType.BOOLEAN;
+            return QuestionType.QMAKE_BOOLEAN;
         }
 
         protected override bool IsTextAnswer(string line)

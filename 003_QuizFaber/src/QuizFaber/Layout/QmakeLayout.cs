@@ -19,6 +19,8 @@ namespace QuizFaber.Layout
         public int PageWidth { get; set; } // % di larghezza pagina
 
         public string DefaultFontName { get; set; }
+        // i formati letti dal file .xqs sostituiscono quelli predefiniti del costruttore e conservano il loro tipo
+        [JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace, ItemTypeNameHandling = TypeNameHandling.Auto)]
         public List<QmakeLayoutFormat> Formats { get; set; }
 
         public string InnerCSS { get; set; }
@@ -26,6 +28,12 @@ namespace QuizFaber.Layout
         public bool IsAnswersOnSameLine { get; set; }
 
         // costruttori
+        // per la lettura da file .xqs (JSON): crea i valori predefiniti, poi il file li sovrascrive
+        [JsonConstructor]
+        private QmakeLayout() : this(null)
+        {
+        }
+
         public QmakeLayout(String defaultFontName)
         {
             Name = "default";
@@ -418,12 +426,12 @@ namespace QuizFaber.Layout
             layoutFiles = new List<string>();
 
             bool isOk1 = CopyOrWriteLayoutFile(multimediaDir, BKGround.FileName, BKGround.BgData, out string bgDestFilename);
-            if (isOk1)
+            if (isOk1 && !string.IsNullOrEmpty(bgDestFilename))
             {
                 layoutFiles.Add(bgDestFilename);
             }
             bool isOk2 = CopyOrWriteLayoutFile(multimediaDir, Separator.ImgFileName, Separator.ImgData, out string sepDestFilename);
-            if (isOk2)
+            if (isOk2 && !string.IsNullOrEmpty(sepDestFilename))
             {
                 layoutFiles.Add(sepDestFilename);
             }

@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json;
 using QuizFaber.Model.Layouts;
 
 namespace QuizFaber.Layout
@@ -17,6 +18,12 @@ namespace QuizFaber.Layout
     public class QmakeLayoutStrFormat : QmakeLayoutFormat
     {
         public QmakeStrFormat StrFormat { get; set; }
+
+        // per la lettura da file .xqs (JSON): il formato letto sovrascrive quello predefinito
+        [JsonConstructor]
+        private QmakeLayoutStrFormat() : this((string)null)
+        {
+        }
 
         public QmakeLayoutStrFormat(string defaultFontName)
         {

@@ -72,7 +72,7 @@ namespace QuizFaber.Loader
                     settings.ConformanceLevel = ConformanceLevel.Document;
                     using (XmlReader reader = XmlReader.Create(fs, settings))
                     {
-                        ReadObject(reader, options, "options");
+                        ReadObject(reader, options.Valuation, "Valuation");
                     }
                 }
             }

@@ -66,6 +66,37 @@ namespace QuizFaber.Report
 
         //---------------------------------------------------------------------
         /// <summary>
+        /// Collegamento al web-server: legge la lista dei quiz (abstracts) senza token
+        /// </summary>
+        /// <param name="config">The server URL.</param>
+        public bool ConnectToWebServer(IServerUrl config)
+        {
+            return ReadAbstracts(config, null);
+        }
+
+        //---------------------------------------------------------------------
+        /// <summary>
+        /// Legge i risultati con i parametri di SearchParams, senza token
+        /// </summary>
+        /// <param name="config">The server URL.</param>
+        public bool ReadQuizResults(IServerUrl config)
+        {
+            return ReadQuizResults(config, null);
+        }
+
+        //---------------------------------------------------------------------
+        /// <summary>
+        /// Legge il dettaglio di un risultato (risposte alle domande), senza token
+        /// </summary>
+        /// <param name="result">The requested result.</param>
+        /// <param name="config">The server URL.</param>
+        public bool ReadQuizResultDetails(QmakeQuizResults result, IServerUrl config, QmakeLanguage language)
+        {
+            return ReadQuizResultDetails(result, config, language, null, ReportOptions.Anonymize, false) == QmakeReportResult.OK;
+        }
+
+        //---------------------------------------------------------------------
+        /// <summary>
         /// Read the quiz list with minimal info (abstracts)
         /// </summary>
         /// <param name="config">The server URL.</param>
@@ -680,7 +711,7 @@ namespace QuizFaber.Report
                     curQuizLang = result.Revision.Language;
                     curCharset = result.Revision.Charset;
                 }
-                else if (!htmlReportGenerator.ExportHTML(result, language, options, GenerationType.Complete, out report))
+                else if (!htmlReportGenerator.ExportHTML(result, language, options, GenerationType.FULL, out report))
                 {
                     resultsFailed.Add(result);
                     numReport++;

@@ -172,7 +172,7 @@ namespace QuizFaber.Search
             int firstAnsNum = searchParams.LastAnswerNum;
             switch (qst.Type)
             {
-                case QuestionType.MULTIPLECHOICES:
+                case QuestionType.QMAKE_MULTIANS:
                     {
                         ChoiceAnswer ans = (ChoiceAnswer)qst.Answer;
                         for (int j = firstAnsNum; j < ans.Items().Count; j++)
@@ -187,7 +187,7 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.TRUEORFALSE:
+                case QuestionType.QMAKE_BOOLEAN:
                     {
                         BooleanAnswer ans = (BooleanAnswer)qst.Answer;
                         for (int j=firstAnsNum; j < ans.Items().Count; j++)
@@ -202,7 +202,7 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.FILLGAP:
+                case QuestionType.QMAKE_FILLGAP:
                     {
                         FillGapAnswer ans = (FillGapAnswer)qst.Answer;
                         searchParams.LastAnswerNum = 1;
@@ -213,7 +213,7 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.MATCHING:
+                case QuestionType.QMAKE_MATCHING:
                     {
                         MatchingAnswer ans = (MatchingAnswer)qst.Answer;
                         for (int j=firstAnsNum; j < ans.Items().Count; j++)
@@ -243,8 +243,8 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.MATCHING_LATIN:
-                case QuestionType.TEXTUAL:
+                case QuestionType.QMAKE_CUSTOMQST:
+                case QuestionType.QMAKE_OPENANS:
                     break;
             }
             return false;
@@ -254,7 +254,7 @@ namespace QuizFaber.Search
         {
             switch (qst.Type)
             {
-                case QuestionType.MULTIPLECHOICES:
+                case QuestionType.QMAKE_MULTIANS:
                     {
                         ChoiceAnswer ans = (ChoiceAnswer)qst.Answer;
                         for (int j = 0; j < ans.Items().Count; j++)
@@ -264,7 +264,7 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.TRUEORFALSE:
+                case QuestionType.QMAKE_BOOLEAN:
                     {
                         BooleanAnswer ans = (BooleanAnswer)qst.Answer;
                         for (int j = 0; j < ans.Items().Count; j++)
@@ -274,13 +274,13 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.FILLGAP:
+                case QuestionType.QMAKE_FILLGAP:
                     {
                         FillGapAnswer ans = (FillGapAnswer)qst.Answer;
                         ans.Phrase = Replace(ans.Phrase);
                     }
                     break;
-                case QuestionType.MATCHING:
+                case QuestionType.QMAKE_MATCHING:
                     {
                         MatchingAnswer ans = (MatchingAnswer)qst.Answer;
                         for (int j = 0; j < ans.Items().Count; j++)
@@ -291,8 +291,8 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.MATCHING_LATIN:
-                case QuestionType.TEXTUAL:
+                case QuestionType.QMAKE_CUSTOMQST:
+                case QuestionType.QMAKE_OPENANS:
                     break;
             }
         }
@@ -310,7 +310,7 @@ namespace QuizFaber.Search
 
             switch (qst.Type)
             {
-                case QuestionType.MULTIPLECHOICES:
+                case QuestionType.QMAKE_MULTIANS:
                     {
                         ChoiceAnswer ans = (ChoiceAnswer)qst.Answer;
                         for (int j = firstAnsNum; j >= 0; j--)
@@ -326,7 +326,7 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.TRUEORFALSE:
+                case QuestionType.QMAKE_BOOLEAN:
                     {
                         BooleanAnswer ans = (BooleanAnswer)qst.Answer;
                         for (int j=firstAnsNum; j >= 0; j--)
@@ -342,7 +342,7 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.FILLGAP:
+                case QuestionType.QMAKE_FILLGAP:
                     {
                         FillGapAnswer ans = (FillGapAnswer)qst.Answer;
                         searchParams.LastAnswerNum = 1;
@@ -354,7 +354,7 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.MATCHING:
+                case QuestionType.QMAKE_MATCHING:
                     {
                         MatchingAnswer ans = (MatchingAnswer)qst.Answer;
                         for (int j=firstAnsNum; j >= 0; j--)
@@ -385,8 +385,8 @@ namespace QuizFaber.Search
                         }
                     }
                     break;
-                case QuestionType.MATCHING_LATIN:
-                case QuestionType.TEXTUAL:
+                case QuestionType.QMAKE_CUSTOMQST:
+                case QuestionType.QMAKE_OPENANS:
                     break;
             }
 

@@ -21,7 +21,7 @@ namespace QuizFaber.Utils
             string exeDir = GetExecutablePath();
 
             if (Constants.QUIZFABER_RD_VERS == false)
-                rootDir = Path.Combine(FileSystem.EnvironmentDirectory.GetLocalApplicationData(), "QuizFaber");
+                rootDir = Path.Combine(Common.FileSystem.EnvironmentDirectory.GetLocalApplicationData(), "QuizFaber");
             else
                 rootDir = exeDir;
             return rootDir;

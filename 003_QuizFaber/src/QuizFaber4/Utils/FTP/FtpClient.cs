@@ -5,15 +5,16 @@ using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Text;
-using QuizFaber.Utils.HttpClient;
-using QuizFaber.GUI.DLG;
+using QuizFaber.Common.FTP;
+using QuizFaber.Common.Net;
+using static QuizFaber.GUI.DLG;
 
 namespace QuizFaber.Utils.FTP
 {
     public class FtpClient
     {
         FtpSettings ftpSettings = null;
-        HttpClient.ProxySettings proxySettings;
+        ProxySettings proxySettings;
         int numOfPublishedFiles = 0;
 
         string _errMsg;
@@ -25,8 +26,8 @@ namespace QuizFaber.Utils.FTP
             _errMsg = null;
             _errDescr = null;
             this.numOfPublishedFiles = 0;
-            this.proxySettings = new HttpClient.ProxySettings();
-            this.proxySettings.NeedProxy = HttpClient.HttpClientUseProxy.AUTO_DETECT;
+            this.proxySettings = new ProxySettings();
+            this.proxySettings.NeedProxy = HttpClientUseProxy.AUTO_DETECT;
             this.proxySettings.AutoDetectSettings = true;
         }
 
@@ -49,8 +50,8 @@ namespace QuizFaber.Utils.FTP
                 this.proxySettings = proxy;
             else
             {
-                this.proxySettings = new HttpClient.ProxySettings();
-                this.proxySettings.NeedProxy = HttpClient.HttpClientUseProxy.AUTO_DETECT;
+                this.proxySettings = new ProxySettings();
+                this.proxySettings.NeedProxy = HttpClientUseProxy.AUTO_DETECT;
                 this.proxySettings.AutoDetectSettings = true;
             }
 

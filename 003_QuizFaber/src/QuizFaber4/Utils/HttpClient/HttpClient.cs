@@ -1,4 +1,5 @@
 using HtmlAgilityPack;
+using QuizFaber.Common.Net;
 using QuizFaber.Common.Utils;
 using System;
 using System.IO;
@@ -181,6 +182,89 @@ namespace QuizFaber.Utils.HttpClient
                 }
                 responseStr = httpClient.GetStringAsync(requestUrl).GetAwaiter().GetResult();
                 return true;
+            }
+            catch (Exception ex)
+            {
+                errMsg = ex.Message;
+                LOGS.WriteError(ex);
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Codice di stato HTTP dell'ultima risposta letta con ReadResponse(url, postJson, accessToken, ...)
+        /// </summary>
+        public HttpStatusCode GetStatus
+        {
+            get { return status; }
+        }
+
+        private HttpStatusCode status = 0;
+
+        /// <summary>
+        /// Legge la risposta di un server: GET se postJson e' null, altrimenti POST del JSON;
+        /// se accessToken non e' vuoto lo invia come "Authorization: Bearer".
+        /// </summary>
+        public bool ReadResponse(string requestUrl, string postJson, string accessToken, out string responseBody, out HttpClientHeaders headers, out string errMsg)
+        {
+            errMsg = "";
+            responseBody = "";
+            headers = new HttpClientHeaders();
+            status = 0;
+
+            string urlRequest = requestUrl;
+            if (!requestUrl.StartsWith("http://") && !requestUrl.StartsWith("https://"))
+                urlRequest = "http://" + requestUrl;
+
+            try
+            {
+                if (urlRequest.StartsWith("https://"))
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+
+                HttpWebRequest request = WebRequest.Create(urlRequest) as HttpWebRequest;
+                request.Accept = "application/json, text/html";
+                request.UserAgent = "QuizFaber user agent";
+                if (!string.IsNullOrEmpty(accessToken))
+                    request.Headers.Add(HttpRequestHeader.Authorization, "Bearer " + accessToken);
+
+                if (postJson != null)
+                {
+                    byte[] data = Encoding.UTF8.GetBytes(postJson);
+                    request.Method = "POST";
+                    request.ContentType = "application/json; charset=utf-8";
+                    request.ContentLength = data.Length;
+                    using (Stream reqStream = request.GetRequestStream())
+                    {
+                        reqStream.Write(data, 0, data.Length);
+                    }
+                }
+                else
+                {
+                    request.Method = "GET";
+                }
+
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    status = response.StatusCode;
+                    headers.ContentType = response.ContentType;
+                    headers.Server = response.Server;
+                    responseBody = reader.ReadToEnd();
+                    return true;
+                }
+            }
+            catch (WebException ex)
+            {
+                HttpWebResponse response = ex.Response as HttpWebResponse;
+                if (response != null)
+                {
+                    status = response.StatusCode;
+                    headers.ContentType = response.ContentType;
+                    headers.Server = response.Server;
+                }
+                errMsg = ex.Message;
+                LOGS.WriteError(ex);
             }
             catch (Exception ex)
             {

@@ -7,7 +7,6 @@ using System.Xml.XPath;
 using System.Xml.Schema;
 using System.Security.Cryptography.X509Certificates;
 
-using QuizFaber.Questions;
 using QuizFaber.Layout;
 
 namespace QuizFaber.Loader

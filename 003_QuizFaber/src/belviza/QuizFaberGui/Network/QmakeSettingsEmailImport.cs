@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
+using QuizFaber.Common.Utils;
 using QuizFaber.Utils;
 
 namespace QuizFaber

@@ -5,6 +5,7 @@ using System.IO;
 using Microsoft.Win32;
 using System.Windows.Forms;
 
+using QuizFaber.Common.Utils;
 using QuizFaber.Utils;
 
 namespace QuizFaber

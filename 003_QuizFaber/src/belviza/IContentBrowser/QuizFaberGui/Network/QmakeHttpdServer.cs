@@ -5,6 +5,7 @@ using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
+using QuizFaber.Common.Utils;
 using QuizFaber.Utils;
 
 namespace QuizFaber

@@ -1,0 +1,19 @@
+namespace QuizFaber_Database
+{
+    /// <summary>
+    /// Parametri di connessione al database dei quiz: un file (Access) oppure un server.
+    /// Conservati nelle impostazioni del programma (QmakeSettings.DbConfig).
+    /// </summary>
+    public class ServerDatabaseParameters
+    {
+        /// <summary>
+        /// nome del file del database (se IsFile)
+        /// </summary>
+        public string DbFileName { get; set; }
+
+        /// <summary>
+        /// true se il database e' un file locale, false se e' un server
+        /// </summary>
+        public bool IsFile { get; set; }
+    }
+}
