@@ -95,14 +95,14 @@ namespace QuizFaber.Tests
             QmakeSearchTextParams searchParams = new QmakeSearchTextParams { Mode = QmakeSearchMode.FIND, Scenario = scenario, TextToFind = "CAPITALE" };
             QmakeSearchText search = new QmakeSearchText();
 
-            // Find next: question 1, the true/false sentence of question 2, question 3, the fill-gap phrase of question 4
+            // Find next: question 1, the true/false sentence of question 2, question 3, the fill-gap phrase of question 4, the pair of question 5
             search.Init(searchParams);
             List<string> found = new List<string>();
-            for (int i = 0; i < 4 && search.Search(); i++)
+            for (int i = 0; i < 10 && search.Search(); i++)
             {
                 found.Add(searchParams.LastQuestNum + ":" + searchParams.LastAnswerNum);
             }
-            Assert.Equal(new[] { "1:0", "2:1", "3:0", "4:1" }, found);
+            Assert.Equal(new[] { "1:0", "2:1", "3:0", "4:1", "5:2" }, found);
 
             // Replace all
             searchParams.Mode = QmakeSearchMode.REPLACE;

@@ -206,7 +206,7 @@ namespace QuizFaber.Search
                     {
                         FillGapAnswer ans = (FillGapAnswer)qst.Answer;
                         searchParams.LastAnswerNum = 1;
-                        if (Compare(ans.Phrase))
+                        if (firstAnsNum < 1 && Compare(ans.Phrase))
                         {
                             searchParams.LastAnsFound = qst.Answer;
                             return true;
