@@ -621,12 +621,6 @@ namespace QuizFaber.Loader
             }
         }
 
-        private static string GetValue(XElement parent, string name, string defValue)
-        {
-            XElement element = parent.Element(name);
-            return element != null ? element.Value : defValue;
-        }
-
         private static T GetValue<T>(XElement parent, string name, T defValue)
         {
             XElement element = parent.Element(name);
@@ -634,12 +628,6 @@ namespace QuizFaber.Loader
 
             object value = StringToValue(element.Value, typeof(T));
             return value != null ? (T)value : defValue;
-        }
-
-        private static string GetAttribute(XElement element, string name, string defValue)
-        {
-            XAttribute attr = element.Attribute(name);
-            return attr != null ? attr.Value : defValue;
         }
 
         private static T GetAttribute<T>(XElement element, string name, T defValue)
