@@ -253,12 +253,14 @@ namespace QuizFaber.Tests
             Bitmap teacher = PrintPages(scenario, teacherParams, false).Single();
             Bitmap examinee = PrintPages(scenario, examineeParams, true).Single();
 
-            // title, question, A) Lyon, B) Paris, C) Nice: only the line of Paris differs
+            // title, question, A) Lyon, B) Paris, C) Nice: only the line of Paris differs; each line is compared
+            // from its own top, since the bold line may be taller and move the lines after it
             List<int[]> bands = InkBands(teacher);
+            List<int[]> examineeBands = InkBands(examinee);
             Assert.Equal(5, bands.Count);
-            Assert.Equal(5, InkBands(examinee).Count);
-            bool[] differs = bands.Select(b => Enumerable.Range(b[0], b[1] - b[0])
-                .Any(y => Enumerable.Range(0, teacher.Width).Any(x => teacher.GetPixel(x, y) != examinee.GetPixel(x, y)))).ToArray();
+            Assert.Equal(5, examineeBands.Count);
+            bool[] differs = bands.Zip(examineeBands, (t, e) => t[1] - t[0] != e[1] - e[0] || Enumerable.Range(0, t[1] - t[0])
+                .Any(dy => Enumerable.Range(0, teacher.Width).Any(x => teacher.GetPixel(x, t[0] + dy) != examinee.GetPixel(x, e[0] + dy)))).ToArray();
             Assert.Equal(new[] { false, false, false, true, false }, differs);
         }
 
