@@ -5,6 +5,7 @@ using System.Text;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Model.Questions;
 using QuizFaber.Model.Quiz;
+using QuizFaber.Model.Quiz.Results;
 using QuizFaber_Database;
 
 namespace QuizFaber.Database
@@ -31,7 +32,7 @@ namespace QuizFaber.Database
             importScenario = null;
         }
 
-        public bool ConnectDB(ServerDatabaseParameters dbParams, QuizFaber.Utils.HttpClient.ProxySettings proxySettings)
+        public bool ConnectDB(ServerDatabaseParameters dbParams, QuizFaber.Common.Net.ProxySettings proxySettings)
         {
             _errMsg = null;
             _errDescr = null;
@@ -260,11 +261,11 @@ namespace QuizFaber.Database
                 customHead.Content = row.Content;
                 customHead.ContentType = (HtmlHeadTagType)row.ContentType;
 
-                if (customHead.ContentType == HtmlHeadTagType.Css)
+                if (customHead.ContentType == HtmlHeadTagType.CSS_TYPE)
                 {
                     customType.CssItems.Items.Add(customHead);
                 }
-                else if (customHead.ContentType == HtmlHeadTagType.Js)
+                else if (customHead.ContentType == HtmlHeadTagType.JS_TYPE)
                 {
                     customType.JsItems.Items.Add(customHead);
                 }
@@ -303,7 +304,7 @@ namespace QuizFaber.Database
         {
             switch (qst.Type)
             {
-                case QuestionType.qstChoice:
+                case QuestionType.QMAKE_MULTIANS:
                     {
                         //Load choice answer
                         QuizFaber_Database.Dataset.QuizDB.ChoiceAnswersRow choiceRow = this.dbManager.GetChoiceAnswer(quizID, qst.Num);
@@ -326,7 +327,7 @@ namespace QuizFaber.Database
                         }
                     }
                     break;
-                case QuestionType.qstBoolean:
+                case QuestionType.QMAKE_BOOLEAN:
                     {
                         QuizFaber_Database.Dataset.QuizDB.BooleanAnswerItemsRow[] boolRow = this.dbManager.GetBooleanAnswer(quizID, qst.Num);
                         foreach (QuizFaber_Database.Dataset.QuizDB.BooleanAnswerItemsRow itemRow in boolRow)
@@ -337,7 +338,7 @@ namespace QuizFaber.Database
                         }
                     }
                     break;
-                case QuestionType.qstMultimode:
+                case QuestionType.QMAKE_CUSTOMQST:
                     {
                         QuizFaber_Database.Dataset.QuizDB.CustomAnswersRow[] customRows = this.dbManager.GetCustomAnswer(quizID, qst.Num);
                         if (customRows.Length > 0)
@@ -356,7 +357,7 @@ namespace QuizFaber.Database
                         }
                     }
                     break;
-                case QuestionType.qstFillGap:
+                case QuestionType.QMAKE_FILLGAP:
                     {
                         QuizFaber_Database.Dataset.QuizDB.FillGapAnswersRow filLGapRow = this.dbManager.GetFillGapAnswer(quizID, qst.Num);
                         if (filLGapRow == null)
@@ -367,7 +368,7 @@ namespace QuizFaber.Database
                         answer.Type = (FillGapAnswerType)filLGapRow.Type;
                     }
                     break;
-                case QuestionType.qstMatching:
+                case QuestionType.QMAKE_MATCHING:
                     {
                         QuizFaber_Database.Dataset.QuizDB.MatchingAnswersRow matchingRow = this.dbManager.GetMatchingAnswer(quizID, qst.Num);
                         if (matchingRow == null)
@@ -588,7 +589,7 @@ namespace QuizFaber.Database
 
             switch (qst.Type)
             {
-                case QuestionType.qstChoice:
+                case QuestionType.QMAKE_MULTIANS:
                     {
                         ChoiceAnswer choiceAnswer = (ChoiceAnswer)qst.Answer;
 
@@ -612,7 +613,7 @@ namespace QuizFaber.Database
                         }
                     }
                     break;
-                case QuestionType.qstBoolean:
+                case QuestionType.QMAKE_BOOLEAN:
                     {
                         BooleanAnswer booleanAnswer = (BooleanAnswer)qst.Answer;
 
@@ -628,7 +629,7 @@ namespace QuizFaber.Database
                         }
                     }
                     break;
-                case QuestionType.qstMultimode:
+                case QuestionType.QMAKE_CUSTOMQST:
                     {
                         CustomAnswer customAnswer = (CustomAnswer)qst.Answer;
                         foreach (CustomAnswerItem item in customAnswer.Params)
@@ -640,7 +641,7 @@ namespace QuizFaber.Database
                         }
                     }
                     break;
-                case QuestionType.qstFillGap:
+                case QuestionType.QMAKE_FILLGAP:
                     {
                         FillGapAnswer filLGapAnswer = (FillGapAnswer)qst.Answer;
                         QuizFaber_Database.Dataset.QuizDB.FillGapAnswersRow filLGapRow = this.dbManager.AddFillGapAnswer(quizID, questNum);
@@ -650,7 +651,7 @@ namespace QuizFaber.Database
                         filLGapRow.Html = ConvertString(filLGapAnswer.Phrase, filLGapAnswer.TextFormat);
                     }
                     break;
-                case QuestionType.qstMatching:
+                case QuestionType.QMAKE_MATCHING:
                     {
                         MatchingAnswer matchArray = (MatchingAnswer)qst.Answer;
                         QuizFaber_Database.Dataset.QuizDB.MatchingAnswersRow matchings = this.dbManager.AddMatchingAnswer(quizID, questNum);
@@ -750,15 +751,15 @@ namespace QuizFaber.Database
 
             switch (textFormat)
             {
-                case QmakeTextFormat.NotSet:
+                case QmakeTextFormat.QMAKE_TXT_TEXT:
                     textConverted = textToConvert;
                     break;
 
-                case QmakeTextFormat.Rtf:
+                case QmakeTextFormat.QMAKE_TXT_RTF:
                     textConverted = QuizFaber.Common.Utils.Utility.RtfToTextBasic(textToConvert);
                     break;
-                case QmakeTextFormat.Html:
-                    QuizFaber.Common.Utils.Utility.HTMLToHTML(textToConvert, ref textConverted);
+                case QmakeTextFormat.QMAKE_TXT_HTML:
+                    QuizFaber.Common.Utils.Utility.HTMLToHTML(textToConvert, out textConverted);
                     break;
             }
 
@@ -816,10 +817,10 @@ namespace QuizFaber.Database
 
             switch (qst.Type)
             {
-                case QuestionType.qstChoice:
+                case QuestionType.QMAKE_MULTIANS:
                     ChoiceAnswer scelta = (ChoiceAnswer)qst.Answer;
                     scelta.SingleAns = false;
-                    scelta.Type = ChoiceAnswerType.Vertical;
+                    scelta.Type = ChoiceAnswerType.QMAKE_ANS_TYPE_RW;
                     foreach (QuizFaber_Database.Dataset.ImportDB.RisposteRow row in risposte)
                     {
                         ChoiceAnswerItem item = (ChoiceAnswerItem)qst.NewAnswerItem(0);
@@ -827,7 +828,7 @@ namespace QuizFaber.Database
                         item.Correct = row.corretta;
                     }
                     break;
-                case QuestionType.qstBoolean:
+                case QuestionType.QMAKE_BOOLEAN:
                     foreach (QuizFaber_Database.Dataset.ImportDB.RisposteRow row in risposte)
                     {
                         BooleanItem item = (BooleanItem)qst.NewAnswerItem(0);
@@ -835,19 +836,19 @@ namespace QuizFaber.Database
                         item.IsTrue = row.corretta;
                     }
                     break;
-                case QuestionType.qstFillGap:
+                case QuestionType.QMAKE_FILLGAP:
                     if (risposte.Length == 1)
                     {
                         QuizFaber_Database.Dataset.ImportDB.RisposteRow row = risposte[0];
                         FillGapAnswer fillGapAns = (FillGapAnswer)qst.Answer;
                         fillGapAns.TextFormat = 0;
                         fillGapAns.Phrase = row.risposta;
-                        fillGapAns.Type = row.corretta ? FillGapAnswerType.InputText :
-                            FillGapAnswerType.MultiChoice;
+                        fillGapAns.Type = row.corretta ? FillGapAnswerType.QMAKE_FILLGAP_TYPE_HIDE :
+                            FillGapAnswerType.QMAKE_FILLGAP_TYPE_OPEN;
                     }
                     break;
-                case QuestionType.qstMatching:
-                    ((MatchingAnswer)qst.Answer).Type = MatchingAnswerType.Horizontal;
+                case QuestionType.QMAKE_MATCHING:
+                    ((MatchingAnswer)qst.Answer).Type = MatchingAnswerType.QMAKE_MATCHING_TYPE_TEXT;
                     foreach (QuizFaber_Database.Dataset.ImportDB.RisposteRow row in risposte)
                     {
                         PairNames item = (PairNames)qst.NewAnswerItem(0);
