@@ -6,7 +6,8 @@ using System.Windows.Forms;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // drives a dialog without showing it: its controls by name, and the message boxes (Mono's MessageBoxForm) it shows
+    // drives a dialog: its controls by name, and the message boxes (Mono's MessageBoxForm) it shows; the dialog tests run
+    // one at a time in the collection "QuizFiles", so that no test reads the message boxes of another
     internal static class DialogDriver
     {
         public static T Find<T>(Control parent, string name) where T : Control

@@ -211,10 +211,10 @@ namespace QuizFaber.Common.FTP
             }
 
             string content = ReadRequest(remoteDirectory, remoteUrl, WebRequestMethods.Ftp.ListDirectory);
-            List<string> allDirectories = new List<string>(content.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+            List<string> allDirectories = new List<string>(content.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
 
             content = ReadRequest(remoteDirectory, remoteUrl, WebRequestMethods.Ftp.ListDirectoryDetails);
-            List<string> alldetails = new List<string>(content.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+            List<string> alldetails = new List<string>(content.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
 
             var onlyDirectories = new List<String>();
             for (int i = 0; i < allDirectories.Count; i++)

@@ -14,6 +14,7 @@ namespace QuizFaber.Layout
 
         public QmakeBackground BKGround { get; set; }
         public QmakeSeparator Separator { get; set; }
+        public QmakeJumbotron Jumbotron { get; set; } // immagini del jumbotron (intestazione delle pagine)
 
         // Pagina 
         public int PageWidth { get; set; } // % di larghezza pagina
@@ -41,6 +42,7 @@ namespace QuizFaber.Layout
 
             BKGround = new QmakeBackground(DefaultFontName);
             Separator = new QmakeSeparator();
+            Jumbotron = new QmakeJumbotron();
             Formats = new List<QmakeLayoutFormat>()
             {
                 // Title
@@ -257,6 +259,7 @@ namespace QuizFaber.Layout
 
             cssList.Add(BKGround.GetCSS(mediaDir));
             cssList.Add(GetHR_CSS(mediaDir));
+            cssList.Add(Jumbotron.GetCSS(mediaDir));
 
             foreach (QmakeLayoutFormat layoutFormat in Formats)
             {
@@ -436,6 +439,14 @@ namespace QuizFaber.Layout
                 layoutFiles.Add(sepDestFilename);
             }
 
+            foreach (var image in new[] { (Jumbotron.BackgroundFilename, Jumbotron.BgData), (Jumbotron.LogoFilename, Jumbotron.LogoData) })
+            {
+                if (CopyOrWriteLayoutFile(multimediaDir, image.Item1, image.Item2, out string jumboDestFilename) && !string.IsNullOrEmpty(jumboDestFilename))
+                {
+                    layoutFiles.Add(jumboDestFilename);
+                }
+            }
+
             return isOk1 && isOk2;
         }
 
@@ -494,6 +505,7 @@ namespace QuizFaber.Layout
 
             pLayout.BKGround = (QmakeBackground)BKGround.Clone();
             pLayout.Separator = (QmakeSeparator)Separator.Clone();
+            pLayout.Jumbotron = (QmakeJumbotron)Jumbotron.Clone();
 
             // reinizializzo formati
             pLayout.Formats = new List<QmakeLayoutFormat>();

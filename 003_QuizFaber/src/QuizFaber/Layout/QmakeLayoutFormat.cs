@@ -9,7 +9,7 @@ namespace QuizFaber.Layout
         public string DisplayName { get; set; }
         public string ClassName { get; set; }
 
-        public object Clone()
+        public virtual object Clone()
         {
             return this.MemberwiseClone();
         }
@@ -42,7 +42,7 @@ namespace QuizFaber.Layout
             StrFormat = new QmakeStrFormat(defaultFontName);
         }
 
-        public new object Clone()
+        public override object Clone()
         {
             return new QmakeLayoutStrFormat(this);
         }
@@ -69,7 +69,7 @@ namespace QuizFaber.Layout
             TableFormat = new QmakeTableFormat();
         }
 
-        public new object Clone()
+        public override object Clone()
         {
             return new QmakeLayoutTableFormat(this);
         }

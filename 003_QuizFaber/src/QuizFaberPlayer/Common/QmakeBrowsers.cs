@@ -55,7 +55,7 @@ namespace QuizFaber
                 {
                     foreach (var path in registry.Linux.RelativePaths)
                     {
-                        if (AddBrowserPath(path, out browserName, out browserParam, out browserCommand))
+                        if (File.Exists(path) && AddBrowserPath(path, out browserName, out browserParam, out browserCommand))
                         {
                             nFound++;
                         }

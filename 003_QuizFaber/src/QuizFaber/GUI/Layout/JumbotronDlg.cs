@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using QuizFaber.Utils;
-using QuizFaber.Model.Question;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Common.Utils;
 using QuizFaber.Utils.Help;
