@@ -9,10 +9,8 @@ using QuizFaber.Common;
 using QuizFaber.Common.FileSystem;
 using QuizFaber.Common.Processes;
 using QuizFaber.Common.Utils;
-using QuizFaber.Common.Utils.Help;
 using QuizFaber.Model.Questions;
 using QuizFaber.Utils;
-using QuizFaber.Utils.Html;
 using QuizFaber.Controls;
 using QuizFaber.Utils.Help;
 
@@ -102,6 +100,10 @@ namespace QuizFaber.GUI
             : base(QmakeHelp.TopicId.IDH_CUSTOM_HOW_TO)
         {
             InitializeComponent();
+            if (Utility.IsRunningOnMono())
+            {
+                RuntimeLocalizer.ChangeCulture(this, Constants.QUIZFABER_CULTURE);
+            }
 
             isNew = false;
 
@@ -115,11 +117,6 @@ namespace QuizFaber.GUI
 
             tbObject.Text = "$('#custom_%NAME%_%NUM%').val(......)";
             tbInputHiddenField.Text = "<INPUT type=\"hidden\" NAME=\"custom_%NAME%_%NUM%\" VALUE=\"0\">";
-
-            if (Utility.IsRunningOnMono())
-            {
-                RuntimeLocalizer.ChangeCulture(this, Constants.QUIZFABER_CULTURE);
-            }
         }
 
         public void Init(CustomQuestionType customQuestion, QmakeSettings settings, bool isNew)
@@ -155,9 +152,9 @@ namespace QuizFaber.GUI
                 customQuestion.IconData = null;
             }
 
-            ReadFileList(dataGridViewCSS, customQuestion.CssItems.Items, "CSS", HtmlHeadTagType.CSS);
-            ReadFileList(dataGridViewJS, customQuestion.JsItems.Items, "JS", HtmlHeadTagType.JS);
-            ReadFileList(dataGridViewMultimedia, customQuestion.MMItems.Items, "OBJ", HtmlHeadTagType.OBJ);
+            ReadFileList(dataGridViewCSS, customQuestion.CssItems.Items, "CSS", HtmlHeadTagType.CSS_TYPE);
+            ReadFileList(dataGridViewJS, customQuestion.JsItems.Items, "JS", HtmlHeadTagType.JS_TYPE);
+            ReadFileList(dataGridViewMultimedia, customQuestion.MMItems.Items, "OBJ", HtmlHeadTagType.OBJ_TYPE);
 
             customQuestion.JScriptCode = tbBodyJS.Text;
             customQuestion.HtmlCode = tbBodyHTML.Text;
@@ -436,6 +433,11 @@ namespace QuizFaber.GUI
                 return true;
             }
             return false;
+        }
+        private void SelectLastRow(DataGridView grid)
+        {
+            grid.ClearSelection();
+            grid.Rows[grid.Rows.Count - 1].Selected = true;
         }
         #endregion
         private bool ReadTextFile(string fileType, out string fileName, out string content)
