@@ -13,10 +13,12 @@ const DEFAULTS = {
     QUIZ_UPPER_MARK_FOR_RETAKE: '6', TEXT_QUIZ_KEYWORD: 'Qz7kP2mW9xL4tR8v', JAVASCRIPT_CUSTOMCOMPUTEFINALMARK: '',
 };
 
-function load(values) {
+// more: other scripts of the page and the browser's globals they use (window, $, fetch, ...)
+function load(values, more) {
     values = Object.assign({}, DEFAULTS, values);
-    const context = vm.createContext({ atob, TextEncoder, TextDecoder, console });
-    for (const name of ['definitions', 'utility', 'security', 'valuation', 'engine']) {
+    more = more || {};
+    const context = vm.createContext(Object.assign({ atob, TextEncoder, TextDecoder, console }, more.globals));
+    for (const name of ['definitions', 'utility', 'security', 'valuation', 'engine'].concat(more.scripts || [])) {
         const text = fs.readFileSync(path.join(SCRIPTS, name + '.js'), 'utf8')
             .replace(/\{([A-Z_]+)\}/g, (m, key) => key in values ? values[key] : /^(QUIZ_[A-Z_]+)$/.test(key) ? 'false' : '');
         vm.runInContext(text, context, { filename: name + '.js' });

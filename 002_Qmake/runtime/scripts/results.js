@@ -130,4 +130,66 @@ function ShowResults() {
         $("#idRetakeMsg").toggle(options.warnNeedRetake);
     }
     $("#idPrintButton").toggle(options.showPrintButton);
+    SendResults(state, mark, counts);
+}
+
+// "yyyy-MM-dd HH:mm:ss" (ora locale)
+function GetDateTimeString(date) {
+    var pad = function (n) { return (n < 10 ? "0" : "") + n; };
+    return date.getFullYear() + "-" + pad(date.getMonth() + 1) + "-" + pad(date.getDate()) + " " +
+        pad(date.getHours()) + ":" + pad(date.getMinutes()) + ":" + pad(date.getSeconds());
+}
+
+// esito di una domanda come lo legge il programma (QmakeQuizResultItem): scelte e risposte giuste separate da " ; "
+function GetResultItem(result, i) {
+    var item = { QuestNum: i + 1, TypeOfQuest: 0, ShortTextQuestion: "", SelectedAnswers: "", CorrectedAnswers: "",
+        Weight: options.questionsWeight[i], Valid: 0, Score: 0, MinScore: 0, MaxScore: 0, Points: 0 };
+    if (!result) return item;
+    var choice = result.type === QMAKE_MULTIANS || result.type === QMAKE_MULTIANS_WITH_POINT;
+    var join = function (fn) { return result.answers.map(fn).join(" ; "); };
+    item.SelectedAnswers = join(function (a) {
+        return choice ? (a.selected ? 1 : 0) : result.type === QMAKE_BOOLEAN ? (a.selected === -1 ? "" : a.selected) : a.text;
+    });
+    item.CorrectedAnswers = join(function (a) { return choice ? (a.right ? 1 : 0) : a.right === undefined ? "" : a.right; });
+    return Object.assign(item, { TypeOfQuest: result.type, ShortTextQuestion: result.shortTextQuestion, Weight: result.weight,
+        Valid: result.noAnswer ? 0 : result.valid, Score: result.score, MinScore: result.minScore, MaxScore: result.maxScore, Points: result.score });
+}
+
+// il risultato inviato al server (i nomi di QmakeQuizResults) con la pagina dei risultati per i dettagli
+function GetResultToSend(state, mark, counts) {
+    var answers = [], points = 0;
+    for (var i = 0; i < options.numOfQuestions; i++) {
+        answers.push(GetResultItem(state.results[i], i));
+        points += answers[i].Points;
+    }
+    var info = [state.user.email].concat((state.user.fields || []).map(function (f) { return f.label + " " + f.value; }));
+    return {
+        SaveMode: options.saveQuizMode, Answers: answers,
+        Header: { Name: quizTitle, Title: quizDescription, Author: options.author, Argument: options.argument,
+            Duration: options.maxTime, NumOfQuestions: options.numOfQuestions },
+        UserName: state.user.name, UserLogin: options.needLogin ? state.user.name : "", UserInfo: info.filter(Boolean).join("; "),
+        DateCompleted: GetDateTimeString(new Date(state.endTime)), ElapsedTime: GetElapsedSeconds(state),
+        HighestMark: options.maxMark, LowestMark: options.minMark, FinalMark: mark, FinalPoints: RoundTo(points, 2),
+        NumCorrectAnswers: counts.right, NumWrongAnswers: counts.wrong, NumNotValutated: counts.notValuated,
+        NumNotAnswered: counts.notAnswered, NumOfRetake: state.numOfRetake,
+        Revision: { Report: $("#resultPanelId").prop("outerHTML"), Charset: document.characterSet, Language: document.documentElement.lang }
+    };
+}
+
+// invio al server dei risultati (livelli di salvataggio QMAKE_SEND_NODEJS e QMAKE_SEND_NODEJS_LOCAL), una volta
+// per quiz svolto; se il server non risponde la pagina lo dice e l'invio si ripete alla prossima apertura
+function SendResults(state, mark, counts) {
+    if (!options.needSaveQuiz || state.resultSent ||
+        (options.saveQuizMode !== "QMAKE_SEND_NODEJS" && options.saveQuizMode !== "QMAKE_SEND_NODEJS_LOCAL")) return;
+    state.resultSent = true;
+    SaveQuizState(state);
+    var failed = function () {
+        var s = LoadQuizState();
+        s.resultSent = false;
+        SaveQuizState(s);
+        $("#idSendError").show();
+    };
+    fetch(options.saveQuizUrl.replace(/\/$/, "") + "/saveresult", {
+        method: "POST", headers: { "Content-Type": "application/json" }, body: JSON.stringify(GetResultToSend(state, mark, counts))
+    }).then(function (response) { if (!response.ok) failed(); }, failed);
 }

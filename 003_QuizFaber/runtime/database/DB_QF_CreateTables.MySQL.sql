@@ -192,3 +192,18 @@ CREATE TABLE IF NOT EXISTS QuizResults (
   Answers MEDIUMTEXT,
   PRIMARY KEY (RS_ID)
 );
+
+-- Cio' che il server locale dei risultati (stubs/QuizFaberServer) tiene di un risultato inviato dal quiz oltre a
+-- QuizResults: intestazione, voti minimo e massimo, ripetizioni e la pagina dei risultati (QmakePageRevision, JSON)
+CREATE TABLE IF NOT EXISTS QuizResultsInfo (
+  RS_ID INT NOT NULL,
+  Author VARCHAR(255),
+  Argument VARCHAR(255),
+  NumOfQuestions INT,
+  Duration INT,
+  HighestMark INT,
+  LowestMark INT,
+  NumOfRetake INT,
+  Revision MEDIUMTEXT,
+  PRIMARY KEY (RS_ID)
+);

@@ -137,12 +137,12 @@ namespace QuizFaber.Report
 
             if (!string.IsNullOrEmpty(SearchParams.QuizTitle))
             {
-                queryData.Add(new Tuple<string, string>("title", Uri.EscapeDataString(SearchParams.QuizTitle)));
+                queryData.Add(new Tuple<string, string>("title", SearchParams.QuizTitle));
             }
 
             if (!string.IsNullOrEmpty(SearchParams.QuizUser))
             {
-                queryData.Add(new Tuple<string, string>("user", Uri.EscapeDataString(SearchParams.QuizUser)));
+                queryData.Add(new Tuple<string, string>("user", SearchParams.QuizUser));
             }
 
             queryData.Add(new Tuple<string, string>("fromDate", SearchParams.FromDate.ToString("yyyy/MM/dd-HH:mm:ss")));
