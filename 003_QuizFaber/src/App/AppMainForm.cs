@@ -9,25 +9,22 @@ using System.ComponentModel;
 
 using QuizFaber.Model.Quiz;
 using QuizFaber.Updater;
-using QuizFaber.Model.Results;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Database;
-using QuizFaber.Scene;
 using QuizFaber.GUI;
 using QuizFaber.GUI.MakeQuiz;
 using QuizFaber.GUI.Database;
 using QuizFaber.GUI.Results;
 using QuizFaber.Common.Utils;
 using QuizFaber.Common;
-using QuizFaber.Resources;
-using QuizFaber.Samples;
+using QuizFaber.Common.Net;
+using QuizFaber.Common.Utils.RtfToText;
 using System.Net.NetworkInformation;
 using QuizFaber.Utils.HttpClient;
 using QuizFaber.Report;
 using System.Diagnostics;
 using QuizFaber.Model.Questions;
 using QuizFaber.Model;
-using QuizFaber.Model.Images;
 using QuizFaber.Utils;
 using QuizFaber.Controls;
 using Khendys.Controls;
@@ -826,7 +823,7 @@ namespace QuizFaber
 
             // We are connected to the webserver and we read the result file
             ResultsDlg dlg = new ResultsDlg();
-            dlg.Init(scenario, scenario.Report.Results, SourceQuizResults.REMOTE_FILE, this.database, this.settings,
+            dlg.Init(scenario, scenario.Report.Results, SourceQuizResults.REMOTE, this.database, this.settings,
                     (this.previousThreadName == ThreadName.CONNECT_TO_LOCAL_WEB_SERVER));
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -922,7 +919,7 @@ namespace QuizFaber
 
         private void SetTextBox(ExRichTextBox textBox, string text, QmakeTextFormat format, QmakeStrFormat layoutFormat)
         {
-            if (format == QmakeTextFormat.RFT)
+            if (format == QmakeTextFormat.QMAKE_TXT_RTF)
             {
                 if (RtfToText.IsStringRFTFormat(text))
                     textBox.Rtf = text;
@@ -950,7 +947,7 @@ namespace QuizFaber
 
         private string GetTextBox(ExRichTextBox textBox, QmakeTextFormat format)
         {
-            if (format == QmakeTextFormat.RFT)
+            if (format == QmakeTextFormat.QMAKE_TXT_RTF)
                 return textBox.Rtf;
             else
                 return textBox.Text;
@@ -961,11 +958,11 @@ namespace QuizFaber
         private void ChangeTextFormat(QmakeTextFormat prevFormat, QmakeTextFormat nextFormat, ExRichTextBox textBox,
             CtrlTextFormat control, QmakeStrFormat layoutFormat)
         {
-            if (prevFormat == QmakeTextFormat.RFT && nextFormat == QmakeTextFormat.HTML)
+            if (prevFormat == QmakeTextFormat.QMAKE_TXT_RTF && nextFormat == QmakeTextFormat.QMAKE_TXT_HTML)
             {
                 ChangeTextBoxFormatToText(textBox, layoutFormat);
             }
-            else if (prevFormat == QmakeTextFormat.RFT && nextFormat == QmakeTextFormat.PLAIN)
+            else if (prevFormat == QmakeTextFormat.QMAKE_TXT_RTF && nextFormat == QmakeTextFormat.QMAKE_TXT_TEXT)
             {
                 ChangeTextBoxFormatToText(textBox, layoutFormat);
             }

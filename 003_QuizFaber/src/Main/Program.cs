@@ -1,10 +1,11 @@
+using System;
+using System.Windows.Forms;
 using QuizFaber.Common;
 
 namespace QuizFaber
 {
     /// <summary>
-    /// Programma QuizFaber: versione e funzionalita' dell'edizione.
-    /// L'avvio (Main) arriva con la finestra principale.
+    /// Programma QuizFaber: avvio, versione e funzionalita' dell'edizione.
     /// </summary>
     public static partial class Program
     {
@@ -22,5 +23,16 @@ namespace QuizFaber
         /// funzionalita' dell'edizione (es. "ELEARNING"); nessuna nell'edizione standard
         /// </summary>
         public static readonly string QUIZFABER_FEATURES = "";
+
+        /// <summary>
+        /// avvio: QuizFaber.exe [file.xqz]; la finestra principale legge da se' la riga di comando (MainForm_Load)
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
     }
 }

@@ -7,15 +7,12 @@ using QuizFaber.Model;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Model.Quiz;
 using QuizFaber.Model.Questions;
-using QuizFaber.Utils.Extensions;
 using QuizFaber.Utils.Help;
 using System;
 using System.Drawing;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using QuizFaber.Model.Exceptions;
-using QuizFaber.Model.Layouts.Out;
 using QuizFaber.Utils;
 
 namespace QuizFaber
@@ -42,7 +39,7 @@ namespace QuizFaber
 
         private void ShowTextToolbar(ExRichTextBox textBox, QmakeTextFormat format, CtrlTextFormat control)
         {
-            if (format == QmakeTextFormat.TEXT)
+            if (format == QmakeTextFormat.QMAKE_TXT_TEXT)
             {
                 control.Hide();
                 return;
@@ -106,7 +103,7 @@ namespace QuizFaber
             }
             else
             {
-                SetTextBox(tbQuestion, "", QmakeTextFormat.TEXT, scenario.Layout.QstFormat);
+                SetTextBox(tbQuestion, "", QmakeTextFormat.QMAKE_TXT_TEXT, scenario.Layout.QstFormat);
                 ShowQuestionHeader(null);
                 ShowAnswerPanel(settings.DefaultTypeOfQuest, 0, settings.DefSingleAns);
                 ShowAnswer(null, settings.DefaultTypeOfQuest, 1);
@@ -119,7 +116,7 @@ namespace QuizFaber
         {
             switch (type)
             {
-                case QuestionType.CHOICE:
+                case QuestionType.QMAKE_MULTIANS:
                     if (isSingleAns)
                     {
                         cbTypeOfQuestion.SelectedIndex = 0;
@@ -129,19 +126,19 @@ namespace QuizFaber
                         cbTypeOfQuestion.SelectedIndex = 1;
                     }
                     break;
-                case QuestionType.BOOLEAN:
+                case QuestionType.QMAKE_BOOLEAN:
                     cbTypeOfQuestion.SelectedIndex = 2;
                     break;
-                case QuestionType.ORDERING:
+                case QuestionType.QMAKE_OPENANS:
                     cbTypeOfQuestion.SelectedIndex = 3;
                     break;
-                case QuestionType.FILLGAP:
+                case QuestionType.QMAKE_FILLGAP:
                     cbTypeOfQuestion.SelectedIndex = 4;
                     break;
-                case QuestionType.MATCHING:
+                case QuestionType.QMAKE_MATCHING:
                     cbTypeOfQuestion.SelectedIndex = 5;
                     break;
-                case QuestionType.CUSTOM:
+                case QuestionType.QMAKE_CUSTOMQST:
                     cbTypeOfQuestion.SelectedIndex = 6;
                     break;
                 default:
@@ -162,7 +159,7 @@ namespace QuizFaber
                 if (cbTypeOfQuestion.SelectedIndex == 0)
                 {
                     question.SingleRightAnswer = true;
-                    ((ChoiceAnswer)question.Answer).Type = ChoiceAnswerType.SINGLE_RIGHT_ANS;
+                    ((ChoiceAnswer)question.Answer).Type = ChoiceAnswerType.QMAKE_ANS_TYPE_RW;
                 }
                 else if (cbTypeOfQuestion.SelectedIndex == 1)
                 {
@@ -171,7 +168,7 @@ namespace QuizFaber
                 // Se cambia il tipo della domanda devo aggiornare la grafica
                 //
                 if (oldType != question.Type ||
-                    question.Type == QuestionType.CHOICE) // Force refresh Panel Answer, in caso di cambio: SINGLE <-> MULTIPLE
+                    question.Type == QuestionType.QMAKE_MULTIANS) // Force refresh Panel Answer, in caso di cambio: SINGLE <-> MULTIPLE
                 {
                     ShowAnswerPanel(question.Type, question.Answer.GetAnsType(), question.SingleRightAnswer);
                     ShowAnswer(question, question.Type, 1);
@@ -192,7 +189,7 @@ namespace QuizFaber
             Question question = scenario.Questions[scenario.Num];
             if (question != null)
             {
-                if (question.TextFormat == QmakeTextFormat.IMAGE)
+                if (question.TextFormat == QmakeTextFormat.QMAKE_TXT_RTF)
                 {
                     Image image = DLG.SelectImage();
                     if (image != null)
@@ -244,7 +241,7 @@ namespace QuizFaber
 
         private void ShowQuestionProperty(Question qst)
         {
-            if (qst.Type == QuestionType.CHOICE || qst.Type == QuestionType.BOOLEAN)
+            if (qst.Type == QuestionType.QMAKE_MULTIANS || qst.Type == QuestionType.QMAKE_BOOLEAN)
             {
                 QuestPropertyDlg showform = new QuestPropertyDlg(true, scenario.Options.Questions.QuestSlide);
                 QmakeTextFormat oldFormat = qst.TextFormat;
@@ -377,7 +374,7 @@ namespace QuizFaber
         private void btnCustomProperty_Click(object sender, EventArgs e)
         {
             Question question = scenario.Questions[scenario.Num];
-            if (question != null && question.Type == QuestionType.CUSTOM)
+            if (question != null && question.Type == QuestionType.QMAKE_CUSTOMQST)
             {
                 CustomAnswer answer = (CustomAnswer)question.Answer;
                 CustomQuestionType currCstQst = scenario.CustomQst.Find(answer.Name);
@@ -399,19 +396,19 @@ namespace QuizFaber
         {
             switch (qst.Type)
             {
-                case QuestionType.CHOICE:
+                case QuestionType.QMAKE_MULTIANS:
                     ChoiceAnswer choice_ans = (ChoiceAnswer)qst.Answer;
                     cbSubType.SelectedIndex = (int)choice_ans.Type;
                     break;
-                case QuestionType.MATCHING:
+                case QuestionType.QMAKE_MATCHING:
                     MatchingAnswer matching_ans = (MatchingAnswer)qst.Answer;
                     cbSubType.SelectedIndex = (int)matching_ans.Type;
                     break;
-                case QuestionType.FILLGAP:
+                case QuestionType.QMAKE_FILLGAP:
                     FillGapAnswer fillgap_ans = (FillGapAnswer)qst.Answer;
                     cbSubType.SelectedIndex = (int)fillgap_ans.Type;
                     break;
-                case QuestionType.CUSTOM:
+                case QuestionType.QMAKE_CUSTOMQST:
                     CustomAnswer custom_ans = (CustomAnswer)qst.Answer;
                     if (string.IsNullOrEmpty((custom_ans.Name)))
                     {
@@ -437,10 +434,10 @@ namespace QuizFaber
 
                 switch (question.Type)
                 {
-                    case QuestionType.CHOICE:
+                    case QuestionType.QMAKE_MULTIANS:
                         ChoiceAnswer choice_ans = (ChoiceAnswer)question.Answer;
                         choice_ans.Type = ChoiceAnswer.GetType(cbSubType.SelectedIndex);
-                        if (choice_ans.Type == ChoiceAnswerType.SINGLE_RIGHT_ANS)
+                        if (choice_ans.Type == ChoiceAnswerType.QMAKE_ANS_TYPE_RW)
                         {
                             cbRightAns.Show();
                         }
@@ -449,11 +446,11 @@ namespace QuizFaber
                             cbRightAns.Hide();
                         }
                         break;
-                    case QuestionType.FILLGAP:
+                    case QuestionType.QMAKE_FILLGAP:
                         FillGapAnswer fillgap_ans = (FillGapAnswer)question.Answer;
                         fillgap_ans.Type = FillGapAnswer.GetType(cbSubType.SelectedIndex);
                         break;
-                    case QuestionType.MATCHING:
+                    case QuestionType.QMAKE_MATCHING:
                         MatchingAnswer matching_ans = (MatchingAnswer)question.Answer;
                         PairNames pair = matching_ans.GetPairNames(question.Answer.Curr);
                         if (matching_ans.Type != MatchingAnswer.GetType(cbSubType.SelectedIndex))
@@ -463,7 +460,7 @@ namespace QuizFaber
                             matching_ans.ConverTextTo(newTF, scenario.Layout.AnsFormat);
                         }
                         break;
-                    case QuestionType.CUSTOM:
+                    case QuestionType.QMAKE_CUSTOMQST:
                         CustomAnswer custom_ans = (CustomAnswer)question.Answer;
                         if (custom_ans.Name != (string)cbSubType.SelectedItem)
                         {
@@ -484,13 +481,13 @@ namespace QuizFaber
             Question question = scenario.Questions[scenario.Num];
             if (question != null)
             {
-                if (ctrlTextFormatAns.TextFormat == QmakeTextFormat.IMAGE)
+                if (ctrlTextFormatAns.TextFormat == QmakeTextFormat.QMAKE_TXT_RTF)
                 {
                     Image image = DLG.SelectImage();
                     if (image != null)
                     {
                         // Se si vuole inserire un'immagine in un MATCHING andra' messa in [tbLeft]
-                        if (question.Type == QuestionType.MATCHING)
+                        if (question.Type == QuestionType.QMAKE_MATCHING)
                         {
                             if (!tbLeft.InsertImage(image))
                             {
@@ -515,7 +512,7 @@ namespace QuizFaber
                     if (showform.ShowDialog() == DialogResult.OK)
                     {
                         question.Answer.MediaObjects.Add(media);
-                        if (question.Type == QuestionType.MATCHING)
+                        if (question.Type == QuestionType.QMAKE_MATCHING)
                         {
                             QmakeMediaManager.InsertMultimediaIntoTextBox(tbLeft, media.Name, Font);
                         }
@@ -544,7 +541,7 @@ namespace QuizFaber
 
         private void ShowAnswerProperty(Question currQuest, Answer currAns)
         {
-            if (currQuest.Type == QuestionType.CHOICE)
+            if (currQuest.Type == QuestionType.QMAKE_MULTIANS)
             {
                 AnsPropertyDlg showform = new AnsPropertyDlg(currAns.GetAnsType() == 0);
                 ChoiceAnswer choice_ans = (ChoiceAnswer)currAns;
@@ -560,7 +557,7 @@ namespace QuizFaber
                     scenario.HasChanges = true;
                 }
             }
-            else if (currQuest.Type == QuestionType.BOOLEAN)
+            else if (currQuest.Type == QuestionType.QMAKE_BOOLEAN)
             {
                 TextFormatDlg showForm = new TextFormatDlg();
                 showForm.Init();
@@ -578,7 +575,7 @@ namespace QuizFaber
                     scenario.HasChanges = true;
                 }
             }
-            else if (currQuest.Type == QuestionType.FILLGAP)
+            else if (currQuest.Type == QuestionType.QMAKE_FILLGAP)
             {
                 FillGapAnswer answer = (FillGapAnswer)currAns;
                 TextFormatDlg showForm = new TextFormatDlg();
@@ -595,10 +592,10 @@ namespace QuizFaber
                     scenario.HasChanges = true;
                 }
             }
-            else if (currQuest.Type == QuestionType.MATCHING)
+            else if (currQuest.Type == QuestionType.QMAKE_MATCHING)
             {
                 MatchingAnswer answer = (MatchingAnswer)currAns;
-                if (answer.Type == MatchingAnswerType.LEFT_ONLY)
+                if (answer.Type == MatchingAnswerType.QMAKE_MATCHING_TYPE_MM_TEXT)
                 {
                     PairNames pair = answer.GetPairNames(answer.Curr);
                     TextFormatDlg showForm = new TextFormatDlg();

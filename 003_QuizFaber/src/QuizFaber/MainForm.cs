@@ -1,47 +1,27 @@
 using Khendys.Controls;
 using QuizFaber.Common;
-using QuizFaber.Common.Exception;
 using QuizFaber.Common.FileSystem;
 using QuizFaber.Common.Processes;
 using QuizFaber.Common.Utils;
 using QuizFaber.Database;
-using QuizFaber.DB_QuizFaber.DataAccess.LogDBMigration;
 using QuizFaber.GUI;
 using QuizFaber.GUI.About;
-using QuizFaber.GUI.Analysis;
-using QuizFaber.GUI.Analysis.Classification;
-using QuizFaber.GUI.Analysis.LogsCsv;
-using QuizFaber.GUI.Analysis.Worksheets;
-using QuizFaber.GUI.Controls;
-using QuizFaber.GUI.FileAssosiationEK.Code.Util.NT;
+using QuizFaber.GUI.Database;
 using QuizFaber.GUI.Results;
-using QuizFaber.Importer;
 using QuizFaber.LocalServer;
-using QuizFaber.Model.Files;
 using QuizFaber.Model.Layouts;
-using QuizFaber.Model.Options;
 using QuizFaber.Model.Questions;
 using QuizFaber.Model.Quiz;
-using QuizFaber.Model.Shuffles;
 using QuizFaber.Properties;
-using QuizFaber.Quiz.Save;
-using QuizFaber.Quiz.Save.Converters;
-using QuizFaber.Resources.Menu.Help;
 using QuizFaber.Search;
 using QuizFaber.Utils;
 using QuizFaber.Utils.Help;
 using QuizFaber_Database.DataAccess;
-using QuizFaber_Database.DataAccess.Common;
-using QuizFaber_Database.DataAccess.Table;
-using QuizFaber_Database.DataAccess.Utility;
-using QuizFaber_Database.DataAccess.View;
 using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using static QuizFaber.GUI.DLG;
-using static QuizFaber.Quiz.Save.Converters.HTML2XHTML;
-using static QuizFaber.Quiz.Save.QmakeScenario;
 
 namespace QuizFaber
 {
@@ -206,8 +186,8 @@ namespace QuizFaber
             dbImportQuizToolStripMenuItem.Enabled = database.IsDBOpened();
             dbExportQuizToolStripMenuItem.Enabled = database.IsDBOpened();
             dbManagerToolStripMenuItem.Enabled = database.IsDBOpened();
-            var bChangeQID = scenario.Options.Saving.SaveLevel == QmakeSavingLevel.LOCAL_DATABASE ||
-                                (server.IsRunning && scenario.Options.Saving.SaveLevel == QmakeSavingLevel.UNLIMITED_FILES);
+            var bChangeQID = scenario.Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_NODEJS ||
+                                (server.IsRunning && scenario.Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_NODEJS_LOCAL);
             assignQuizIDToolStripMenuItem.Enabled = bChangeQID && database.IsDBOpened();
             disconnectDBToolStripMenuItem.Enabled = database.IsDBOpened();
         }
@@ -277,11 +257,11 @@ namespace QuizFaber
         private void assignQuizIDToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AssignQuizIdDlg dlg = new AssignQuizIdDlg();
-            if (scenario.Options.Saving.SaveLevel == QmakeSavingLevel.LOCAL_DATABASE)
+            if (scenario.Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_NODEJS)
             {
                 dlg.Init(server, scenario.Options.Saving, scenario.Options.Saving);
             }
-            else if (server.IsRunning && scenario.Options.Saving.SaveLevel == QmakeSavingLevel.UNLIMITED_FILES)
+            else if (server.IsRunning && scenario.Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_NODEJS_LOCAL)
             {
                 dlg.Init(server, settings.LocalServerSettings, scenario.Options.Saving);
             }
@@ -449,7 +429,7 @@ namespace QuizFaber
 
                     var setOfResults = scenario.Report.ApplyFilters();
                     ResultsDlg dlg = new ResultsDlg();
-                    dlg.Init(scenario, setOfResults, SourceQuizResults.LOCAL_LOG, database, settings, true);
+                    dlg.Init(scenario, setOfResults, SourceQuizResults.LOCAL_FROM_LOG_FILE, database, settings, true);
                     var bAction2 = dlg.ShowDialog();
                     if (bAction2 == DialogResult.Cancel) break;
                 }//Fine while repeat
@@ -472,8 +452,8 @@ namespace QuizFaber
 
         private void risultatiQuizToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-            readResultsToolStripMenuItem.Enabled = scenario.Options.Saving.SaveLevel == QmakeSavingLevel.LOCAL_DATABASE;
-            readLocalResultToolStripMenuItem.Enabled = server.IsRunning && scenario.Options.Saving.SaveLevel == QmakeSavingLevel.UNLIMITED_FILES;
+            readResultsToolStripMenuItem.Enabled = scenario.Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_NODEJS;
+            readLocalResultToolStripMenuItem.Enabled = server.IsRunning && scenario.Options.Saving.SaveLevel == QmakeSavingLevel.QMAKE_SEND_NODEJS_LOCAL;
         }
 
         private void stileDocumentoToolStripMenuItem_Click(object sender, EventArgs e)
@@ -907,7 +887,7 @@ namespace QuizFaber
                 if (ans == DialogResult.Yes)
                 {
                     StoreCurrentQuestion();
-                    scenario.ConvertTextTo(QmakeTextFormat.RTF);
+                    scenario.ConvertTextTo(QmakeTextFormat.QMAKE_TXT_RTF);
                     Question question = scenario.Questions[(int)scenario.Num];
                     ShowQuestion(scenario.Num, question.Answer.Curr);
                 }
@@ -922,7 +902,7 @@ namespace QuizFaber
                 if (ans == DialogResult.Yes)
                 {
                     StoreCurrentQuestion();
-                    scenario.ConvertTextTo(QmakeTextFormat.HTML);
+                    scenario.ConvertTextTo(QmakeTextFormat.QMAKE_TXT_HTML);
                     Question question = scenario.Questions[(int)scenario.Num];
                     ShowQuestion(scenario.Num, question.Answer.Curr);
                 }
@@ -937,7 +917,7 @@ namespace QuizFaber
                 if (ans == DialogResult.Yes)
                 {
                     StoreCurrentQuestion();
-                    scenario.ConvertTextTo(QmakeTextFormat.TEXT);
+                    scenario.ConvertTextTo(QmakeTextFormat.QMAKE_TXT_TEXT);
                     Question question = scenario.Questions[(int)scenario.Num];
                     ShowQuestion(scenario.Num, question.Answer.Curr);
                 }

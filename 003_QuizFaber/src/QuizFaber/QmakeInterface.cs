@@ -137,7 +137,7 @@ namespace QuizFaber
 				else if (currTextBox == tbAnswer)
 					return q.CurrAnswerTextFormat;
 			}
-			return QmakeTextFormat.TXT;
+			return QmakeTextFormat.QMAKE_TXT_TEXT;
 		}
 		private void SetCurrTextFormat(QmakeTextFormat textFormat)
 		{
@@ -191,7 +191,7 @@ namespace QuizFaber
 
 				if (Clipboard.ContainsText())
 				{
-					if (textFormat == QmakeTextFormat.TXT || textFormat == QmakeTextFormat.SPEECH)
+					if (textFormat == QmakeTextFormat.QMAKE_TXT_TEXT)
 					{
 						Clipboard.SetText(Utility.RtfToTextBasic(Clipboard.GetText()));
 					}
@@ -199,7 +199,7 @@ namespace QuizFaber
 				}
 				else if (Clipboard.ContainsImage() && currTextBox != tbTitle)
 				{
-					if (textFormat == QmakeTextFormat.TXT || textFormat == QmakeTextFormat.SPEECH)
+					if (textFormat == QmakeTextFormat.QMAKE_TXT_TEXT)
 					{
 						Question q = scenario.Questions[scenario.Num];
 						QmakeMultimedia mmo = null;
@@ -226,7 +226,7 @@ namespace QuizFaber
 						}
 					}
 				}
-				else if (textFormat == QmakeTextFormat.HTML)
+				else if (textFormat == QmakeTextFormat.QMAKE_TXT_HTML)
 				{
 					currTextBox.Paste();
 				}

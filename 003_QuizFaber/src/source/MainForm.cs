@@ -1,21 +1,15 @@
 using Khendys.Controls;
 using Newtonsoft.Json;
-using QuizFaber.Common.Properties;
 using QuizFaber.Common.Utils;
-using QuizFaber.Common.Utils.Audio;
 using QuizFaber.GUI;
-using QuizFaber.Helpers;
 using QuizFaber.Model.Questions;
 using QuizFaber.Properties;
-using Qmake.Utils;
-using Qmake.Utils.Exceptions;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
-using static Qmake.QmakeSettings;
 using Control = System.Windows.Forms.Control;
 using MessageBox = System.Windows.Forms.MessageBox;
 
@@ -98,14 +92,14 @@ namespace QuizFaber
 
             parentNode.Nodes.Clear();
 
-            if (quest.Type == QuestionType.CHOICE && quest.Answer.Items() != null)
+            if (quest.Type == QuestionType.QMAKE_MULTIANS && quest.Answer.Items() != null)
             {
                 ChoiceAnswer ans = (ChoiceAnswer)quest.Answer;
                 cnt = 1;
                 foreach (ChoiceAnswerItem item in ans.Items())
                 {
                     int imageIndex;
-                    if (ans.Type == ChoiceAnswerType.Standard)
+                    if (ans.Type == ChoiceAnswerType.QMAKE_ANS_TYPE_RW)
                     {
                         if (item.Correct) imageIndex = 8;
                         else imageIndex = 9;
@@ -131,7 +125,7 @@ namespace QuizFaber
                     cnt++;
                 }
             }
-            else if (quest.Type == QuestionType.BOOLEAN && quest.Answer.Items() != null)
+            else if (quest.Type == QuestionType.QMAKE_BOOLEAN && quest.Answer.Items() != null)
             {
                 BooleanAnswer ans = (BooleanAnswer)quest.Answer;
                 cnt = 1;
@@ -192,7 +186,7 @@ namespace QuizFaber
         {
             int imageIndex;
 
-            if (quest.Type == QuestionType.CHOICE || quest.Type == QuestionType.BOOLEAN)
+            if (quest.Type == QuestionType.QMAKE_MULTIANS || quest.Type == QuestionType.QMAKE_BOOLEAN)
             {
                 imageIndex = 9;
             }
@@ -331,7 +325,7 @@ namespace QuizFaber
         {
             switch (qst.Type)
             {
-                case QuestionType.CHOICE:
+                case QuestionType.QMAKE_MULTIANS:
                     if (singleAns)
                     {
                         node.ImageIndex = 7;
@@ -343,15 +337,15 @@ namespace QuizFaber
                         node.SelectedImageIndex = 0;
                     }
                     break;
-                case QuestionType.BOOLEAN:
+                case QuestionType.QMAKE_BOOLEAN:
                     node.ImageIndex = 3;
                     node.SelectedImageIndex = 3;
                     break;
-                case QuestionType.SORT:
+                case QuestionType.QMAKE_OPENANS:
                     node.ImageIndex = 5;
                     node.SelectedImageIndex = 5;
                     break;
-                case QuestionType.CUSTOM:
+                case QuestionType.QMAKE_CUSTOMQST:
                     CustomAnswer customAns = (CustomAnswer)qst.Answer;
                     CustomQuestionType customQType = scenario.CustomQst.Find(customAns.Name);
                     if (customQType != null && customQType.IconData != null)
@@ -365,11 +359,11 @@ namespace QuizFaber
                         node.SelectedImageIndex = 11;
                     }
                     break;
-                case QuestionType.INSERTION:
+                case QuestionType.QMAKE_FILLGAP:
                     node.ImageIndex = 6;
                     node.SelectedImageIndex = 6;
                     break;
-                case QuestionType.ARGUMENTATION:
+                case QuestionType.QMAKE_MATCHING:
                     node.ImageIndex = 4;
                     node.SelectedImageIndex = 4;
                     break;
@@ -579,7 +573,7 @@ namespace QuizFaber
                 short numOfQst = Convert.ToInt16(qstNode.Text.Substring(LABEL_QST_NODE.Length));
                 Question qst = scenario.Questions[numOfQst];
                 if (qst.Answer.Num() == 1) return; // Non si può eliminare l'ultima risposta.
-                if (qst.Type == QuestionType.CHOICE)
+                if (qst.Type == QuestionType.QMAKE_MULTIANS)
                 {
                     ChoiceAnswer ans = (ChoiceAnswer)qst.Answer;
                     ChoiceAnswerItem ansItem = ans.GetAnswer(numOfAns);
@@ -806,7 +800,7 @@ namespace QuizFaber
         {
             foreach (Question qst in scenario.Questions)
             {
-                if (qst.Type == QuestionType.CUSTOM)
+                if (qst.Type == QuestionType.QMAKE_CUSTOMQST)
                 {
                     CustomAnswer ans = (CustomAnswer)qst.Answer;
                     CustomQuestionType cqt = scenario.CustomQst.Find(ans.Name);
@@ -829,7 +823,7 @@ namespace QuizFaber
         {
             foreach (Question qst in scenario.Questions)
             {
-                if (qst.Type == QuestionType.CUSTOM)
+                if (qst.Type == QuestionType.QMAKE_CUSTOMQST)
                 {
                     TreeNode qstNode = FindQuestionNode((int)qst.Num);
                     CustomAnswer ans = (CustomAnswer)qst.Answer;

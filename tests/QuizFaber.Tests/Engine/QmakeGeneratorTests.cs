@@ -160,10 +160,10 @@ namespace QuizFaber.Tests
 
             string html = Read("report.html");
             Assert.Contains("<p id=\"body\">Résultats</p>", html);
-            Assert.Contains("https://maxcdn.bootstrapcdn.com/bootstrap/3.4.1/css/bootstrap.min.css", html);
-            Assert.Contains("jquery-3.3.1.min.js", html);
+            Assert.Contains("href=\"bootstrap.min.css\"", html);
             Assert.DoesNotContain("{", html);
             Assert.True(File.Exists(Path.Combine(dir, "main.css")));
+            Assert.True(File.Exists(Path.Combine(dir, "bootstrap.min.css")));
         }
         [Fact]
         public void HtmlReportGeneratorAndHtmlLogGenerator_WriteTheResultsWithTheLanguageLabels()

@@ -73,6 +73,9 @@ namespace Qmake
                 // Converto in pdf
                 string pdfFilePath = Path.Combine(destinationPath, destinationFileName);                
                 string htmltopdfPath = Path.Combine(exePath, "wkhtmltox", "bin", "wkhtmltopdf.exe");
+                // Linux: wkhtmltopdf of the system (Debian package wkhtmltopdf)
+                if (!File.Exists(htmltopdfPath) && Environment.OSVersion.Platform == PlatformID.Unix)
+                    htmltopdfPath = "wkhtmltopdf";
                 string htmltopdfparams = String.Format("--enable-local-file-access --encoding '{0}' \"{1}\" \"{2}\"", charset, htmlFilePath, pdfFilePath);
                 result = ProcessHelper.RunExecutable(htmltopdfPath, htmltopdfparams, destinationPath, true, true, true);
             }

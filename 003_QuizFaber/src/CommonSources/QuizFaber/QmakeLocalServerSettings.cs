@@ -222,7 +222,8 @@ namespace QuizFaber.LocalServer
             {
                 string stdout;
 
-                if (ProcessHelper.CheckProcessRunning("mysqld", out stdout))
+                // MariaDB 10.5+ on Linux runs as mariadbd
+                if (ProcessHelper.CheckProcessRunning("mysqld", out stdout) || ProcessHelper.CheckProcessRunning("mariadbd", out stdout))
                 {
                     if (!Utility.IsRunningOnMono())
                         res = ParseMysqldArgument(stdout);
@@ -441,7 +442,7 @@ namespace QuizFaber.LocalServer
 
                 string dataDirPath = System.IO.Path.Combine(this.DbInfo.DbInstallationPath, "Data");
                 string binDirPath = Path.Combine(this.DbInfo.DbInstallationPath, "Bin");
-                string sqlCmd = string.Format(CMD_EXECUTE, "quizfaber", dbSqlScriptPath, SQL_SCRIPT_FILENAME);
+                string sqlCmd = string.Format(CMD_EXECUTE, this.DbInfo.DbName, dbSqlScriptPath, SQL_SCRIPT_FILENAME);
 
                 string arg;
                 string bogus;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Resources;
-using QuizFaber.Common.Properties;
 using Khendys.Controls;
 using System.Drawing;
 using QuizFaber.Model;
@@ -15,13 +14,9 @@ namespace QuizFaber
     public partial class MainForm : Form
     {
         // Layout
-        private ResourceManager resourceManager = Properties.Resources.ResourceManager;
-        private ToolTip subTypeToolTip;
-        private string[] subTypeOfQuestToolTipText;
 
         // Image, Media, Property button
         private int[] baseQuestPosX = new int[3] { 865, 830, 795 };
-        private int[] baseAnsPosX = new int[3] { 75, 140, 175 };
 		//
 		// Layout/tools
 		//
@@ -31,30 +26,30 @@ namespace QuizFaber
             {
                 switch (type)
                 {
-                    case QuestionType.ChoiceAnswer:
-                        SetTextBox(tbAnswer, "", QmakeTextFormat.Normal, scenario.Layout.AnsFormat);
+                    case QuestionType.QMAKE_MULTIANS:
+                        SetTextBox(tbAnswer, "", QmakeTextFormat.QMAKE_TXT_TEXT, scenario.Layout.AnsFormat);
                         cbRightAns.Checked = false;
                         nudAnswerNum.Value = 1;
                         lbNumOfAns.Text = "1";
                         cbSubType.SelectedIndex = 0;
-                        ShowTextToolbar(tbAnswer, QmakeTextFormat.Normal, ctrlTextFormatAns);                
+                        ShowTextToolbar(tbAnswer, QmakeTextFormat.QMAKE_TXT_TEXT, ctrlTextFormatAns);                
                         break;
-                    case QuestionType.BooleanAnswer:
-                        SetTextBox(tbAnswer, "", QmakeTextFormat.Normal, scenario.Layout.AnsFormat);
+                    case QuestionType.QMAKE_BOOLEAN:
+                        SetTextBox(tbAnswer, "", QmakeTextFormat.QMAKE_TXT_TEXT, scenario.Layout.AnsFormat);
                         rbTrue.Checked = false;
                         rbFalse.Checked = false;
                         nudAnswerNum.Value = 1;
                         lbNumOfAns.Text = "1";
-                        ShowTextToolbar(tbAnswer, QmakeTextFormat.Normal, ctrlTextFormatAns);
+                        ShowTextToolbar(tbAnswer, QmakeTextFormat.QMAKE_TXT_TEXT, ctrlTextFormatAns);
                         break;
-                    case QuestionType.FillGapAnswer:
-                        SetTextBox(tbAnswer, "", QmakeTextFormat.Normal, scenario.Layout.AnsFormat);
-                        ShowTextToolbar(tbAnswer, QmakeTextFormat.Normal, ctrlTextFormatAns);
+                    case QuestionType.QMAKE_FILLGAP:
+                        SetTextBox(tbAnswer, "", QmakeTextFormat.QMAKE_TXT_TEXT, scenario.Layout.AnsFormat);
+                        ShowTextToolbar(tbAnswer, QmakeTextFormat.QMAKE_TXT_TEXT, ctrlTextFormatAns);
                         cbSubType.SelectedIndex = 0;
                         break;
-                    case QuestionType.MatchingAnswer:
-                        SetTextBox(tbLeft, "", QmakeTextFormat.Normal, scenario.Layout.AnsFormat);
-                        ShowTextToolbar(tbLeft, QmakeTextFormat.Normal, ctrlTextFormatAns);
+                    case QuestionType.QMAKE_MATCHING:
+                        SetTextBox(tbLeft, "", QmakeTextFormat.QMAKE_TXT_TEXT, scenario.Layout.AnsFormat);
+                        ShowTextToolbar(tbLeft, QmakeTextFormat.QMAKE_TXT_TEXT, ctrlTextFormatAns);
                         tbLeftText.Text = "";
                         tbRightText.Text = "";
                         tbRightText2.Text = "";
@@ -62,7 +57,7 @@ namespace QuizFaber
                         lbNumOfAns.Text = "1";
                         cbSubType.SelectedIndex = 0;
                         break;
-                    case QuestionType.Custom:
+                    case QuestionType.QMAKE_CUSTOMQST:
                         cbSubType.SelectedIndex = 0;
                         dataGridViewCustomParams.Rows.Clear();
                         break;
@@ -75,7 +70,7 @@ namespace QuizFaber
                 qst.NewAnswerItem();
             switch (type)
             {
-                case QuestionType.ChoiceAnswer:
+                case QuestionType.QMAKE_MULTIANS:
                     ChoiceAnswer multipleAns = (ChoiceAnswer)qst.Answer;
                     ChoiceAnswerItem item = multipleAns.GetAnswer(numAns);
                     SetTextBox(tbAnswer, item.Text, item.TextFormat, scenario.Layout.AnsFormat);
@@ -87,7 +82,7 @@ namespace QuizFaber
                     ctrlTextFormatAns.UpdateToolbar();
                     break;
                
-                case QuestionType.BooleanAnswer:
+                case QuestionType.QMAKE_BOOLEAN:
                     BooleanAnswer booleanAns = (BooleanAnswer)qst.Answer;
                     BooleanItem item2 = booleanAns.GetSentence(numAns);
                     SetTextBox(tbAnswer, item2.Sentence, item2.TextFormat, scenario.Layout.AnsFormat);      
@@ -99,7 +94,7 @@ namespace QuizFaber
                     ctrlTextFormatAns.UpdateToolbar();
                     break;
 
-                case QuestionType.FillGapAnswer:
+                case QuestionType.QMAKE_FILLGAP:
                     FillGapAnswer fillGapAns = (FillGapAnswer)qst.Answer;      
                     SetTextBox(tbAnswer, fillGapAns.Phrase, fillGapAns.TextFormat, scenario.Layout.AnsFormat);
                     cbSubType.SelectedIndex = (int)fillGapAns.Type;
@@ -107,7 +102,7 @@ namespace QuizFaber
                     ctrlTextFormatAns.UpdateToolbar();
                     break;
 
-                case QuestionType.MatchingAnswer:
+                case QuestionType.QMAKE_MATCHING:
                     MatchingAnswer matchingAns = (MatchingAnswer)qst.Answer;
                     PairNames pairNames = matchingAns.GetPairNames(numAns);        
                     cbSubType.SelectedIndex = (int)matchingAns.Type;
@@ -116,7 +111,7 @@ namespace QuizFaber
                     ShowMatchingAns(pairNames, matchingAns.Type);
                     break;
 
-                case QuestionType.Custom:
+                case QuestionType.QMAKE_CUSTOMQST:
                     CustomAnswer customAns = (CustomAnswer)qst.Answer;
                     if (String.IsNullOrEmpty(customAns.Name)) 
                     {
@@ -161,7 +156,7 @@ namespace QuizFaber
         {
             if (pair != null)
             {
-                if (type == MatchingAnswerType.BOTH_TEXT)
+                if (type == MatchingAnswerType.QMAKE_MATCHING_TYPE_TEXT)
                 {
                     pair.LeftItem = tbLeftText.Text;
                     pair.RightItem = tbRightText.Text;
@@ -175,14 +170,14 @@ namespace QuizFaber
         }
         private void ShowMatchingAns(PairNames pair, MatchingAnswerType type)
         {
-            if (type == MatchingAnswerType.BOTH_TEXT)
+            if (type == MatchingAnswerType.QMAKE_MATCHING_TYPE_TEXT)
             {
                 panelMatching2.Hide();
                 panelMatching1.Show();
                 tbLeftText.Text = QuizFaber.Common.Utils.Utility.RtfToTextBasic(pair.LeftItem);
                 tbRightText.Text = pair.RightItem;
                 EnableAnswerToolbar(false);
-                ShowTextToolbar(tbLeft, QmakeTextFormat.Normal, ctrlTextFormatAns);
+                ShowTextToolbar(tbLeft, QmakeTextFormat.QMAKE_TXT_TEXT, ctrlTextFormatAns);
             }
             else
             {
@@ -197,15 +192,15 @@ namespace QuizFaber
         }
         private QmakeTextFormat SwitchMatchingAns(MatchingAnswerType type, QmakeTextFormat format)
         {
-            if (type == MatchingAnswerType.BOTH_TEXT)
+            if (type == MatchingAnswerType.QMAKE_MATCHING_TYPE_TEXT)
             {
                 panelMatching2.Hide();
                 panelMatching1.Show();
                 tbLeftText.Text = tbLeft.Text;
                 tbRightText.Text = tbRightText2.Text;
                 EnableAnswerToolbar(false);
-                ShowTextToolbar(tbLeft, QmakeTextFormat.Normal, ctrlTextFormatAns);
-                return QmakeTextFormat.Normal;
+                ShowTextToolbar(tbLeft, QmakeTextFormat.QMAKE_TXT_TEXT, ctrlTextFormatAns);
+                return QmakeTextFormat.QMAKE_TXT_TEXT;
             }
             else
             {
@@ -216,7 +211,7 @@ namespace QuizFaber
                 EnableAnswerToolbar(true);
                 ctrlTextFormatAns.UpdateToolbar();
                 ShowTextToolbar(tbLeft, format, ctrlTextFormatAns);
-                return QmakeTextFormat.Html;
+                return QmakeTextFormat.QMAKE_TXT_HTML;
             }
         }
         private void ShowAnswerPanel(QuestionType type, int ansType, bool singleAns)
@@ -228,7 +223,7 @@ namespace QuizFaber
 
             switch (type)
             {
-                case QuestionType.ChoiceAnswer:
+                case QuestionType.QMAKE_MULTIANS:
                     // Mostro la risposta
                     EnableAnswerToolbar(true);
                     tbAnswer.Show();
@@ -250,7 +245,7 @@ namespace QuizFaber
                     dataGridViewCustomParams.Hide();
                     break;
 
-                case QuestionType.BooleanAnswer:
+                case QuestionType.QMAKE_BOOLEAN:
                     EnableAnswerToolbar(true);
                     tbAnswer.Show();
                     cbRightAns.Hide();
@@ -260,7 +255,7 @@ namespace QuizFaber
                     dataGridViewCustomParams.Hide();
                     break;
 
-                case QuestionType.OpenEndedAnswer:
+                case QuestionType.QMAKE_OPENANS:
                     EnableAnswerToolbar(false);
                     cbRightAns.Hide();
                     tbAnswer.Hide();
@@ -271,7 +266,7 @@ namespace QuizFaber
                     dataGridViewCustomParams.Hide();
                     break;
 
-                case QuestionType.FillGapAnswer:
+                case QuestionType.QMAKE_FILLGAP:
                     EnableAnswerToolbar(true);
                     cbRightAns.Hide();
                     tbAnswer.Show();
@@ -281,7 +276,7 @@ namespace QuizFaber
                     dataGridViewCustomParams.Hide();
                     break;
 
-                case QuestionType.MatchingAnswer:
+                case QuestionType.QMAKE_MATCHING:
                     EnableAnswerToolbar(ansType == 1);
                     cbRightAns.Hide();
                     tbAnswer.Hide();
@@ -291,7 +286,7 @@ namespace QuizFaber
                     dataGridViewCustomParams.Hide();
                     break;
 
-                case QuestionType.Custom:
+                case QuestionType.QMAKE_CUSTOMQST:
                     EnableAnswerToolbar(false);
                     btnCustomProperty.Show();
                     cbRightAns.Hide();
@@ -324,27 +319,27 @@ namespace QuizFaber
             InitSubTypeComboBox(type);
             switch (type)
             {
-                case QuestionType.ChoiceAnswer:
+                case QuestionType.QMAKE_MULTIANS:
                     labelAnswer.Text = resourceManager.GetString("LABEL_RISPOSTA");
                     EnableNumOfAnswers(true, 0);
                     break;
-                case QuestionType.BooleanAnswer:
+                case QuestionType.QMAKE_BOOLEAN:
                     labelAnswer.Text = resourceManager.GetString("LABEL_AFFERMAZIONE");
                     EnableNumOfAnswers(true, 35);
                     break;
-                case QuestionType.OpenEndedAnswer:
+                case QuestionType.QMAKE_OPENANS:
                     labelAnswer.Text = resourceManager.GetString("LABEL_RISPOSTA_APERTA");
                     EnableNumOfAnswers(false, 0);
                     break;
-                case QuestionType.FillGapAnswer:
+                case QuestionType.QMAKE_FILLGAP:
                     labelAnswer.Text = resourceManager.GetString("LABEL_FRASE_PAROLE_OMESSE");
                     EnableNumOfAnswers(false, 0);
                     break;
-                case QuestionType.MatchingAnswer:
+                case QuestionType.QMAKE_MATCHING:
                     labelAnswer.Text = resourceManager.GetString("LABEL_ASSOCIAZIONE_PAROLE");
                     EnableNumOfAnswers(true, 95);
                     break;
-                case QuestionType.Custom:
+                case QuestionType.QMAKE_CUSTOMQST:
                     labelAnswer.Text = resourceManager.GetString("LABEL_CUSTOM_QUESTION");
                     EnableNumOfAnswers(false, 0);
                     break;
@@ -375,22 +370,22 @@ namespace QuizFaber
         private void InitSubTypeComboBox(QuestionType type)
         {
             cbSubType.Items.Clear();
-            if (type == QuestionType.ChoiceAnswer)
+            if (type == QuestionType.QMAKE_MULTIANS)
             {
                 cbSubType.Items.Add(resourceManager.GetString("CB_MULTIANS_POINT"));
                 cbSubType.Items.Add(resourceManager.GetString("CB_MULTIANS_SIMPLE"));
             }
-            else if (type == QuestionType.FillGapAnswer)
+            else if (type == QuestionType.QMAKE_FILLGAP)
             {
                 cbSubType.Items.Add(resourceManager.GetString("CB_FILLGAP_CASELLA_VUOTA"));
                 cbSubType.Items.Add(resourceManager.GetString("CB_FILLGAP_CON_LISTA"));
             }
-            else if (type == QuestionType.MatchingAnswer)
+            else if (type == QuestionType.QMAKE_MATCHING)
             {
                 cbSubType.Items.Add(resourceManager.GetString("CB_MATCHING_BOTH_TEXT"));
                 cbSubType.Items.Add(resourceManager.GetString("CB_MATCHING_TEXT_ON_RIGHT"));
             }
-            else if (type == QuestionType.Custom)
+            else if (type == QuestionType.QMAKE_CUSTOMQST)
             {
                 if (scenario != null)
                 {
@@ -421,21 +416,21 @@ namespace QuizFaber
         private void SetSubTypeOfQuestionTooltips(QuestionType type, int selectedIndex)
         {   
             string tooltip = "";
-            if (type == QuestionType.ChoiceAnswer)
+            if (type == QuestionType.QMAKE_MULTIANS)
             {
                 if (selectedIndex == 0)
                     tooltip = subTypeOfQuestToolTipText[0];
                 else
                     tooltip = subTypeOfQuestToolTipText[1];
             }
-            else if (type == QuestionType.FillGapAnswer)
+            else if (type == QuestionType.QMAKE_FILLGAP)
             {
                 if (selectedIndex == 0)
                     tooltip = subTypeOfQuestToolTipText[2];
                 else
                     tooltip = subTypeOfQuestToolTipText[3];
             }
-            else if (type == QuestionType.MatchingAnswer)
+            else if (type == QuestionType.QMAKE_MATCHING)
             {
                 if (selectedIndex == 0)
                     tooltip = subTypeOfQuestToolTipText[4];
@@ -455,7 +450,7 @@ namespace QuizFaber
             }
             else
             {
-                if (type == (int)MatchingAnswerType.BOTH_TEXT)
+                if (type == (int)MatchingAnswerType.QMAKE_MATCHING_TYPE_TEXT)
                 {
                     panelMatching1.Show();
                     panelMatching2.Hide();
@@ -489,9 +484,9 @@ namespace QuizFaber
             int numAns = 0;
             switch (qst.Type)
             {
-                case QuestionType.ChoiceAnswer:
-                case QuestionType.BooleanAnswer:
-                case QuestionType.MatchingAnswer:
+                case QuestionType.QMAKE_MULTIANS:
+                case QuestionType.QMAKE_BOOLEAN:
+                case QuestionType.QMAKE_MATCHING:
                     numAns = (int)nudAnswerNum.Value;
                     break;
                 default:
@@ -503,7 +498,7 @@ namespace QuizFaber
         {
             switch (qst.Type)
             {
-                case QuestionType.ChoiceAnswer:
+                case QuestionType.QMAKE_MULTIANS:
                     ChoiceAnswer multipleAns = (ChoiceAnswer)qst.Answer;
                     if (cbTypeOfQuestion.SelectedIndex == 0)
                         multipleAns.SingleAns = true;
@@ -519,7 +514,7 @@ namespace QuizFaber
                     }
                     break;
 
-                case QuestionType.BooleanAnswer:
+                case QuestionType.QMAKE_BOOLEAN:
                     BooleanAnswer trueFalseAns = (BooleanAnswer)qst.Answer;
                     BooleanItem itemB = trueFalseAns.GetSentence(ansNum);
                     if (itemB != null)
@@ -530,14 +525,14 @@ namespace QuizFaber
                     }
                     break;
 
-                case QuestionType.FillGapAnswer:
+                case QuestionType.QMAKE_FILLGAP:
                     FillGapAnswer fillGapAns = (FillGapAnswer)qst.Answer;
                     fillGapAns.Phrase = GetTextBox(tbAnswer, fillGapAns.TextFormat);
                     fillGapAns.Type = FillGapAnswer.GetType(cbSubType.SelectedIndex);
                     scenario.HasChanges = true;
                     break;
 
-                case QuestionType.MatchingAnswer:
+                case QuestionType.QMAKE_MATCHING:
                     MatchingAnswer matchingAns = (MatchingAnswer)qst.Answer;
                     matchingAns.Type = MatchingAnswer.GetType(cbSubType.SelectedIndex);
                     PairNames pair = matchingAns.GetPairNames(ansNum);
@@ -545,7 +540,7 @@ namespace QuizFaber
                     scenario.HasChanges = true;
                     break;
 
-                case QuestionType.Custom:
+                case QuestionType.QMAKE_CUSTOMQST:
                     CustomAnswer customAns = (CustomAnswer)qst.Answer;
                     customAns.Name = (string)cbSubType.SelectedItem;
                     ReadCustomValues(customAns);

@@ -3,7 +3,6 @@ using Qmake;
 using QuizFaber.Common;
 using QuizFaber.Common.Processes;
 using QuizFaber.Common.Utils;
-using QuizFaber.Common.Web;
 using QuizFaber.Controls;
 using QuizFaber.GUI;
 using QuizFaber.GUI.MakeQuiz;
@@ -12,7 +11,6 @@ using QuizFaber.Layout;
 using QuizFaber.LocalServer;
 using QuizFaber.Model.Questions;
 using QuizFaber.Model.Quiz;
-using QuizFaber.Rtf;
 using QuizFaber.Utils;
 using System;
 using System.Collections.Generic;
@@ -27,7 +25,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace QuizFaber {
-    [Guid("42cf9d9b-70b9-4c16-a846-85b435a5f213")]
     public partial class MainForm : Form {
 
         #region Printing
@@ -170,7 +167,7 @@ namespace QuizFaber {
                 scenario.HasChanges = true;
                 // verifica se la domanda corrente è custom multi choice, nel qual caso aggiorna le risposte con eventuali modifiche
                 Question currQuestion = scenario.Questions[(int)scenario.Num];
-                if (currQuestion.Type == QuestionType.MULTI_CHOICE) {
+                if (currQuestion.Type == QuestionType.QMAKE_CUSTOMQST) {
                     ShowAnswerPanel(currQuestion.Type, 0, false);
                     ShowAnswer(currQuestion, currQuestion.Type, 1);
                 }
