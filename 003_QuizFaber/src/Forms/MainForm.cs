@@ -440,6 +440,7 @@ namespace QuizFaber
 			if(arguments.Length > 1)
 			{
 				ShowQuizPanel();
+				recentFiles.UpdateRecentFiles(arguments[1]);
 				GUI_LoadQuiz(arguments[1]);
 				return;
 			}

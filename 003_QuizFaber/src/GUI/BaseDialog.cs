@@ -76,5 +76,18 @@ namespace QuizFaber.GUI
             ShowHelp();
             hlpevent.Handled = true;
         }
+
+        /// <summary>
+        /// F1 da qualunque controllo del dialogo: Mono non passa la richiesta d'aiuto del controllo attivo al dialogo
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F1)
+            {
+                ShowHelp();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
     }
 }

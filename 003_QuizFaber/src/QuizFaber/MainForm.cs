@@ -80,6 +80,7 @@ namespace QuizFaber
 
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            actionAfterSave = ActionAfterSaveType.NONE;
             GUI_SaveScenarioAs();
         }
 

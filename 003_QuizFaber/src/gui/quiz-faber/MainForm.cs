@@ -274,6 +274,7 @@ namespace QuizFaber {
                     NewScenario();
                     return true;
             }
+            ResetStatusBar();
             return false;
         }
 
@@ -377,7 +378,7 @@ namespace QuizFaber {
                 if (DLG.ShowQueryYesNo(resourceManager.GetString("DLG_QUIZ_FILE_OLD_VERSION")) == DialogResult.No) {
                     return false;
                 }
-            } else if (Path.GetExtension(quizFileName).ToUpper() == ".XQZ") {
+            } else if (Path.GetExtension(quizFileName).ToUpper() == ".XQZ" || Path.GetExtension(quizFileName).ToUpper() == ".QBK") {
                 if (Utility.IsEncrypted(quizFileName)) {
                     if (!AskAndStorePassword(fileParams, false)) { // in lettura: serve solo per capire se è criptata o meno
                         DLG.ShowError(resourceManager.GetString("ERR_PASSWORD_NON_INSERITA_IN_LETTURA"));
@@ -417,7 +418,7 @@ namespace QuizFaber {
         }
 
         private void backgroundLoader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            string title = resourceManager.GetString("DLG_ERROR_DURING_LOADING_QUIZ");
+            string title = String.Format(resourceManager.GetString("DLG_ERROR_DURING_LOADING_QUIZ"), "").Trim();
             if (e.Cancelled) {
                 DLG.ShowError(title, resourceManager.GetString("DLG_OPERATION_WAS_CANCELED"));
             } else if (e.Error != null) {
@@ -428,6 +429,7 @@ namespace QuizFaber {
                     DLG.ShowError(title, scenario.ErrorMessage, scenario.ErrorDescription);
                     scenario.Dispose();
                     scenario = null;
+                    SetTitleBar("");
                     frmScenario.RemoveLastFromRecentFiles();
                     ShowRecentFilesList();
                 } else {
