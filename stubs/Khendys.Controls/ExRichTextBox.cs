@@ -131,6 +131,20 @@ namespace Khendys.Controls
             base.OnSelectionChanged(e);
         }
 
+        // Windows, double-clicking a media tag [[NAME]] that the first click has selected, selects a word inside the tag and
+        // the window selects the tag again; Mono selects the tag with the text around it (no SelectionChanged): here the
+        // selection made by the first click stays, as the window's DoubleClick handlers read it
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            int start = SelectionStart;
+            int length = SelectionLength;
+            base.OnMouseDown(e);
+            if (onMono && e.Clicks == 2 && length > 0)
+            {
+                Select(start, length);
+            }
+        }
+
         // a new Private Use Area character standing for the picture
         private char NewMarker(string pict)
         {

@@ -921,6 +921,9 @@ namespace QuizFaber
         {
             if (format == QmakeTextFormat.QMAKE_TXT_RTF)
             {
+                // before the text: under Mono setting ForeColor resets the fonts and colours of the text
+                textBox.BackColor = layoutFormat.GetBkColor();
+                textBox.ForeColor = layoutFormat.GetFkColor();
                 if (RtfToText.IsStringRFTFormat(text))
                     textBox.Rtf = text;
                 else
@@ -929,8 +932,6 @@ namespace QuizFaber
                     textBox.Text = text;
                 }
 
-                textBox.BackColor = layoutFormat.GetBkColor();
-                textBox.ForeColor = layoutFormat.GetFkColor();
                 textBox.SelectionFont = layoutFormat.GetWindowsFont();
                 textBox.SelectionColor = layoutFormat.GetFkColor();
                 textBox.SelectionBackColor = layoutFormat.GetBkColor();

@@ -154,6 +154,7 @@ namespace QuizFaber
             Question question = scenario.Questions[scenario.Num];
             if (question != null)
             {
+                StoreCurrentAnswer(question); // the shown answer, shown again below
                 QuestionType oldType = question.Type;
                 question.Type = Question.GetTypeOfQuestion(cbTypeOfQuestion.SelectedIndex);
                 if (cbTypeOfQuestion.SelectedIndex == 0)
@@ -171,7 +172,7 @@ namespace QuizFaber
                     question.Type == QuestionType.QMAKE_MULTIANS) // Force refresh Panel Answer, in caso di cambio: SINGLE <-> MULTIPLE
                 {
                     ShowAnswerPanel(question.Type, question.Answer.GetAnsType(), question.SingleRightAnswer);
-                    ShowAnswer(question, question.Type, 1);
+                    ShowAnswer(question, question.Type, question.Answer.Curr); // with 1 the answer spinner stored answer 1 into the current one
                 }
 
                 // INIT TREE Question
@@ -529,7 +530,8 @@ namespace QuizFaber
         private void btnAnsMedia_Click(object sender, EventArgs e)
         {
             Answer answer = scenario.Questions[scenario.Num].Answer;
-            GUI_ShowMediaList(answer.MediaObjects, new QmakeMediaManager(answer.MediaManager), tbAnswer, answer);
+            ExRichTextBox textBox = answer is MatchingAnswer ? tbLeft : tbAnswer; // as btnAnsImage_Click: the pairs are in tbLeft
+            GUI_ShowMediaList(answer.MediaObjects, new QmakeMediaManager(answer.MediaManager), textBox, answer);
         }
 
         private void btnAnsProperty_Click(object sender, EventArgs e)
@@ -550,6 +552,7 @@ namespace QuizFaber
                 showform.Init(answer, scenario.Layout);
                 if (showform.ShowDialog() == DialogResult.OK)
                 {
+                    cbRightAns.Checked = answer.Correct; // StoreAnswer reads it back
                     if (oldFormat != answer.TextFormat)
                     {
                         ChangeTextFormat(oldFormat, answer.TextFormat, tbAnswer, ctrlTextFormatAns, scenario.Layout.AnsFormat);
@@ -607,7 +610,7 @@ namespace QuizFaber
                         pair.TextFormat = showForm.Format;
                         if (oldFormat != pair.TextFormat)
                         {
-                            ChangeTextFormat(oldFormat, pair.TextFormat, tbAnswer, ctrlTextFormatAns, scenario.Layout.AnsFormat);
+                            ChangeTextFormat(oldFormat, pair.TextFormat, tbLeft, ctrlTextFormatAns, scenario.Layout.AnsFormat);
                         }
                         scenario.HasChanges = true;
                     }

@@ -353,9 +353,9 @@ namespace QuizFaber
         }
         private void EnableTreeSlideContextMenuItems(TreeNode node)
         {
-            newCategoryMenuItem.Enabled = true;
-            deleteCategoryMenuItem.Enabled = true;
-            editCategoryMenuItem.Enabled = true;
+            newSlideMenuItem.Enabled = true;
+            deleteSlideMenuItem.Enabled = true;
+            editSlideMenuItem.Enabled = true;
         }
 
         private void tvSlidesTree_MouseUp(object sender, MouseEventArgs e)

@@ -429,6 +429,7 @@ namespace QuizFaber
                 if (DestinationNode != null && DestinationNode.TreeView == NewNode.TreeView && DestinationNode.Level == NewNode.Level)
                 {
                     scenario.HasChanges = true;
+                    StoreCurrentQuestion(); // the shown question and answer, before they move
                     TreeNode node = (TreeNode)NewNode.Clone();
                     int nodeLevel = DestinationNode.Level;
                     if (nodeLevel == 0)
@@ -438,6 +439,7 @@ namespace QuizFaber
                         scenario.MoveTo(numOfQst, newNumOfQst);
                         InitQuestionsTree();
                         scenario.Num = newNumOfQst;
+                        ShowCurrentQuestion(); // else the spinner stores the question shown before into the moved one
                         nudQuestionNum.Value = newNumOfQst;
                         SetFocusToQuestionTree();
                     }
@@ -451,6 +453,7 @@ namespace QuizFaber
                         qst.MoveTo(numOfAns, newNumOfAns);
                         InitAnswersNode(parentNode, qst);
                         qst.Answer.Curr = newNumOfAns;
+                        if (numOfQst == scenario.Num) ShowAnswer(qst, qst.Type, newNumOfAns); // as for the questions
                         nudAnswerNum.Value = newNumOfAns;
                         SetFocusToAnswerTree(parentNode, qst);
                     }
@@ -731,6 +734,7 @@ namespace QuizFaber
             if (scenario != null) {
                 scenario.IncludeOrExcludeAllQuestions();
                 InitQuestionsTree();
+                SetFocusToQuestionTree(); // the tree's commands act on the selected node
             }
         }
 

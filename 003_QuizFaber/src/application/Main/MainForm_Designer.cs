@@ -419,6 +419,7 @@ namespace QuizFaber
             this.tvQuestionsTree.DragDrop += new System.Windows.Forms.DragEventHandler(this.tvQuestionsTree_DragDrop);
             this.tvQuestionsTree.DragEnter += new System.Windows.Forms.DragEventHandler(this.tvQuestionsTree_DragEnter);
             this.tvQuestionsTree.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tvQuestionsTree_MouseUp);
+            this.tvQuestionsTree.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.MainForm_KeyPress); // the form has no KeyPreview: the keys " and ! from the tree, where moving puts the focus
             // 
             // contextMenuStripForTree
             // 
