@@ -468,6 +468,7 @@ namespace QuizFaber
             if (dlgRes == DialogResult.Yes)
             {
                 scenario.NewLayout();
+                scenario.HasChanges = true;
             }
         }
 
@@ -482,11 +483,11 @@ namespace QuizFaber
                     if (scenario.OpenLayout(fileName))
                     {
                         scenario.HasChanges = true;
-                        ShowInfo(resourceManager.GetString("DLG_LAYOUT_OPEN_DONE"));
+                        ShowInfo(String.Format(resourceManager.GetString("DLG_LAYOUT_OPEN_DONE"), fileName));
                     }
                     else
                     {
-                        ShowError(resourceManager.GetString("DLG_LAYOUT_ERROR_OPENING"));
+                        ShowError(String.Format(resourceManager.GetString("DLG_LAYOUT_ERROR_OPENING"), fileName));
                     }
                 }
             }
@@ -504,7 +505,7 @@ namespace QuizFaber
                 }
                 else
                 {
-                    ShowError(resourceManager.GetString("DLG_LAYOUT_ERROR_SAVING"));
+                    ShowError(String.Format(resourceManager.GetString("DLG_LAYOUT_ERROR_SAVING"), fileName));
                 }
             }
         }

@@ -592,7 +592,7 @@ namespace QuizFaber.GUI
                     return;
                 }
             }
-            DLG.ShowInfo(resourceManager.GetString("DLG_JAVASCRIPT_SYNTAX_OK"));
+            DLG.ShowInfo(string.Format(resourceManager.GetString("DLG_JAVASCRIPT_SYNTAX_OK"), Math.Round(tbBodyJS.Text.Length / 1024.0, 1)));
         }
 
         private void btnChooseIcon_Click(object sender, EventArgs e)

@@ -326,7 +326,7 @@ namespace QuizFaber.GUI.Layout
         {
             if (CheckCSS())
             {
-                DLG.ShowInfo(GetString("DLG_CSS_VALIDATE_OK"));
+                DLG.ShowInfo(String.Format(GetString("DLG_CSS_VALIDATE_OK"), System.Text.Encoding.UTF8.GetByteCount(tbCSS.Text)));
             }
         }
 

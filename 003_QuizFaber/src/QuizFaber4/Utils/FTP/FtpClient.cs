@@ -129,9 +129,7 @@ namespace QuizFaber.Utils.FTP
                 if (fileExtension.Contains("htm") || fileExtension.Contains("js") || fileExtension.Contains("css"))
                 {
                     request.UseBinary = false;
-                    StreamReader sourceStream = new StreamReader(localFileName);
-                    fileContents = Encoding.UTF8.GetBytes(sourceStream.ReadToEnd());
-                    sourceStream.Close();
+                    fileContents = File.ReadAllBytes(localFileName); // as written: the BOM tells the browser the pages are UTF-8
                 }
                 else
                 {
