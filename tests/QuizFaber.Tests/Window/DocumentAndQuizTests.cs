@@ -28,18 +28,6 @@ namespace QuizFaber.Tests.Window
 
         public DocumentAndQuizTests()
         {
-            // under the test host MainForm_Load takes the host's first argument for a quiz to open: once that load has
-            // failed (its message boxes closed), File > New gives the new quiz the program starts with
-            BackgroundWorker loader = (BackgroundWorker)typeof(MainForm).GetField("backgroundLoader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            WithMessageBoxes(() =>
-            {
-                Stopwatch watch = Stopwatch.StartNew();
-                while ((loader.IsBusy || Application.OpenForms.Count > 1) && watch.Elapsed < TimeSpan.FromSeconds(30))
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-            });
             WithMessageBoxes(WindowDriver.Item(form, "nuovoToolStripMenuItem").PerformClick);
         }
 

@@ -13,9 +13,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace QuizFaber.Tests.Window
 {
     // The file jobs of the main window (S1, J1-J5, J34): new, open (also an encrypted backup), save as, restore, close,
-    // the start page with the recent files, exit with the settings written back. Under the test host the command line
-    // has arguments ("--port ..."), so MainForm_Load takes the "quiz named on the command line" path: it fails
-    // (no such quiz) and leaves the start page.
+    // the start page with the recent files, exit with the settings written back
     [Collection("QuizFiles")]
     public class FileJobsTests : IDisposable
     {

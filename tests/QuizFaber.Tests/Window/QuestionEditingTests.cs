@@ -25,14 +25,11 @@ namespace QuizFaber.Tests.Window
         private readonly string dir = Path.Combine(Path.GetTempPath(), "qf_edit_" + Guid.NewGuid().ToString("N"));
         private readonly MainForm form;
 
-        // the window as started, then File > New; under the test host the command line (--port ...) is taken for a quiz
-        // to open: the loader fails (its message box closed) and the window shows the start page first
+        // the window as started (the start page), then File > New
         public QuestionEditingTests()
         {
             Directory.CreateDirectory(dir);
             form = WindowDriver.Start(out List<string> messages);
-            BackgroundWorker loader = Field<BackgroundWorker>("backgroundLoader");
-            WithMessageBoxes(() => { while (loader.IsBusy) Application.DoEvents(); });
             WindowDriver.Item(form, "nuovoToolStripMenuItem").PerformClick();
         }
 

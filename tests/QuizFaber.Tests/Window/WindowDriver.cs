@@ -1,12 +1,16 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace QuizFaber.Tests.Window
 {
     // the main window as the program starts it (MainForm_Load), without the splash and the tips of the day
-    // (QuizFaber.ini beside the program says so); its menu items by name
+    // (QuizFaber.ini beside the program says so); its menu items by name. Under the test host the command line holds
+    // the host's arguments ("--port ..."): MainForm_Load takes the first for a quiz to open, the load fails (its message
+    // box closed) and the window shows the start page
     internal static class WindowDriver
     {
         public static MainForm Start(out List<string> messages)
@@ -15,7 +19,13 @@ namespace QuizFaber.Tests.Window
             File.WriteAllText(Path.Combine(dir, "QuizFaber.ini"), "{\"HideIntroBmp\":true,\"ShowTipsOnStartUp\":false}");
             File.Delete(Path.Combine(dir, "recents.ini"));
             MainForm form = new MainForm();
-            messages = Dialogs.DialogDriver.WithMessageBoxes(() => form.Show());
+            BackgroundWorker loader = (BackgroundWorker)typeof(MainForm).GetField("backgroundLoader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            messages = Dialogs.DialogDriver.WithMessageBoxes(() =>
+            {
+                form.Show();
+                while (loader.IsBusy)
+                    Application.DoEvents();
+            });
             return form;
         }
 
