@@ -45,14 +45,15 @@ function getAbstracts(pool) {
         IFNULL(r.FinalMark, 0) AS Mark, r.FinalPoints AS Points FROM QuizResults r ORDER BY r.DateCompleted DESC LIMIT ${MAX_RESULTS}`);
 }
 
-// /getresults?title&user&fromDate&toDate&fromMark&toMark&top (QmakeSearchResultParams)
+// /getresults?title&user&fromDate&toDate&fromMark&toMark&top (QmakeSearchResultParams); title: a part of the title or of the
+// quiz name, or an entry of the search dialog's list ("name - title", the abstracts' title)
 async function searchResults(pool, q) {
     const top = Math.min(parseInt(q.top, 10) || MAX_RESULTS, MAX_RESULTS);
     const rows = await pool.query(`SELECT ${RESULT_COLUMNS} FROM ${FROM}
-        WHERE (IFNULL(r.Title, '') LIKE ? OR IFNULL(r.QuizName, '') LIKE ?) AND (IFNULL(r.UserName, '') LIKE ? OR IFNULL(r.UserLogin, '') LIKE ?)
+        WHERE (IFNULL(r.Title, '') LIKE ? OR IFNULL(r.QuizName, '') LIKE ? OR CONCAT(IFNULL(r.QuizName, ''), ' - ', IFNULL(r.Title, '')) = ?) AND (IFNULL(r.UserName, '') LIKE ? OR IFNULL(r.UserLogin, '') LIKE ?)
         AND r.DateCompleted BETWEEN ? AND ? AND IFNULL(r.FinalMark, 0) BETWEEN ? AND ?
         ORDER BY r.DateReceived DESC, r.RS_ID DESC LIMIT ?`,
-        [contains(q.title), contains(q.title), contains(q.user), contains(q.user),
+        [contains(q.title), contains(q.title), String(q.title || ''), contains(q.user), contains(q.user),
             sqlDate(q.fromDate, '1000-01-01 00:00:00'), sqlDate(q.toDate, '9999-12-31 23:59:59'),
             parseFloat(q.fromMark) || 0, isNaN(parseFloat(q.toMark)) ? Number.MAX_VALUE : parseFloat(q.toMark), top]);
     return rows.map(toResult);

@@ -103,7 +103,8 @@ app.use((req, res, next) => {
 });
 app.use(express.json({ limit: '10mb' }));
 
-app.get('/', (req, res) => res.sendFile(path.join(__dirname, 'home.html')));
+// the server's folder is under ~/.local on Linux: a path with a dot folder, which sendFile refuses unless allowed
+app.get('/', (req, res) => res.sendFile(path.join(__dirname, 'home.html'), { dotfiles: 'allow' }));
 app.get('/gettitles', answer(() => queries.getTitles(pool)));
 app.get('/getresultsabstract', answer(() => queries.getAbstracts(pool)));
 app.get('/getresults', answer(req => queries.searchResults(pool, req.query)));

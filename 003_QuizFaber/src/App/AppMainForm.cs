@@ -397,7 +397,7 @@ namespace QuizFaber
 
             btnDatabase.Image = Properties.Resources.database_icon;
 
-            DLG.ShowInfo(resourceManager.GetString("DLG_OPEN_DB_OK"));
+            DLG.ShowInfo(string.Format(resourceManager.GetString("DLG_OPEN_DB_OK"), System.Linq.Enumerable.Sum(database.GetDbQuizzes(), q => q.NumQuestions)));
 
         }
 
@@ -601,6 +601,7 @@ namespace QuizFaber
 
                         DLG.ShowInfo(string.Format(resourceManager.GetString("DLG_IMPORTED_NUM_QST"), nItems));
                         this.InitQuestionsTree();
+                        this.lbNumOfQst.Text = this.scenario.NumOfQuestions.ToString();
                         this.ShowCurrentQuestion();
 
                         this.scenario.HasChanges = true;
@@ -827,7 +828,11 @@ namespace QuizFaber
                     (this.previousThreadName == ThreadName.CONNECT_TO_LOCAL_WEB_SERVER));
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                this.GUI_ShowResults();
+                // new search on the same server
+                if (this.previousThreadName == ThreadName.CONNECT_TO_LOCAL_WEB_SERVER)
+                    this.GUI_ShowLocalResults();
+                else
+                    this.GUI_ShowResults();
             }
 
 

@@ -80,6 +80,9 @@ namespace QuizFaber_Database
 
         private static DbConnection CreateAccessConnection(string fileName)
         {
+            // Mono has no OleDb: its OleDbConnection throws in the constructor and again in its finalizer, which ends the program
+            if (Utility.IsRunningOnMono())
+                throw new PlatformNotSupportedException("Microsoft Access (OleDb) : Windows only");
             return new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + fileName);
         }
 

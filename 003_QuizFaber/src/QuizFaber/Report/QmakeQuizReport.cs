@@ -610,8 +610,9 @@ namespace QuizFaber.Report
 
             if (!string.IsNullOrEmpty(SearchParams.QuizTitle))
             {
-                filteredResults = filteredResults.Where(x => !string.IsNullOrEmpty(x.Header.Title) && SearchParams.QuizTitle.Contains(x.Header.Title)
-                    && (!string.IsNullOrEmpty(x.Header.Name) && SearchParams.QuizTitle.Contains(x.Header.Name))).ToList();
+                // the title typed or preset (the quiz's title, or a part of it), or an entry of the list ("name - title")
+                filteredResults = filteredResults.Where(x => !string.IsNullOrEmpty(x.Header.Title) && (x.Header.Title.Contains(SearchParams.QuizTitle) || SearchParams.QuizTitle.Contains(x.Header.Title)
+                    && (!string.IsNullOrEmpty(x.Header.Name) && SearchParams.QuizTitle.Contains(x.Header.Name)))).ToList();
             }
 
             if (!string.IsNullOrEmpty(SearchParams.QuizUser))
