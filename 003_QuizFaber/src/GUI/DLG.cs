@@ -151,11 +151,13 @@ namespace QuizFaber.GUI
 
         public static void ShowPrintPreviewDialog(PrintDocument document)
         {
+            PrintController controller = document.PrintController; // con Mono l'anteprima lascia nel documento il suo controller: la stampa non andrebbe alla stampante
             using (PrintPreviewDialog dlg = new PrintPreviewDialog())
             {
                 dlg.Document = document;
                 dlg.ShowDialog();
             }
+            document.PrintController = controller;
         }
 
         #endregion

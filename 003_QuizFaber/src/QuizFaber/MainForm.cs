@@ -939,13 +939,13 @@ namespace QuizFaber
                 int numOfAnswer = dlg.NumOfAnswer;
 
                 // Se non ho la domanda giusta la cambio
+                Question question = scenario.Questions[(int)scenario.Num];
+                ShowQuestion(scenario.Num, question.Answer.Curr); // i testi sostituiti nella domanda mostrata
+                nudAnswerNum.Value = 1; // prima risposta, prima che la domanda cambi
+                nudQuestionNum.Value = numOfQuestion; // la domanda trovata diventa quella corrente
                 if (numOfAnswer != 0)
                 {
-                    ShowQuestion(numOfQuestion, numOfAnswer);
-                }
-                else
-                {
-                    ShowQuestion(numOfQuestion, 1);
+                    nudAnswerNum.Value = numOfAnswer;
                 }
                 return true;
             }

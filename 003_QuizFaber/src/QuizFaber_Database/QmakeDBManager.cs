@@ -82,7 +82,7 @@ namespace QuizFaber_Database
         {
             // Mono has no OleDb: its OleDbConnection throws in the constructor and again in its finalizer, which ends the program
             if (Utility.IsRunningOnMono())
-                throw new PlatformNotSupportedException("Microsoft Access (OleDb) : Windows only");
+                throw new PlatformNotSupportedException(QuizFaber.GUI.DLG.ResourceManager.GetString("ERR_ACCESS_WINDOWS_ONLY"));
             return new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + fileName);
         }
 

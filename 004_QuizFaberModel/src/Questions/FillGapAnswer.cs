@@ -177,7 +177,7 @@ namespace QuizFaber.Model.Questions
                         int len  = phrase.Length;
                         phrase   = phrase.Substring(0, gapStart) + gap +
                                 phrase.Substring(gapEnd + 1, len - gapEnd - 1);
-                        gapEnd  -= reduce;
+                        gapEnd   = gapStart + gap.Length - 1;
                     }
                 }
             }

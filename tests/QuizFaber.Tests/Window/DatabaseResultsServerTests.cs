@@ -144,7 +144,7 @@ namespace QuizFaber.Tests.Window
             {
                 List<string> messages = Answering(() => { Menu(form, "openLocalDBToolStripMenuItem").PerformClick(); Pump(form); }, FileChosen(file));
 
-                Assert.StartsWith("Microsoft Access (OleDb) : Windows only", Assert.Single(messages));
+                Assert.StartsWith(QuizFaber.GUI.DLG.ResourceManager.GetString("ERR_ACCESS_WINDOWS_ONLY"), Assert.Single(messages));
                 GC.Collect();
                 GC.WaitForPendingFinalizers();      // Mono's OleDbConnection threw again in its finalizer and ended the program
                 Assert.False(Field<QmakeDatabaseIO>(form, "database").IsDBOpened());

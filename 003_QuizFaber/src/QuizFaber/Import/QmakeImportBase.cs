@@ -62,6 +62,11 @@ namespace QuizFaber.Import
                     }
                 }
                 reader.Close();
+                // elimino l'ultima domanda, creata dopo l'ultima risposta e rimasta senza risposte
+                if (qst != null && qst.Answer.Num() == 0)
+                {
+                    scenario.RemoveQuestion(scenario.NumOfQuestions);
+                }
             }
             catch (Exception ex)
             {

@@ -112,6 +112,11 @@ namespace QuizFaber {
         }
 
         private void ThePrintDocument_PrintPage(object sender, PrintPageEventArgs ev) {
+            if (Utility.IsRunningOnMono() && !ThePrintDocument.PrintController.IsPreview) {
+                // con Mono la stampante scrive il testo in punti, i margini della pagina sono in centesimi di pollice
+                ev.Graphics.ResetTransform(); // lo stesso Graphics per tutte le pagine
+                ev.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             if (!ev.Cancel) {
                 // stampa footer
                 PrintPageFooter(ev.Graphics, ev.MarginBounds.X, ev.MarginBounds.Right, ev.MarginBounds.Bottom);
@@ -702,8 +707,10 @@ namespace QuizFaber {
                     ImportQuizDlg dlg = new ImportQuizDlg(impScenario.OriginDestination);
                     dlg.Init(iParams, scenario.NumOfQuestions);
                     if (dlg.ShowDialog() == DialogResult.OK) {
+                        nudAnswerNum.Value = 1; // prima risposta della domanda mostrata, prima che la domanda cambi
                         int numOfQst = scenario.Import(iParams);
                         DLG.ShowInfo(string.Format(resourceManager.GetString("DLG_IMPORTED_NUM_QST"), numOfQst));
+                        lbNumOfQst.Text = scenario.NumOfQuestions.ToString();
                         InitQuestionsTree();
                         ShowCurrentQuestion();
                         scenario.HasChanges = true;
