@@ -136,6 +136,31 @@ namespace QuizFaber.Tests.Window
         }
 
         [Fact]
+        public void MovingToAnotherQuestionFromALaterAnswerLeavesItsAnswersAsTheyWere()
+        {
+            TextBox left = Control<TextBox>("tbLeftText");
+            TextBox right = Control<TextBox>("tbRightText");
+            NumericUpDown answerNum = Control<NumericUpDown>("nudAnswerNum");
+            foreach (int num in new[] { 1, 2 })
+            {
+                GoToQuestion(num);
+                Control<ComboBox>("cbTypeOfQuestion").SelectedIndex = 5; // matching
+                left.Text = "Italie" + num;
+                right.Text = "Rome" + num;
+                answerNum.Value = 2;
+                left.Text = "Espagne" + num;
+                right.Text = "Madrid" + num;
+            }
+            GoToQuestion(1);
+            answerNum.Value = 2;
+
+            GoToQuestion(2);
+
+            Assert.Equal(new[] { "Italie1", "Espagne1", "Italie2", "Espagne2" }, Scenario.Questions.Cast<Question>()
+                .SelectMany(q => ((MatchingAnswer)q.Answer).Items().Cast<PairNames>()).Select(p => p.LeftItem));
+        }
+
+        [Fact]
         public void MediaInsertedFromTheAnswerListGoesIntoColumnAOfAMatchingPair()
         {
             Control<ComboBox>("cbTypeOfQuestion").SelectedIndex = 5; // matching

@@ -22,6 +22,8 @@ namespace QuizFaber
 		//
 		private void ShowAnswer(Question qst, QuestionType type, int numAns)
         {
+            // the spinner moves to the answer shown without storing into it the answer shown before (as ShowNodeSelected does)
+            nudAnswerNum.ValueChanged -= new System.EventHandler(nudAnswerNum_ValueChanged);
             if (qst == null)
             {
                 switch (type)
@@ -63,6 +65,7 @@ namespace QuizFaber
                         break;
                 }
                 currTextBox = null;
+                nudAnswerNum.ValueChanged += new System.EventHandler(nudAnswerNum_ValueChanged);
                 return;
             }
 
@@ -132,6 +135,7 @@ namespace QuizFaber
                     break;
             }
             currTextBox = null;
+            nudAnswerNum.ValueChanged += new System.EventHandler(nudAnswerNum_ValueChanged);
         }
         
         private void ShowCustomParameters(CustomAnswer customAnswer)
