@@ -341,6 +341,8 @@ namespace QuizFaber
 			if(Utility.IsRunningOnMono())
             {
 				QuizFaber.Utils.RuntimeLocalizer.ChangeCulture(this, Constants.QUIZFABER_CULTURE);
+				// Mono disegna di nero le barre trasparenti degli alberi
+				toolStripQuestionTree.BackColor = toolStripCategory.BackColor = toolStripSlide.BackColor = System.Drawing.SystemColors.Control;
 				ChangeCulture(Constants.QUIZFABER_CULTURE);
 				frmScenario.ChangeCulture(Constants.QUIZFABER_CULTURE);
             }
