@@ -1,89 +1,29 @@
-using System;
 using System.Windows.Forms;
 
-using QuizFaber.Common;
-using QuizFaber.Common.Utils;
-using QuizFaber.Utils;
 using QuizFaber.Utils.Help;
-using QuizFaber_Database;
-using QuizFaber_Database.Dataset;
 
 namespace QuizFaber.GUI.Database
 {
     /// <summary>
     /// Scelta del quiz del database da sostituire con il quiz esportato, oppure un nuovo quiz (ID 0)
     /// </summary>
-    public partial class ChooseExportDbQuizDlg : BaseDialog
+    public class ChooseExportDbQuizDlg : ChooseImportDbQuizDlg
     {
-        private QuizDB.QuizzesRow[] quizzes;
-        private ServerDatabaseParameters dbParams;
-        private int quizID = -1;
-
         /// <summary>
         /// Costruttore
         /// </summary>
         public ChooseExportDbQuizDlg() : base(QmakeHelp.TopicId.IDH_DATABASE_EXPORT)
         {
-            InitializeComponent();
-            if (Utility.IsRunningOnMono())
-            {
-                RuntimeLocalizer.ChangeCulture(this, Constants.QUIZFABER_CULTURE);
-            }
-        }
-
-        /// <summary>
-        /// ID del quiz scelto
-        /// </summary>
-        public int GetQuizID
-        {
-            get { return quizID; }
-        }
-
-        /// <summary>
-        /// I quiz del database e i parametri del database (file o server)
-        /// </summary>
-        public void Init(QuizDB.QuizzesRow[] quizzes, ServerDatabaseParameters dbParams)
-        {
-            base.Init();
-
-            this.quizzes = quizzes;
-            this.dbParams = dbParams;
-            Write();
+            Name = "ChooseExportDbQuizDlg";
+            Text = "Exporter le quiz dans la base de données";
+            lblChoose.Text = "Choisissez le quiz à remplacer, ou un nouveau quiz :";
         }
 
         protected override void Write()
         {
-            lblDatabaseName.Text = DbQuizList.Describe(dbParams);
-            DbQuizList.Fill(lvQuizzes, quizzes);
+            base.Write();
             // un nuovo quiz: ExportDB(0, ...) lo crea
             lvQuizzes.Items.Insert(0, new ListViewItem(new string[] { "", GetString("LABEL_NEW_DB_QUIZ") }) { Tag = 0 });
         }
-
-        protected override void Read()
-        {
-            quizID = (int)lvQuizzes.SelectedItems[0].Tag;
-        }
-
-        #region OK/Cancel
-
-        private void btnOK_Click(object sender, EventArgs e)
-        {
-            if (lvQuizzes.SelectedItems.Count == 0)
-            {
-                DLG.ShowWarning(GetString("ERR_NO_QUIZ_SELECTED"));
-                return;
-            }
-            Read();
-            DialogResult = DialogResult.OK;
-            Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
-        #endregion
     }
 }

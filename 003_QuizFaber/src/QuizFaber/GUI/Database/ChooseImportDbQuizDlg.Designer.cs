@@ -98,8 +98,8 @@ namespace QuizFaber.GUI.Database
 
         private System.Windows.Forms.Label lblDatabase;
         private System.Windows.Forms.Label lblDatabaseName;
-        private System.Windows.Forms.Label lblChoose;
-        private System.Windows.Forms.ListView lvQuizzes;
+        protected System.Windows.Forms.Label lblChoose;
+        protected System.Windows.Forms.ListView lvQuizzes;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }

@@ -22,7 +22,11 @@ namespace QuizFaber.GUI.Database
         /// <summary>
         /// Costruttore
         /// </summary>
-        public ChooseImportDbQuizDlg() : base(QmakeHelp.TopicId.IDH_DATABASE_IMPORT)
+        public ChooseImportDbQuizDlg() : this(QmakeHelp.TopicId.IDH_DATABASE_IMPORT)
+        {
+        }
+
+        protected ChooseImportDbQuizDlg(QmakeHelp.TopicId helpTopic) : base(helpTopic)
         {
             InitializeComponent();
             if (Utility.IsRunningOnMono())
