@@ -166,10 +166,10 @@ namespace QuizFaber.GUI
 
         #endregion
 
-        private System.Windows.Forms.GroupBox gbContent;
+        protected System.Windows.Forms.GroupBox gbContent;
         private System.Windows.Forms.CheckBox chkRightAnswer;
         private System.Windows.Forms.CheckBox chkOptions;
-        private System.Windows.Forms.GroupBox gbFont;
+        protected System.Windows.Forms.GroupBox gbFont;
         private System.Windows.Forms.ComboBox cbFontName;
         private System.Windows.Forms.Label lblFontSize;
         private System.Windows.Forms.NumericUpDown nudFontSize;
