@@ -407,6 +407,7 @@ namespace QuizFaber
 			{
 				settings = new QmakeSettings();
 			}	
+			ChangeCulture(settings.LocalLanguage); //lingua dei menu scelta dall'utente
 			server = new QmakeNodeJS(settings.LocalServerSettings.ServerInfo);
 			ChangeServerSemaphore();
 			//inizializza oggetto TipOfTheDay
@@ -559,7 +560,9 @@ namespace QuizFaber
 			}
 			lbNumOfQst.Text = scenario.NumOfQuestions.ToString();
 			((Control)tbTitle).Text = scenario.Title;
+			nudQuestionNum.ValueChanged -= new System.EventHandler(nudQuestionNum_ValueChanged); // non memorizza nel quiz nuovo la domanda mostrata prima
 			nudQuestionNum.Value = Decimal.One;
+			nudQuestionNum.ValueChanged += new System.EventHandler(nudQuestionNum_ValueChanged);
 
 			ShowCurrentQuestion();
 			InitQuestionsTree();

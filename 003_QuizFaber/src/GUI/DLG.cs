@@ -152,6 +152,7 @@ namespace QuizFaber.GUI
         public static void ShowPrintPreviewDialog(PrintDocument document)
         {
             PrintController controller = document.PrintController; // con Mono l'anteprima lascia nel documento il suo controller: la stampa non andrebbe alla stampante
+            document.PrintController = null; // con Mono l'anteprima userebbe il controller lasciato dalla stampa (PrintDialog): pagine vuote e stampa vera
             using (PrintPreviewDialog dlg = new PrintPreviewDialog())
             {
                 dlg.Document = document;

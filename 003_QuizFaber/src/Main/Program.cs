@@ -5,7 +5,7 @@ using QuizFaber.Common;
 namespace QuizFaber
 {
     /// <summary>
-    /// Programma QuizFaber: avvio, versione e funzionalita' dell'edizione.
+    /// Programma QuizFaber: avvio e versione.
     /// </summary>
     public static partial class Program
     {
@@ -18,11 +18,6 @@ namespace QuizFaber
         /// sottoversione (build) del programma
         /// </summary>
         public static readonly string QUIZFABER_SUBVERSION = Constants.QUIZFABER_SUBVERSION;
-
-        /// <summary>
-        /// funzionalita' dell'edizione (es. "ELEARNING"); nessuna nell'edizione standard
-        /// </summary>
-        public static readonly string QUIZFABER_FEATURES = "";
 
         /// <summary>
         /// avvio: QuizFaber.exe [file.xqz]; la finestra principale legge da se' la riga di comando (MainForm_Load)

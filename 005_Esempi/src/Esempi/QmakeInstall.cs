@@ -96,10 +96,17 @@ namespace QmakeInstall
             bool Trovato = false;
             foreach (Process p in ListaProcessi)
             {
-                if (p.ProcessName.ToLower().Equals(processName.ToLower()))
+                try
                 {
-                    Trovato = true;
-                    break;
+                    if (p.ProcessName.ToLower().Equals(processName.ToLower()))
+                    {
+                        Trovato = true;
+                        break;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // processo terminato dopo GetProcesses (con Mono il nome si legge solo ora): non e' QuizFaber in esecuzione
                 }
             }
             return Trovato;

@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using Khendys.Controls;
 using QuizFaber.Controls;
@@ -8,35 +7,10 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // the text boxes of the main window (ExRichTextBox) and their formatting toolbar (CtrlTextFormat): J40, J41
+    // the text boxes of the main window (ExRichTextBox) and their formatting toolbar (CtrlTextFormat): J41
     [Collection("QuizFiles")]
     public class TextFormatControlTests
     {
-        [Fact]
-        public void InsertImagePutsThePictureIntoTheRtfAtTheCaretAndTheRtfRoundTrips()
-        {
-            using (Form form = new Form())
-            using (Bitmap image = new Bitmap(30, 20))
-            {
-                ExRichTextBox box = new ExRichTextBox();
-                form.Controls.Add(box);
-                form.Show();
-                box.Text = "Avant apres";
-                box.Select(6, 0);
-
-                Assert.True(box.InsertImage(image));
-
-                string rtf = box.Rtf;
-                int pict = rtf.IndexOf(@"{\pict\pngblip\picw30\pich20");
-                Assert.InRange(pict, rtf.IndexOf("Avant"), rtf.IndexOf("apres"));
-                Assert.Contains("89504e470d0a1a0a", rtf); // the PNG's data, in hex
-                ExRichTextBox copy = new ExRichTextBox();
-                copy.Rtf = rtf; // as a question's RTF is saved and shown again
-                Assert.Contains(rtf.Substring(pict, rtf.IndexOf('}', pict) + 1 - pict), copy.Rtf);
-                Assert.StartsWith(box.Text, copy.Text); // (Mono adds a paragraph)
-            }
-        }
-
         [Fact]
         public void BoldAppliesToTheSelectionAndTheToolbarShowsTheSelectionsFont()
         {

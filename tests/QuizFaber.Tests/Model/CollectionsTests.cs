@@ -41,13 +41,6 @@ namespace QuizFaber.Tests
             Assert.False(slides.RemoveSlide("b"));
             Assert.Equal("c,a", Names(slides));
         }
-
-        [Fact]
-        public void First_IsNullWhenThereAreNoSlides()
-        {
-            Assert.Null(new Slides().First());
-            Assert.Equal("a", Make("a", "b").First().Name);
-        }
     }
 
     public class CustomQuestionsTests

@@ -282,6 +282,21 @@ namespace QuizFaber.Tests.Window
                 Assert.Equal(resources.GetString("fileToolStripMenuItem.Text", new CultureInfo("pt-BR")), file.Text);
                 Assert.Equal("pt-BR", Settings.LocalLanguage);
                 Assert.False(((ToolStripMenuItem)WindowDriver.Item(form, "englishToolStripMenuItem")).Checked);
+
+                // the next start shows the menus in the language chosen
+                WithMessageBoxes(() => form.Close());
+                Thread.CurrentThread.CurrentUICulture = culture;
+                using (MainForm next = new MainForm())
+                {
+                    BackgroundWorker loader = (BackgroundWorker)typeof(MainForm).GetField("backgroundLoader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(next);
+                    WithMessageBoxes(() =>
+                    {
+                        next.Show();
+                        while (loader.IsBusy)
+                            Application.DoEvents();
+                    });
+                    Assert.Equal(resources.GetString("fileToolStripMenuItem.Text", new CultureInfo("pt-BR")), WindowDriver.Item(next, "fileToolStripMenuItem").Text);
+                }
             }
             finally
             {

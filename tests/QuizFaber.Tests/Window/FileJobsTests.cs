@@ -77,9 +77,9 @@ namespace QuizFaber.Tests.Window
             });
         }
 
-        private static void AnswerYes()
+        private static void Answer(string button)
         {
-            WhenShown(f => f.GetType().Name == "MessageBoxForm", f => ButtonWithText(f, "Yes").PerformClick());
+            WhenShown(f => f.GetType().Name == "MessageBoxForm", f => ButtonWithText(f, button).PerformClick());
         }
 
         private static void TypePassword(string password)
@@ -131,7 +131,7 @@ namespace QuizFaber.Tests.Window
             NewQuizFromStartPage("Premier");
             SaveAs(first);
             Find<RichTextBox>(form, "tbTitle").Text = "Premier quiz";
-            AnswerYes(); // save the changes, then a new quiz
+            Answer("Yes"); // save the changes, then a new quiz
             WindowDriver.Item(form, "nuovoToolStripMenuItem").PerformClick();
             Pump(() => form.Text == "QuizFaber 4.0 build 20");
 
@@ -144,24 +144,31 @@ namespace QuizFaber.Tests.Window
             Assert.Contains("<title>Second</title>", File.ReadAllText(second));
         }
 
-        // an encrypted quiz's backup (.qbk, a copy of the encrypted file) opens with its password, and Save restores it
+        // an encrypted quiz's backup (.qbk, a copy of the encrypted file) opens with its password over a quiz shown at its
+        // second question, as it was saved; Save restores it
         [Fact]
         public void EncryptedBackupOpensWithItsPasswordAndSaveRestoresTheQuiz()
         {
             string quiz = Path.Combine(dir, "examen.xqz");
             string backup = Path.Combine(dir, "examen_20260101_101010.qbk");
             QmakeScenario scenario = new QmakeScenario(new QmakeSettings()) { Title = "Examen", IsCrypted = true, Password = "s3cret" };
+            scenario.NewQuestion().Text = "Question chiffree";
             Assert.True(scenario.SaveAs(backup, false), scenario.ErrorMessage);
+            NewQuizFromStartPage("Brouillon");
+            Find<NumericUpDown>(form, "nudQuestionNum").Value = 2;
+            Find<RichTextBox>(form, "tbQuestion").Text = "Brouillon 2";
 
+            Answer("No"); // the draft is not saved
             ChooseFile(backup);
             TypePassword("s3cret");
-            Find<Button>(form, "btnOpen").PerformClick();
+            WindowDriver.Item(form, "apriToolStripMenuItem").PerformClick();
             List<string> messages = Pump(() => form.Text.StartsWith(backup));
 
             Assert.Empty(messages);
             Assert.Equal("Examen", Find<RichTextBox>(form, "tbTitle").Text);
+            Assert.Equal("Question chiffree", Find<RichTextBox>(form, "tbQuestion").Text);
 
-            AnswerYes(); // restore the quiz file from its backup
+            Answer("Yes"); // restore the quiz file from its backup
             WindowDriver.Item(form, "salvaToolStripMenuItem").PerformClick();
             Pump(() => form.Text.StartsWith(quiz));
 

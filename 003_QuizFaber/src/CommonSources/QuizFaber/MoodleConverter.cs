@@ -130,38 +130,36 @@ namespace QuizFaber.Moodle
                     // search correct answer
                     foreach(string altChoice in AltChoice)
                     {
-                        if (altChoice.Contains("#"))
-                        {
-                            // hidden answer
+                        // hidden answer
 
-                            string[] keyValue = altChoice.Split('#');
-                            if (keyValue.Length == 2)
+                        string[] keyValue = altChoice.Split('#');
+                        if (keyValue.Length == 2)
+                        {
+                            if (keyValue[0].StartsWith("="))
                             {
-                                if (keyValue[0].StartsWith("="))
-                                {
-                                    gap += keyValue[0].Substring(1);
-                                    break;
-                                }
-                                else if (keyValue[0].StartsWith("%100%"))
-                                {
-                                    gap += keyValue[0].Substring(5);
-                                    break;
-                                }
-                                else
-                                    continue;
+                                gap += keyValue[0].Substring(1);
+                                break;
+                            }
+                            else if (keyValue[0].StartsWith("%100%"))
+                            {
+                                gap += keyValue[0].Substring(5);
+                                break;
                             }
                             else
+                                continue;
+                        }
+                        else
+                        {
+                            // alternativa senza feedback
+                            if (altChoice.StartsWith("="))
                             {
-                                if (altChoice.StartsWith("="))
-                                {
-                                    gap += altChoice;
-                                    break;
-                                }
-                                else if (altChoice.StartsWith("%100%"))
-                                {
-                                    gap += altChoice.Substring(5);
-                                    break;
-                                }
+                                gap += altChoice.Substring(1);
+                                break;
+                            }
+                            else if (altChoice.StartsWith("%100%"))
+                            {
+                                gap += altChoice.Substring(5);
+                                break;
                             }
                         }
                     }
