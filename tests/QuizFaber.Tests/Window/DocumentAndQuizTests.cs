@@ -288,13 +288,7 @@ namespace QuizFaber.Tests.Window
                 Thread.CurrentThread.CurrentUICulture = culture;
                 using (MainForm next = new MainForm())
                 {
-                    BackgroundWorker loader = (BackgroundWorker)typeof(MainForm).GetField("backgroundLoader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(next);
-                    WithMessageBoxes(() =>
-                    {
-                        next.Show();
-                        while (loader.IsBusy)
-                            Application.DoEvents();
-                    });
+                    WindowDriver.Show(next);
                     Assert.Equal(resources.GetString("fileToolStripMenuItem.Text", new CultureInfo("pt-BR")), WindowDriver.Item(next, "fileToolStripMenuItem").Text);
                 }
             }

@@ -19,14 +19,20 @@ namespace QuizFaber.Tests.Window
             File.WriteAllText(Path.Combine(dir, "QuizFaber.ini"), "{\"HideIntroBmp\":true,\"ShowTipsOnStartUp\":false}");
             File.Delete(Path.Combine(dir, "recents.ini"));
             MainForm form = new MainForm();
+            messages = Show(form);
+            return form;
+        }
+
+        // shows the window and waits for the (failed) load of the command line's quiz; the message boxes' texts
+        public static List<string> Show(MainForm form)
+        {
             BackgroundWorker loader = (BackgroundWorker)typeof(MainForm).GetField("backgroundLoader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            messages = Dialogs.DialogDriver.WithMessageBoxes(() =>
+            return Dialogs.DialogDriver.WithMessageBoxes(() =>
             {
                 form.Show();
                 while (loader.IsBusy)
                     Application.DoEvents();
             });
-            return form;
         }
 
         public static ToolStripItem Item(Form form, string name)
