@@ -146,14 +146,14 @@ namespace QuizFaber.Common.Export
                 var docInfo = reader.Info;
                 if (!string.IsNullOrEmpty(title))
                 {
-                    docInfo.Add("Title", title);
+                    docInfo["Title"] = title;
                 }
                 if (!string.IsNullOrEmpty(argument))
                 {
-                    docInfo.Add("Subject", argument);
+                    docInfo["Subject"] = argument;
                 }
                 // Add new data RE: Creator
-                docInfo.Add("Creator", Constants.QUIZFABER_NAME + " " + Constants.QUIZFABER_VERSION + " " + Constants.QUIZFABER_SUBVERSION);
+                docInfo["Creator"] = Constants.QUIZFABER_NAME + " " + Constants.QUIZFABER_VERSION + " " + Constants.QUIZFABER_SUBVERSION;
 
                 string autorInfo = "";
                 if (!string.IsNullOrEmpty(author))
@@ -172,7 +172,7 @@ namespace QuizFaber.Common.Export
 
                 if (!string.IsNullOrEmpty(autorInfo))
                 {
-                    docInfo.Add("Author", autorInfo);
+                    docInfo["Author"] = autorInfo;
                 }
 
                 // Update meta info to PDFStamper instance
