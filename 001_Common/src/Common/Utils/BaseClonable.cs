@@ -17,13 +17,13 @@ namespace QuizFaber.Common.Utils
                 if (fi.FieldType.GetInterface("ICloneable", true) != null)
                 {
                     ICloneable clone = (ICloneable)fi.GetValue(this);
-                    fi1[ctr].SetValue(b, clone.Clone());
+                    fi1[ctr].SetValue(b, clone == null ? null : clone.Clone());
                 }
                 else
                 {
                     fi1[ctr].SetValue(b, fi.GetValue(this));
                 }
-                if (fi.FieldType.GetInterface("IEnumerable", true) != null)
+                if (fi.FieldType.GetInterface("IEnumerable", true) != null && fi.GetValue(this) != null)
                 {
                     IEnumerable enumerableObj = (IEnumerable)fi.GetValue(this);
                     Type iList = fi1[ctr].FieldType.GetInterface("IList", true);
@@ -32,27 +32,46 @@ namespace QuizFaber.Common.Utils
                     if (iList != null)
                     {
                         IList thisList = (IList)fi1[ctr].GetValue(b);
+                        if (fi.FieldType.GetInterface("ICloneable", true) == null)
+                        {
+                            thisList = (IList)Activator.CreateInstance(enumerableObj.GetType());
+                            fi1[ctr].SetValue(b, thisList);
+                        }
                         thisList.Clear();
                         foreach (object obj in enumerableObj)
                         {
+                            object item = obj;
                             if (obj.GetType().GetInterface("ICloneable", true) != null)
                             {
                                 ICloneable clone = (ICloneable)obj;
-                                thisList.Add(clone.Clone());
+                                item = clone.Clone();
                             }
+                            if (thisList.IsFixedSize)
+                                thisList[i] = item;
+                            else
+                                thisList.Add(item);
                             i++;
                         }
                     }
                     else if (iDict != null)
                     {
                         IDictionary thisDict = (IDictionary)fi1[ctr].GetValue(b);
+                        if (fi.FieldType.GetInterface("ICloneable", true) == null)
+                        {
+                            thisDict = (IDictionary)Activator.CreateInstance(enumerableObj.GetType());
+                            fi1[ctr].SetValue(b, thisDict);
+                        }
                         i = 0;
-                        foreach (DictionaryEntry de in enumerableObj)
+                        foreach (DictionaryEntry de in (IDictionary)enumerableObj)
                         {
                             if (de.Value.GetType().GetInterface("ICloneable", true) != null)
                             {
                                 ICloneable clone = (ICloneable)de.Value;
                                 thisDict[de.Key] = clone.Clone();
+                            }
+                            else
+                            {
+                                thisDict[de.Key] = de.Value;
                             }
                             i++;
                         }
