@@ -262,7 +262,7 @@ namespace QuizFaber.Common.FTP
             SetTimeout(request, FTP_TIMEOUT);
             EnableSSL(request);
             if (!SetProxy(request, remoteUrl))
-                return null;
+                throw new WebException("Proxy required but not available", WebExceptionStatus.ProxyNameResolutionFailure);
 
             request.Credentials = new NetworkCredential(_ftpSettings.Username, _ftpSettings.Password);
 
