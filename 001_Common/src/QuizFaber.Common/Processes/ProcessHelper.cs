@@ -172,7 +172,8 @@ namespace QuizFaber.Common.Processes
                 psi.CreateNoWindow = hideWindow;
                 psi.RedirectStandardOutput = logOutput;
                 psi.RedirectStandardError = logOutput;
-                using (Process proc = new Process { StartInfo = psi })
+                Process proc = new Process { StartInfo = psi };
+                using (waitForExit || !logOutput ? proc : null)
                 {
                     proc.OutputDataReceived += (sender, e) => { if (e.Data != null) LOGS.WriteLine("stdout : " + e.Data); };
                     proc.ErrorDataReceived += (sender, e) => { if (e.Data != null) LOGS.WriteLine("stderr : " + e.Data); };
@@ -183,7 +184,14 @@ namespace QuizFaber.Common.Processes
                         proc.BeginErrorReadLine();
                     }
                     if (!waitForExit)
+                    {
+                        if (logOutput)
+                        {
+                            proc.Exited += (sender, e) => { proc.WaitForExit(); proc.Dispose(); };
+                            proc.EnableRaisingEvents = true;
+                        }
                         return true;
+                    }
 
                     proc.WaitForExit();
                     LOGS.WriteLine("Exit code : " + proc.ExitCode);
