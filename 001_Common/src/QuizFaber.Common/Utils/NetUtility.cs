@@ -27,12 +27,12 @@ namespace QuizFaber.Common.Utils
             Uri uriResult;
 
             string uri = uriName;
-            if (!uri.ToLower().StartsWith("http://") || !uri.ToLower().StartsWith("https://"))
+            if (!uri.ToLower().StartsWith("http://") && !uri.ToLower().StartsWith("https://"))
             {
                 uri = "http://" + uriName;
             }
             return Uri.TryCreate(uri, UriKind.Absolute, out uriResult)
-            && uriResult.Scheme == Uri.UriSchemeHttp;
+            && (uriResult.Scheme == Uri.UriSchemeHttp || uriResult.Scheme == Uri.UriSchemeHttps);
         }
 
         public static string ComponeURL(string address, int? port, string path = null, List<Tuple<string, string>> getParameters = null)
