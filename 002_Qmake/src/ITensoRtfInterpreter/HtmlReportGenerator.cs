@@ -515,7 +515,7 @@ namespace Qmake
 
                 if (options.Report.ShowMarkPercentage)
                 {
-                    int percentToShow = (int)Math.Floor(((result.FinalMark * 100.0) / (result.HighestMark - result.LowestMark)));
+                    int percentToShow = (result.HighestMark == result.LowestMark) ? 0 : (int)Math.Floor((((result.FinalMark - result.LowestMark) * 100.0) / (result.HighestMark - result.LowestMark)));
 
                     // Mantiene entrambi visualizzati
                     if (options.Report.ShowMark)

@@ -169,14 +169,17 @@ namespace QuizFaber.Tests
         public void HtmlReportGeneratorAndHtmlLogGenerator_WriteTheResultsWithTheLanguageLabels()
         {
             QmakeLanguage french = EngineSampleQuiz.Build(dir, true, false).QuizParams.GetDefLanguage();
-            QmakeQuizResults result = new QmakeQuizResults { UserName = "Marie", FinalMark = 9, HighestMark = 10, NumCorrectAnswers = 1 };
+            QmakeQuizResults result = new QmakeQuizResults { UserName = "Marie", FinalMark = 9, HighestMark = 10, LowestMark = 4, NumCorrectAnswers = 1 };
             result.Header.Name = "sample";
             result.Header.Title = "Quiz de test";
             result.Header.NumOfQuestions = 1;
             result.Answers.Add(new QmakeQuizResultItem { TypeOfQuest = (int)QmakeQuizQuestionType.OPENED, Valid = 2, Weight = 1, ShortTextQuestion = "Décrivez votre ville." });
 
-            Assert.True(new HtmlReportGenerator().ExportHTML(result, french, new QmakeOptions(), GenerationType.FULL, out string html));
+            QmakeOptions options = new QmakeOptions();
+            options.Report.ShowMarkPercentage = true;
+            Assert.True(new HtmlReportGenerator().ExportHTML(result, french, options, GenerationType.FULL, out string html));
             Assert.Contains("Marie", html);
+            Assert.Contains("83%", html);  // (9 - 4) / (10 - 4)
             Assert.Contains("Résultats du quiz", html);
 
             Directory.CreateDirectory(dir);
