@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Qmake;
+using Qmake.Engine.Questions;
 using QuizFaber.Common.Security;
 using QuizFaber.Model.Layouts;
 using QuizFaber.Model.Questions;
@@ -187,6 +188,20 @@ namespace QuizFaber.Tests
             Assert.True(new HtmlLogGenerator().ExportHTML(EngineSampleQuiz.ExePath, new List<QmakeQuizResults> { result }, log, french));
             Assert.Contains("Décrivez votre ville.", File.ReadAllText(log));
             Assert.Contains("Nombre de questions = 1", File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void CustomType_StringParameterStaysOneStringOfTheScript()
+        {
+            CustomQuestionType type = new CustomQuestionType { Name = "Mot", JScriptCode = "var mot = %mot%;" };
+            type.Parameters.Add(new CustomParameter("mot", CustomParameterType.STRING, "", false));
+            CustomAnswer answer = new CustomAnswer { Name = "Mot" };
+            answer.InitParams(type);
+            answer.SetParamValue("mot", "l'eau");
+
+            QmakeHtmlCustomType html = new QmakeHtmlCustomType(new QmakeQuizParams(), new QmakeOptions());
+            html.AddJsBlockDefinitions(answer, 1, 0, type);
+            Assert.Contains("var mot = 'l\\'eau';", html.GetJsBlockDefinition());
         }
     }
 }

@@ -143,10 +143,10 @@ namespace Qmake.Engine.Questions
                         if (parameter.Type == CustomParameterType.STRING)
                         {
                             if (replaceInHtml == false)
-                                valStr = String.Format("'{0}'", item.ParamValue);
+                                valStr = String.Format("'{0}'", item.ParamValue.Replace("\\", "\\\\").Replace("'", "\\'"));
                             else
                             {
-                                ret = ReplaceParameterInHtml(text, srcVariable, item.ParamValue, ret);
+                                ret = ReplaceParameterInHtml(ret, srcVariable, item.ParamValue, ret);
                                 continue;
                             }
                         }
@@ -168,19 +168,21 @@ namespace Qmake.Engine.Questions
             var javascriptIdxs = text.AllIndexesOf("javascript:");
             if (javascriptIdxs.Count == 0)
                 return textReplaced.Replace(paramToFind, originParamValue);
-            foreach (var idxJS in javascriptIdxs)
+            foreach (var idxJS in Enumerable.Reverse(javascriptIdxs))
             {
-                var idx = text.IndexOf(paramToFind, idxJS);
-                var idxCommaIdx = text.IndexOf(">", idxJS);
+                var idx = textReplaced.IndexOf(paramToFind, idxJS);
+                if (idx < 0)
+                    continue;
+                var idxCommaIdx = textReplaced.IndexOf(">", idxJS);
                 string paramWithCommas;
                 //sicuramente all'interno di un tag con javascript:
                 if (idx < idxCommaIdx)
-                    paramWithCommas = "'" + originParamValue + "'";
+                    paramWithCommas = "'" + originParamValue.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
                 else
                     paramWithCommas = originParamValue;
                 textReplaced = textReplaced.ReplaceFirstAt(paramToFind, paramWithCommas, idx);
             }
-            return textReplaced;
+            return textReplaced.Replace(paramToFind, originParamValue);
         }
         #endregion
     }
