@@ -69,7 +69,10 @@ namespace QuizFaber.Tests.Dialogs
             Assert.Contains("maxMark: 20,", definitions);
             Assert.Contains("questRandom: true,", definitions);
             Assert.Contains("saveQuizUrl: \"http://127.0.0.1:3313\",", definitions);
-            Assert.Contains("return \"Bravo\"", File.ReadAllText(Path.Combine(dir, "scripts", "page_results.js")));
+            string results = File.ReadAllText(Path.Combine(dir, "scripts", "page_results.js"));
+            Assert.Contains("return \"Bravo\"", results);
+            // a single row takes its upper bound too (the full mark)
+            Assert.Contains("if ((aMark>=0)&&(aMark<=20)) return QMAKE_", results);
         }
 
         [Fact]

@@ -284,7 +284,7 @@ namespace Qmake.Engine.Questions
                 {
                     string type = Enum.GetName(typeof(QmakeValuationType), item.TypeOfSubstitution);
                     if (n == 1)
-                        getTypeOfSubstitution.AddBodyLine($"if ((aMark>={item.FromMark})&&(aMark<{item.ToMark})) return {type}");
+                        getTypeOfSubstitution.AddBodyLine($"if ((aMark>={item.FromMark})&&(aMark<{(n == items ? "=" : "")}{item.ToMark})) return {type}");
                     else if (n == items)
                         getTypeOfSubstitution.AddBodyLine($"else if ((aMark>={item.FromMark})&&(aMark<={item.ToMark})) return {type}");
                     else
