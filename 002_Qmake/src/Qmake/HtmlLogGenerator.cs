@@ -107,7 +107,7 @@ namespace Qmake
             szQuizInfo += "</TD>";
             szQuizInfo += "</TR>";
 
-            szQuizInfo += "<TR><TD COLSPAN=\"3\">" + result.UserName + "</TD></TR>";
+            szQuizInfo += "<TR><TD COLSPAN=\"3\">" + System.Net.WebUtility.HtmlEncode(result.UserName) + "</TD></TR>";
             szQuizInfo += "<TR>";
             szQuizInfo += "<TD>" + language.Table["LABEL_MARK"] + " = " + result.FinalMark.ToString() + "/" + result.HighestMark.ToString() + "</TD>";
             szQuizInfo += "<TD>" + language.Table["LABEL_CORRECT_ANSWERS"] + " = " + result.NumCorrectAnswers.ToString() + ", " +
