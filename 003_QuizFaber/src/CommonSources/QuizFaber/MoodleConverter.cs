@@ -111,7 +111,9 @@ namespace QuizFaber.Moodle
             indexOf = gapStr.IndexOf(':');
             if (indexOf != -1)
             {
-                Convert.ToInt32(gapStr.Substring(0, indexOf));
+                string weight = gapStr.Substring(0, indexOf);
+                if (weight.Length > 0 && !int.TryParse(weight, out _))
+                    return null;
                 gapStr = gapStr.Substring(indexOf + 1);
                 indexOf = gapStr.IndexOf(":");
                 if (indexOf != -1)
