@@ -129,7 +129,7 @@ namespace QuizFaber.Loader
                     foreach (object item in (IList)value)
                     {
                         if (item == null) continue;
-                        if (IsSimpleType(itemType))
+                        if (IsSimpleType(itemType) || itemType == typeof(byte[]))
                         {
                             writer.WriteElementString(ITEM_ELEMENT, ValueToString(item));
                         }
@@ -502,6 +502,7 @@ namespace QuizFaber.Loader
                     {
                         return Enum.ToObject(t, num);
                     }
+                    if (s.Contains(",")) return Enum.Parse(t, s, true);
                     return null;
                 }
                 if (t == typeof(DateTime))
