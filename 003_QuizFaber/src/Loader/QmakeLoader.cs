@@ -603,7 +603,7 @@ namespace QuizFaber.Loader
                     string fileName = Path.GetFileName(media.FileName);
                     if (string.IsNullOrEmpty(fileName))
                     {
-                        fileName = media.Name;
+                        fileName = Path.GetFileName(media.Name);
                     }
                     media.FileName = Path.Combine(EnvironmentDirectory.GetTempFolder(), fileName);
                     if (bytes != null && File.Exists(media.FileName) && !File.ReadAllBytes(media.FileName).SequenceEqual(bytes))
