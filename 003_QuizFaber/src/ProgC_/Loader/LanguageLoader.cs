@@ -165,6 +165,7 @@ namespace QuizFaber.Loader
         {
             writer.WriteStartElement("language");
             writer.WriteAttributeString("name", lang.Name);
+            writer.WriteAttributeString("code", lang.Code);
 
             foreach (var pair in lang.Table)
             {
