@@ -169,6 +169,7 @@ namespace QuizFaber
                         textBox.Select(start, (end - start) + len2);
                         textBox.Delete();
                         text = textBox.Text;
+                        end = start;
                     }
                 }
             }

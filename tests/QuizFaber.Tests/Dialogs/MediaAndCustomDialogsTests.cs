@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Khendys.Controls;
 using QuizFaber.GUI;
 using QuizFaber.Model.Questions;
 using QuizFaber.Model.Quiz;
@@ -116,6 +117,11 @@ namespace QuizFaber.Tests.Dialogs
             Assert.Equal("video", dlg.MediaSelected.Name);
             Assert.Equal(new[] { "son" }, dlg.MediaDeleted.Select(m => m.Name));
             Assert.Equal(new[] { "photo", "video" }, list.Select(m => m.Name));
+
+            // GUI_ShowMediaList: every tag of the deleted object leaves the text box, two in a row as well
+            ExRichTextBox text = new ExRichTextBox { Text = "Ecoutez [[son]][[son]] puis [[photo]]" };
+            new QmakeMediaManager(new QmakeMultimediaCollection(list)).RemoveMultimedia(text, dlg.MediaDeleted.Single().Name);
+            Assert.Equal("Ecoutez  puis [[photo]]", text.Text);
         }
 
         [Fact]
