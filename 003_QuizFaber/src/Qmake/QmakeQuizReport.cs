@@ -196,6 +196,7 @@ namespace QuizFaber
             try
             {
                 Results.Clear();
+                Abstracts.Clear();
                 using (System.IO.StreamReader file = new System.IO.StreamReader(logFilename, Encoding.UTF8))
                 {
                     bool versFirstLine = true;
