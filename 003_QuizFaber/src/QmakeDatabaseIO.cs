@@ -485,9 +485,9 @@ namespace QuizFaber.Database
                         quizRow.NumQuestions = counter;
 
                         //Save potential anachronisms
-                        if (oldNumOfQuestions > exportParams.Scenario.NumOfQuestions)
+                        if (oldNumOfQuestions > counter)
                         {
-                            for (int i = exportParams.Scenario.NumOfQuestions + 1; i <= oldNumOfQuestions; ++i)
+                            for (int i = counter + 1; i <= oldNumOfQuestions; ++i)
                             {
                                 this.dbManager.DeleteQuestion(quizID, (short)i);
                             }
@@ -726,7 +726,7 @@ namespace QuizFaber.Database
 
         private void ExportSlides(int quizID, Question qst, short questNum, bool isNewDBQuiz)
         {
-            if (!isNewDBQuiz)
+            if (!isNewDBQuiz && questNum == 1)
                 dbManager.DeleteSlides(quizID);
 
             foreach (Slide slide in qst.QuestionSlides.Items)
@@ -866,6 +866,7 @@ namespace QuizFaber.Database
         public bool ExportQuizResults(List<QmakeQuizResults> results, out int numOfDuplicatedResults)
         {
             bool success = false;
+            bool closed = false;
             numOfDuplicatedResults = 0;
 
             try
@@ -899,6 +900,7 @@ namespace QuizFaber.Database
                     UpdateOrRejectChanges(success);
 
                     this.dbManager.CloseConnection();
+                    closed = true;
 
                     if (this.dbManager.HasDbError || this.dbManager.HasError)
                     {
@@ -911,6 +913,11 @@ namespace QuizFaber.Database
             catch (Exception e)
             {
                 success = false;
+                if (!closed)
+                {
+                    UpdateOrRejectChanges(false);
+                    this.dbManager.CloseConnection();
+                }
                 this._errMsg = e.Message;
                 this._errDescr = e.ToString();
             }

@@ -83,6 +83,12 @@ namespace QuizFaber.Tests
             scenario.RemoveQuestion(scenario.NumOfQuestions);
             Assert.Equal(quizID, Export(scenario, quizID));
             Assert.Equal(AsText(scenario, "changed"), AsText(Import(quizID), "reimported"));
+            Assert.Equal(new[] { "intro" }, Import(quizID).Questions[1].QuestionSlides.Items.Select(s => s.Name)); // the first question's slides kept
+
+            // and again with a question left out: the question over the new count leaves the database
+            scenario.Questions[2].Include = false;
+            Assert.Equal(quizID, Export(scenario, quizID));
+            Assert.Equal(scenario.NumOfQuestions - 1, Import(quizID).NumOfQuestions);
 
             Assert.True(database.DeleteQuiz(quizID), database.ErrorDescription);
             Assert.DoesNotContain(database.GetDbQuizzes(), q => q.QZ_ID == quizID);
