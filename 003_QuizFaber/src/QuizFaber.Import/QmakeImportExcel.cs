@@ -98,7 +98,7 @@ namespace QuizFaber.Import
 			{
 				IRow categoryRow = sheet.GetRow(rowNum + excelParams.CategoryRow);
                 int categoryIndex = excelParams.QuestionColumn + excelParams.CategoryColumn;
-                if (categoryRow != null && categoryIndex < categoryRow.Cells.Count)
+                if (categoryRow != null && categoryIndex < categoryRow.LastCellNum)
 				{
                     ICell categoryCell = categoryRow.GetCell(categoryIndex, MissingCellPolicy.RETURN_NULL_AND_BLANK);
                     AddCategory(question, categoryCell);
@@ -108,7 +108,7 @@ namespace QuizFaber.Import
 				rowNum += excelParams.FirstAnswerRow;
 				IRow answerRow = sheet.GetRow(rowNum);
                 int firstAnswerIndex = excelParams.QuestionColumn + excelParams.FirstAnswerColumn;
-                if (answerRow != null && firstAnswerIndex < answerRow.Cells.Count)
+                if (answerRow != null && firstAnswerIndex < answerRow.LastCellNum)
 				{
                     ICell answerCell = answerRow.GetCell(firstAnswerIndex, MissingCellPolicy.RETURN_NULL_AND_BLANK);
 					ChoiceAnswerItem firstAnswer = AddAnswer(question, answerCell, countProp, excelParams.IsCorrectAnswerFirstAns);
@@ -148,7 +148,7 @@ namespace QuizFaber.Import
                                 otherAnswer = AddAnswer(question, otherAnswerCell, countProp, correct);
                                 countProp++;
                             }
-                        } while(answerRow != null && otherAnswer != null && countProp <= excelParams.MaxNumOfAnswers);
+                        } while(answerRow != null && otherAnswer != null && countProp < excelParams.MaxNumOfAnswers);
                     }
                 }
 
