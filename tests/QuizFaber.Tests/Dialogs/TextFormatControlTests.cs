@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using Khendys.Controls;
 using QuizFaber.Controls;
@@ -36,6 +37,19 @@ namespace QuizFaber.Tests.Dialogs
                 Assert.True(Find<CheckBox>(toolbar, "chkBold").Checked);
                 Assert.Equal(box.SelectionFont.Name, Find<ComboBox>(toolbar, "cbFontName").Text);
                 Assert.Equal(QmakeTextFormat.QMAKE_TXT_RTF, toolbar.TextFormat);
+
+                // a selection of two sizes made bold: each character keeps its own size
+                box.Select(0, 2); // "un"
+                box.SelectionFont = new Font(box.Font.FontFamily, 20);
+                box.SelectAll();
+                toolbar.UpdateToolbar();
+                Find<CheckBox>(toolbar, "chkBold").Checked = true; // clicked
+                box.Select(0, 1);
+                Assert.Equal(20f, box.SelectionFont.SizeInPoints);
+                Assert.True(box.SelectionFont.Bold);
+                box.Select(12, 1); // the last letter
+                Assert.Equal(box.Font.SizeInPoints, box.SelectionFont.SizeInPoints);
+                Assert.True(box.SelectionFont.Bold);
             }
         }
     }

@@ -85,14 +85,33 @@ namespace QuizFaber.Controls
             }
             Font font = textBox.SelectionFont ?? textBox.Font;
             float size;
-            if (!float.TryParse(cbFontSize.Text, out size) || size <= 0)
+            bool sizeGiven = float.TryParse(cbFontSize.Text, out size) && size > 0;
+            string name = cbFontName.Text;
+            if (!sizeGiven)
             {
                 size = font.SizeInPoints;
             }
             FontStyle style = (chkBold.Checked ? FontStyle.Bold : FontStyle.Regular)
                 | (chkItalic.Checked ? FontStyle.Italic : FontStyle.Regular)
                 | (chkUnderline.Checked ? FontStyle.Underline : FontStyle.Regular);
-            textBox.SelectionFont = new Font(cbFontName.Text != "" ? cbFontName.Text : font.Name, size, style);
+            if (textBox.SelectionFont == null && textBox.SelectionLength > 0)
+            {
+                // selezione con piu' caratteri: ognuno tiene nome, dimensione e stili propri se non scelti
+                int start = textBox.SelectionStart;
+                int length = textBox.SelectionLength;
+                for (int i = start; i < start + length; i++)
+                {
+                    textBox.Select(i, 1);
+                    Font charFont = textBox.SelectionFont ?? textBox.Font;
+                    textBox.SelectionFont = new Font(name != "" ? name : charFont.Name,
+                        sizeGiven ? size : charFont.SizeInPoints, charFont.Style | style);
+                }
+                textBox.Select(start, length);
+            }
+            else
+            {
+                textBox.SelectionFont = new Font(cbFontName.Text != "" ? cbFontName.Text : font.Name, size, style);
+            }
             textBox.Focus();
             UpdateToolbar();
         }
