@@ -319,7 +319,7 @@ namespace QuizFaber.GoogleApps
                                 if (lastIndexRecord.Equals(quizName))
                                 {
                                     // IDENTICO
-                                    ++index;
+                                    index = 4;
 
                                     item.Header.Name = quizTypeTitle;
                                     item.Header.Title = lastIndexRecord;
