@@ -529,6 +529,10 @@ namespace QuizFaber
 
         private void btnAnsMedia_Click(object sender, EventArgs e)
         {
+            if (scenario.Questions[scenario.Num] == null)
+            {
+                return;
+            }
             Answer answer = scenario.Questions[scenario.Num].Answer;
             ExRichTextBox textBox = answer is MatchingAnswer ? tbLeft : tbAnswer; // as btnAnsImage_Click: the pairs are in tbLeft
             GUI_ShowMediaList(answer.MediaObjects, new QmakeMediaManager(answer.MediaManager), textBox, answer);
@@ -537,6 +541,10 @@ namespace QuizFaber
         private void btnAnsProperty_Click(object sender, EventArgs e)
         {
             Question question = scenario.Questions[scenario.Num];
+            if (question == null)
+            {
+                return;
+            }
             Answer answer = question.Answer;
             ShowAnswerProperty(question, answer);
         }
