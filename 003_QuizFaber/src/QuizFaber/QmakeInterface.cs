@@ -114,6 +114,7 @@ namespace QuizFaber
 			else if (e.Control && e.KeyCode == Keys.V)
 			{
 				Paste();
+				e.Handled = true;
 			}
 			else if (e.Control && e.KeyCode == Keys.Z)
 			{
@@ -134,7 +135,7 @@ namespace QuizFaber
 			{
 				if (currTextBox == tbQuestion)
 					return q.TextFormat;
-				else if (currTextBox == tbAnswer)
+				else if (currTextBox == tbAnswer || currTextBox == tbLeft)
 					return q.CurrAnswerTextFormat;
 			}
 			return QmakeTextFormat.QMAKE_TXT_TEXT;
@@ -202,6 +203,7 @@ namespace QuizFaber
 					if (textFormat == QmakeTextFormat.QMAKE_TXT_TEXT)
 					{
 						Question q = scenario.Questions[scenario.Num];
+						if (q == null) return;
 						QmakeMultimedia mmo = null;
 						if (currTextBox == tbQuestion)
 						{

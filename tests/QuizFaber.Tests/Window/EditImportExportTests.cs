@@ -267,6 +267,13 @@ namespace QuizFaber.Tests.Window
             WindowDriver.Item(form, "selezionaTuttoToolStripMenuItem").PerformClick();
             WindowDriver.Item(form, "eliminaToolStripMenuItem").PerformClick();
             Assert.Equal("", answer.Text);
+
+            // Ctrl+V in the answer box: the window pastes, and the box's own paste does not follow it
+            Clipboard.SetText("Collee");
+            KeyEventArgs ctrlV = new KeyEventArgs(Keys.Control | Keys.V);
+            Call("tbAnswer_KeyDown", answer, ctrlV);
+            Assert.Equal("Collee", answer.Text);
+            Assert.True(ctrlV.Handled);
         }
 
         [Fact]
