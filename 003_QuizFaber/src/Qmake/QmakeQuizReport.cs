@@ -3,6 +3,7 @@ using QuizFaber.Model.Quiz;
 using QuizFaber.Utils.HttpClient;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -71,8 +72,8 @@ namespace QuizFaber
 
             queryParams.Add(new Tuple<string, string>("title", SearchParams.QuizTitle));
             queryParams.Add(new Tuple<string, string>("user", SearchParams.QuizUser));
-            queryParams.Add(new Tuple<string, string>("fromDate", SearchParams.FromDate.ToString("yyyy/MM/dd-HH:mm:ss")));
-            queryParams.Add(new Tuple<string, string>("toDate", SearchParams.ToDate.ToString("yyyy/MM/dd-HH:mm:ss")));
+            queryParams.Add(new Tuple<string, string>("fromDate", SearchParams.FromDate.ToString("yyyy/MM/dd-HH:mm:ss", CultureInfo.InvariantCulture)));
+            queryParams.Add(new Tuple<string, string>("toDate", SearchParams.ToDate.ToString("yyyy/MM/dd-HH:mm:ss", CultureInfo.InvariantCulture)));
             queryParams.Add(new Tuple<string, string>("fromMark", SearchParams.FromMark.ToString()));
             queryParams.Add(new Tuple<string, string>("toMark", SearchParams.ToMark.ToString()));
             queryParams.Add(new Tuple<string, string>("top", SearchParams.MaxResults.ToString()));

@@ -13,6 +13,7 @@ using Qmake;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -145,8 +146,8 @@ namespace QuizFaber.Report
                 queryData.Add(new Tuple<string, string>("user", SearchParams.QuizUser));
             }
 
-            queryData.Add(new Tuple<string, string>("fromDate", SearchParams.FromDate.ToString("yyyy/MM/dd-HH:mm:ss")));
-            queryData.Add(new Tuple<string, string>("toDate", SearchParams.ToDate.ToString("yyyy/MM/dd-HH:mm:ss")));
+            queryData.Add(new Tuple<string, string>("fromDate", SearchParams.FromDate.ToString("yyyy/MM/dd-HH:mm:ss", CultureInfo.InvariantCulture)));
+            queryData.Add(new Tuple<string, string>("toDate", SearchParams.ToDate.ToString("yyyy/MM/dd-HH:mm:ss", CultureInfo.InvariantCulture)));
             queryData.Add(new Tuple<string, string>("fromMark", SearchParams.FromMark.ToString()));
             queryData.Add(new Tuple<string, string>("toMark", SearchParams.ToMark.ToString()));
             queryData.Add(new Tuple<string, string>("top", SearchParams.MaxResults.ToString()));
