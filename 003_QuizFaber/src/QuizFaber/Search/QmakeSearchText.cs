@@ -474,7 +474,7 @@ namespace QuizFaber.Search
         public string Replace(string text)
         {
             int searchFrom = 0;
-            int indx = 0;
+            int indx = string.IsNullOrEmpty(searchParams.TextToFind) ? -1 : 0;
             string txt2 = text;
             while (indx >= 0)
             {
