@@ -256,7 +256,7 @@ namespace QuizFaber.Updater
                 try
                 {
                     string exeName = Path.Combine(WinUtility.GetExecutablePath(), "installlauncher.exe");
-                    string param = "999 " + fileName;
+                    string param = "999 \"" + fileName + "\"";
                     ProcessHelper.OpenFile(exeName,  param);
                  
                     // wait the update startup
