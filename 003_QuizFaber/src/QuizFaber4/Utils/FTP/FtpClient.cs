@@ -76,17 +76,27 @@ namespace QuizFaber.Utils.FTP
                 localSubDir = localSubDir.Replace(rootDir, "");
                 if (localSubDir.StartsWith(Path.DirectorySeparatorChar.ToString()))
                     localSubDir = localSubDir.Remove(0, 1);
+                localSubDir = localSubDir.Replace(Path.DirectorySeparatorChar, '/');
                 if (!string.IsNullOrEmpty(localSubDir))
                 {
                     if (!subDirStored.ContainsKey(localSubDir))
                     {
-                        subDirStored[localSubDir] = "found";
-                        if (!CheckExistDir(GetRemoteDirectory() + localSubDir, out isFound))
-                            return false;
-                        if (!isFound)
+                        string partialDir = "";
+                        foreach (string part in localSubDir.Split('/'))
                         {
-                            if (!CreateDir(GetRemoteDirectory() + localSubDir))
-                                return false;
+                            partialDir = partialDir + part;
+                            if (!subDirStored.ContainsKey(partialDir))
+                            {
+                                subDirStored[partialDir] = "found";
+                                if (!CheckExistDir(GetRemoteDirectory() + partialDir, out isFound))
+                                    return false;
+                                if (!isFound)
+                                {
+                                    if (!CreateDir(GetRemoteDirectory() + partialDir))
+                                        return false;
+                                }
+                            }
+                            partialDir = partialDir + "/";
                         }
                     }
 
@@ -159,14 +169,22 @@ namespace QuizFaber.Utils.FTP
                     WebException webException = (WebException)ex;
                     if (webException.Response != null && ((FtpWebResponse)webException.Response).StatusCode == FtpStatusCode.NotLoggedIn)
                     {
-                        using (WebClient client = new WebClient())
+                        try
                         {
-                            client.Credentials = new NetworkCredential(ftpSettings.Username.Normalize(), ftpSettings.Password.Normalize());
-                            client.UploadFile(furl, WebRequestMethods.Ftp.UploadFile, localFileName);
+                            using (WebClient client = new WebClient())
+                            {
+                                client.Credentials = new NetworkCredential(ftpSettings.Username.Normalize(), ftpSettings.Password.Normalize());
+                                client.UploadFile(furl, WebRequestMethods.Ftp.UploadFile, localFileName);
+                            }
+                            _errMsg = null;
+                            _errDescr = null;
+                            blnSuccess = true;
                         }
-                        _errMsg = null;
-                        _errDescr = null;
-                        blnSuccess = true;
+                        catch (Exception ex2)
+                        {
+                            _errMsg = ex2.Message;
+                            _errDescr = ex2.ToString();
+                        }
                     }
                 }
             }
