@@ -150,7 +150,7 @@ namespace QuizFaber
                 else
                 {
                     BrowserItem brItem = GetBrowserFromName(DefBrowserName);
-                    if(!string.IsNullOrEmpty(brItem.Command))
+                    if(brItem == null || !string.IsNullOrEmpty(brItem.Command))
                     {
                         bRet = ProcessHelper.OpenDocument(htmlFileName);
                     }
