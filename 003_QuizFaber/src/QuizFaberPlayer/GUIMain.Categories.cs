@@ -136,6 +136,7 @@ namespace QuizFaber
                 categoryDlg.Init(category);
                 if (categoryDlg.ShowDialog() == DialogResult.OK)
                 {
+                    node.Text = category.Name;
                     this.scenario.HasChanges = true;
                 }
             }
