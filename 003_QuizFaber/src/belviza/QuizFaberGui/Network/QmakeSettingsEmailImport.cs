@@ -154,12 +154,14 @@ namespace QuizFaber
 				buffer = new char[numBytes];
 				try
 				{
+					int total = 0, n;
 					using (StreamReader fs = new StreamReader(mailAttFileName, System.Text.Encoding.UTF8))
 					{
-						fs.Read(buffer, 0, (int)numBytes);
+						while (total < numBytes && (n = fs.Read(buffer, total, (int)numBytes - total)) > 0)
+							total += n;
 						fs.Close();
 					}
-                    fileTxt = new string(buffer); 
+                    fileTxt = new string(buffer, 0, total); 
 				}
 				catch(Exception e)	
 				{
