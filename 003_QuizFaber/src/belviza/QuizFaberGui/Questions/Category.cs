@@ -240,8 +240,8 @@ namespace QuizFaber.Questions
 						{
 							arrQ[lastquest] = q.Num;
 							lastquest++;
+							q.IsIncludedIntoCategory = false;
 						}
-						q.IsIncludedByFilter = false;
 					}
 
 					int[] arrQuestions = QuizFaber.Utils.Utility.SwapElements(arrQ);
