@@ -26,11 +26,12 @@ namespace QuizFaber.Questions
         #endregion
         public override bool IsNullOrEmpty()
         {
+            string left = leftItem;
             if (textFormat == QmakeTextFormat.QMAKE_TXT_RTF)
             {
-                Utility.RtfToTextBasic(leftItem);
+                left = Utility.RtfToTextBasic(leftItem);
             }
-            return (String.IsNullOrEmpty(leftItem) ||
+            return (String.IsNullOrEmpty(left) ||
                     String.IsNullOrEmpty(rightItem));
         }
 

@@ -35,7 +35,7 @@ namespace QuizFaber.Model.Questions
             else
                 strValue = leftItem;
 
-            return String.IsNullOrEmpty(leftItem) || String.IsNullOrEmpty(rightItem);
+            return String.IsNullOrEmpty(strValue) || String.IsNullOrEmpty(rightItem);
         }
         public override void ConverTextTo(QmakeTextFormat newTextFormat, QmakeStrFormat ansFormat)
         {
