@@ -426,7 +426,7 @@ namespace QuizFaber
                 DestinationNode = ((TreeView)sender).GetNodeAt(pt);
                 TreeNode NewNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
 
-                if (DestinationNode != null && DestinationNode.TreeView == NewNode.TreeView && DestinationNode.Level == NewNode.Level)
+                if (DestinationNode != null && DestinationNode.TreeView == NewNode.TreeView && DestinationNode.Level == NewNode.Level && (DestinationNode.Level == 0 || DestinationNode.Parent == NewNode.Parent))
                 {
                     scenario.HasChanges = true;
                     StoreCurrentQuestion(); // the shown question and answer, before they move

@@ -113,6 +113,15 @@ namespace QuizFaber.Tests.Window
             keyPress.Invoke(tree, new object[] { new KeyPressEventArgs('!') });
             Assert.Equal(2, Scenario.Num);
             Assert.Equal("A", text.Text);
+
+            // an answer dropped on an answer of another question moves nothing, in the quiz or in the tree
+            Control<RichTextBox>("tbAnswer").Text = "A1";
+            GoToQuestion(1);
+            tree.ExpandAll();
+            Drop(tree, tree.Nodes[0].Nodes[0], tree.Nodes[1].Nodes[0], "tvQuestionsTree_DragDrop");
+            Assert.Equal(new[] { 1, 1, 1 }, tree.Nodes.Cast<TreeNode>().Select(n => n.Nodes.Count));
+            Assert.Equal(new[] { "", "A1", "" }, Scenario.Questions.Cast<Question>()
+                .SelectMany(q => ((ChoiceAnswer)q.Answer).Items().Cast<ChoiceAnswerItem>()).Select(a => a.Text));
         }
 
         [Fact]
