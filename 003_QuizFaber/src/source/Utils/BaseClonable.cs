@@ -22,7 +22,7 @@ namespace QuizFaber.Utils
         if ( cloneable != null )
         {
           var attr = (ICloneable)fis.GetValue(this);
-          fields[i].SetValue(shallowClone, attr.Clone());
+          fields[i].SetValue(shallowClone, attr != null ? attr.Clone() : null);
         }
         else
         {
@@ -31,7 +31,7 @@ namespace QuizFaber.Utils
         
         Type enumerable = fis.FieldType.GetInterface("IEnumerable", true);
 
-        if ( enumerable != null )
+        if ( enumerable != null && fis.GetValue(this) != null )
         {
           var current = (IEnumerable)fis.GetValue(this);
           
@@ -43,29 +43,49 @@ namespace QuizFaber.Utils
           if ( ilst != null )
           {
             var clone = (IList)fields[i].GetValue(shallowClone);
-            clone.Clear();
+            if ( ReferenceEquals(clone, current) )
+            {
+              clone = (IList)Activator.CreateInstance(current.GetType());
+              fields[i].SetValue(shallowClone, clone);
+            }
+            if ( !clone.IsFixedSize )
+              clone.Clear();
             foreach (var item in current)
             {
               cloneable = item.GetType().GetInterface("ICloneable", true);
+              var element = item;
               if ( cloneable != null )
               {
                 var loopityLoop = (ICloneable)item;
-                clone.Add(loopityLoop.Clone());
+                element = loopityLoop.Clone();
               }
+              if ( clone.IsFixedSize )
+                clone[j] = element;
+              else
+                clone.Add(element);
               j++;
             }
           }
           else if ( idict != null )
           {
             var clone = (IDictionary)fields[i].GetValue(shallowClone);
+            if ( ReferenceEquals(clone, current) )
+            {
+              clone = (IDictionary)Activator.CreateInstance(current.GetType());
+              fields[i].SetValue(shallowClone, clone);
+            }
             j = 0;
-            foreach (DictionaryEntry item in current)
+            foreach (DictionaryEntry item in (IDictionary)current)
             {
               cloneable = item.Value.GetType().GetInterface("ICloneable", true);
               if ( cloneable != null )
               {
                 var loopityLoop = (ICloneable)item.Value;
                 clone[item.Key] = loopityLoop.Clone();
+              }
+              else
+              {
+                clone[item.Key] = item.Value;
               }
               j++;
             }
