@@ -119,7 +119,7 @@ namespace QuizFaber.Model.Quiz {
 
         public string GetLocalizedString(string key) {
             QmakeLanguage defl = GetDefLanguage();
-            if (defl.Table.ContainsKey(key)) {
+            if (defl != null && defl.Table.ContainsKey(key)) {
                 return defl.Table[key];
             } else {
                 List<string> basicLangNames = new List<string>() { "english", "italiano" };
