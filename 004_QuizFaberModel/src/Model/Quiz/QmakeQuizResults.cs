@@ -221,7 +221,7 @@ namespace QuizFaber.Model.Quiz
             {
                 if (!String.IsNullOrEmpty(clearStr))
                 {
-                    decryptValue = double.Parse(clearStr.Substring(1));
+                    decryptValue = double.Parse(clearStr.Substring(1), CultureInfo.InvariantCulture);
                     decryptValue = decryptValue - controlNumber;
                     return true;
                 }
@@ -272,7 +272,7 @@ namespace QuizFaber.Model.Quiz
             {
                 try
                 {
-                    result = double.Parse(stringValue);
+                    result = double.Parse(stringValue, CultureInfo.InvariantCulture);
                 }
                 catch (Exception ex)
                 {
@@ -640,13 +640,13 @@ namespace QuizFaber.Model.Quiz
             rowBuffer = rowBuffer + NumCorrectAnswers.ToString() + QMAKE_LOG_SEPARATOR;
             rowBuffer = rowBuffer + NumWrongAnswers.ToString() + QMAKE_LOG_SEPARATOR;
             rowBuffer = rowBuffer + NumNotValutated.ToString() + QMAKE_LOG_SEPARATOR;
-            rowBuffer = rowBuffer + FinalMark.ToString() + QMAKE_LOG_SEPARATOR;
+            rowBuffer = rowBuffer + FinalMark.ToString(CultureInfo.InvariantCulture) + QMAKE_LOG_SEPARATOR;
             rowBuffer = rowBuffer + Header.Author + QMAKE_LOG_SEPARATOR;
             rowBuffer = rowBuffer + Header.Argument + QMAKE_LOG_SEPARATOR;
             foreach (QmakeResultItem answer in Answers)
             {
                 rowBuffer = rowBuffer + answer.TypeOfQuest.ToString() + QMAKE_LOG_SEPARATOR;
-                rowBuffer = rowBuffer + answer.Weight.ToString() + QMAKE_LOG_SEPARATOR;
+                rowBuffer = rowBuffer + answer.Weight.ToString(CultureInfo.InvariantCulture) + QMAKE_LOG_SEPARATOR;
                 rowBuffer = rowBuffer + answer.SelectedAnswers + QMAKE_LOG_SEPARATOR;
                 if (answer.TypeOfQuest != (int)QmakeTypeOfQuestion.QMAKE_ESSAY)
                     rowBuffer = rowBuffer + answer.Response + QMAKE_LOG_SEPARATOR;
