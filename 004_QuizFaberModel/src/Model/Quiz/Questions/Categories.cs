@@ -155,8 +155,8 @@ namespace QuizFaber.Model.Questions
                             {
                                 numbers[idx] = question.Num;
                                 idx++;
+                                question.IsIncludedIntoCategory = false;
                             }
-                            question.IsIncludedByFilter = false;
                         }
                         int[] swapElems = Common.Utils.Utility.SwapElements(numbers);
                         for (idx = 0; idx < cat.MaxQuestForQuiz; idx++)
