@@ -66,6 +66,7 @@ namespace QuizFaber.Model.Layouts
             this.isDefBkColor = false;
             this.isDefFkColor = false;
             this.textAlign = textAlign;
+            this.isDefMargins = true;
         }
 
         // CONSTRUCTOR FORMATO 3
@@ -77,6 +78,7 @@ namespace QuizFaber.Model.Layouts
             this.isDefFont = false;
             this.isDefBkColor = false;
             this.isDefFkColor = false;
+            this.isDefMargins = true;
         }
 
         // CONSTRUCTOR 4
