@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using QuizFaber.Model.Quiz.Results;
 using Xunit;
@@ -68,6 +69,20 @@ namespace QuizFaber.Tests
             Assert.Equal(0.5, back.Answers[1].Points);
             Assert.Equal("testo libero", back.Answers[2].SelectedAnswers);
             Assert.Equal(2, back.Answers[2].Valid);  // open answer: not valuated
+        }
+
+        [Fact]
+        public void ExportedLog_KeepsDecimalWeightsOnAComputerWithADecimalComma()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                QmakeQuizResults results = Make();
+                results.Answers[1].Weight = 1.5;
+                Assert.Equal(1.5, RoundTrip(results).Answers[1].Weight);
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -512,7 +512,7 @@ namespace QuizFaber.Model.Quiz.Results
             {
                 if (String.IsNullOrEmpty(plainStr) == false)
                 {
-                    decryptValue = double.Parse(plainStr.Substring(1));
+                    decryptValue = double.Parse(plainStr.Substring(1), CultureInfo.InvariantCulture);
                     // decrypt the consecutive number
                     decryptValue = decryptValue - controlNumber;
                     return true;
@@ -578,7 +578,7 @@ namespace QuizFaber.Model.Quiz.Results
             {
                 try
                 {
-                    result = double.Parse(str);
+                    result = double.Parse(str, CultureInfo.InvariantCulture);
                 }
                 catch (Exception e)
                 {
@@ -1164,7 +1164,7 @@ namespace QuizFaber.Model.Quiz.Results
             foreach (QmakeQuizResultItem answer in Answers)
             {
                 result = result + answer.TypeOfQuest.ToString() + QmakeQuizResults.QMAKE_LOG_SEPARATOR;
-                result = result + answer.Weight.ToString() + QmakeQuizResults.QMAKE_LOG_SEPARATOR;
+                result = result + answer.Weight.ToString(CultureInfo.InvariantCulture) + QmakeQuizResults.QMAKE_LOG_SEPARATOR;
                 result = result + answer.SelectedAnswers + QmakeQuizResults.QMAKE_LOG_SEPARATOR;
                 if (answer.TypeOfQuest != 3)
                 {
