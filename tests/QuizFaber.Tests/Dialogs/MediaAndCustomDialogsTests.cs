@@ -79,6 +79,13 @@ namespace QuizFaber.Tests.Dialogs
             Assert.Equal(120, opened.Tags.Width);
             Assert.Equal("LEFT", opened.Tags.Align);
             Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(opened.FileName));
+
+            // closing the quiz leaves the user's own file of an embedded object, here in the folder above the program's temp folder
+            media.FileName = Path.Combine(Path.GetTempPath(), "carte_" + Guid.NewGuid().ToString("N") + ".png");
+            File.WriteAllBytes(media.FileName, new byte[] { 1, 2, 3, 4 });
+            scenario.Close();
+            Assert.True(File.Exists(media.FileName));
+            File.Delete(media.FileName);
         }
 
         [Fact]

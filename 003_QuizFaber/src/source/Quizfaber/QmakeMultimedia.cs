@@ -827,7 +827,7 @@ namespace QuizFaber
       {
         string tmpDir = Path.GetTempPath();
         string fileDir = Path.GetDirectoryName(filename);
-        if (tmpDir.StartsWith(fileDir) == true)
+        if ((fileDir + Path.DirectorySeparatorChar).StartsWith(tmpDir) == true)
         {
           try
           {

@@ -603,7 +603,7 @@ namespace QuizFaber.Model.Quiz
                         GetAttribute("HEIGHT", tags.Height, 240) +
                         GetAttribute("WIDTH", tags.Width, 320) +
                         GetAttribute("type", "application/x-oleobject") +
-                        GetAttribute("codebase", "http://activex.microsoft.com/activex/controls/mplayer/en/nsmp2inf.cab#Version=6,4,7,1112") +
+                        GetAttribute("codebase", "http://activex.microsoft.com/activex/controls/mplayer/en/nsmp2inf.cab#Version=6,4,7,1112") + ">" +
                     
                     GetParamTag("filename", file) +
                     GetParamTag("ShowControls", "true") +
@@ -776,7 +776,7 @@ namespace QuizFaber.Model.Quiz
                 string destDir = EnvironmentDirectory.GetTempFolder();
                 string sourceDir = Path.GetDirectoryName(filename);
 
-                if (destDir.StartsWith(sourceDir))
+                if ((sourceDir + Path.DirectorySeparatorChar).StartsWith(destDir))
                 {
                     try
                     {
