@@ -11,7 +11,7 @@ using Xunit;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // Quiz > Create quiz in HTML (J17: warnings list, creation dialog) and Edit > Find/Replace (J14),
+    // Quiz > Create quiz in HTML (warnings list, creation dialog) and Edit > Find/Replace,
     // driven as the main window calls the dialogs
     [Collection("QuizFiles")]
     public class CreateQuizDialogsTests : IDisposable

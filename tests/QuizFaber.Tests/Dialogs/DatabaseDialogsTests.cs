@@ -13,7 +13,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // Database menu (J24-J26): the dialogs as the main window calls them, on the MariaDB of DatabaseTests
+    // Database menu: the dialogs as the main window calls them, on the MariaDB of DatabaseTests
     [Collection("QuizFiles")]
     public class DatabaseDialogsTests : IDisposable
     {

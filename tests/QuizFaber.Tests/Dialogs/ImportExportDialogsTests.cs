@@ -10,7 +10,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // File > Import (J6-J8) and File > Export (J9): the dialogs as the main window calls them, then the job it runs
+    // File > Import and File > Export: the dialogs as the main window calls them, then the job it runs
     [Collection("QuizFiles")]
     public class ImportExportDialogsTests : IDisposable
     {

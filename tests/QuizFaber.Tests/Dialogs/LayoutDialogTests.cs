@@ -11,7 +11,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // Document > Document style (J15): LayoutDlg as GUI_ShowLayout calls it
+    // Document > Document style: LayoutDlg as GUI_ShowLayout calls it
     [Collection("QuizFiles")]
     public class LayoutDialogTests : IDisposable
     {

@@ -12,7 +12,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // Media objects of a question (J40) and custom question types (J22), through the dialogs as the main window calls them
+    // Media objects of a question and custom question types, through the dialogs as the main window calls them
     [Collection("QuizFiles")] // the quizzes share the temporary folder of the embedded files
     public class MediaAndCustomDialogsTests : IDisposable
     {

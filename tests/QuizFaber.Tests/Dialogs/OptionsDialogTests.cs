@@ -15,7 +15,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // Quiz > Quiz properties (J23): the options dialog as GUI_ShowOptions opens it
+    // Quiz > Quiz properties: the options dialog as GUI_ShowOptions opens it
     [Collection("QuizFiles")]
     public class OptionsDialogTests : IDisposable
     {

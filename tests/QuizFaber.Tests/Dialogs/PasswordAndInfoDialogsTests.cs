@@ -8,7 +8,7 @@ using Xunit;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // passwords of an encrypted quiz (J2, J3, J21), initial/final comment (J16), tip of the day (J34):
+    // passwords of an encrypted quiz, initial/final comment, tip of the day:
     // the dialogs driven as their callers use them, without ShowDialog
     [Collection("QuizFiles")]
     public class PasswordAndInfoDialogsTests

@@ -11,7 +11,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // Tools > Options (J31), question and answer properties (J41), categories (J42) and slides (J43):
+    // Tools > Options, question and answer properties, categories and slides:
     // the dialogs driven as the main window calls them
     [Collection("QuizFiles")] // a quiz is saved
     public class PropertyDialogsTests : IDisposable

@@ -8,7 +8,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // Quiz > Publish (J19): the login dialog as GUI_PublishQuiz calls it, Init(settings.FtpSettings, settings.ProxySettings)
+    // Quiz > Publish: the login dialog as GUI_PublishQuiz calls it, Init(settings.FtpSettings, settings.ProxySettings)
     [Collection("QuizFiles")]
     public class PublishDialogsTests
     {

@@ -16,7 +16,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // Quiz > Results (J20, J21) and Tools > local results server (J29): the dialogs as the main window calls them
+    // Quiz > Results and Tools > local results server: the dialogs as the main window calls them
     [Collection("QuizFiles")]
     public class ResultsDialogsTests
     {

@@ -6,7 +6,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // The start page (S1, J2, J4): the recent files as MainForm_Load hands them, Init(recentFiles), and ShowRecentFilesList
+    // The start page: the recent files as MainForm_Load hands them, Init(recentFiles), and ShowRecentFilesList
     [Collection("QuizFiles")]
     public class StartPageTests
     {

@@ -8,7 +8,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Dialogs
 {
-    // the text boxes of the main window (ExRichTextBox) and their formatting toolbar (CtrlTextFormat): J41
+    // the text boxes of the main window (ExRichTextBox) and their formatting toolbar (CtrlTextFormat)
     [Collection("QuizFiles")]
     public class TextFormatControlTests
     {

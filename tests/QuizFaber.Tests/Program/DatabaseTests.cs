@@ -9,7 +9,7 @@ using Xunit;
 
 namespace QuizFaber.Tests
 {
-    // the quiz database (J24-J26, J28, results saved to it) through QmakeDatabaseIO as the main window calls it,
+    // the quiz database (results saved to it) through QmakeDatabaseIO as the main window calls it,
     // on the MariaDB that .ci/run starts (database quizfaber_test, user quizfaber)
     [Collection("QuizFiles")]
     public class DatabaseTests : IDisposable

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace QuizFaber.Tests
 {
-    // File > Export > File (J9) and File > Print (J11), through QmakeScenario as the main window calls it
+    // File > Export > File and File > Print, through QmakeScenario as the main window calls it
     public class ExportTests : IDisposable
     {
         private static readonly string[] Questions = { "Capitale de la France", "Nombres pairs", "Vrai ou faux", "Decrivez votre ville", "Completez", "Associez" };

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace QuizFaber.Tests
 {
-    // File > New / Open / Save / Save as (J1-J3), custom question types (J22) and the options tables (J23),
+    // File > New / Open / Save / Save as, custom question types and the options tables,
     // through QmakeScenario as the main window calls it
     [Collection("QuizFiles")] // the quizzes share the temporary folder of the embedded images
     public class QuizFileTests : IDisposable

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace QuizFaber.Tests
 {
-    // Quiz > Create quiz in HTML (J17), Edit > Find/Replace (J14), Document > style (J15),
+    // Quiz > Create quiz in HTML, Edit > Find/Replace, Document > style,
     // through QmakeScenario as the main window calls it; then the rules those jobs rest on
     public class ScenarioTests : IDisposable
     {

@@ -18,8 +18,8 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace QuizFaber.Tests.Window
 {
-    // The main window's Database menu and status-bar button (J24-J28), results from the server and from a log file
-    // (J20, J21) and the log button (J30), on the MariaDB of DatabaseTests (quizfaber_test, user quizfaber)
+    // The main window's Database menu and status-bar button, results from the server and from a log file
+    // and the log button, on the MariaDB of DatabaseTests (quizfaber_test, user quizfaber)
     [Collection("QuizFiles")]
     public class DatabaseResultsServerTests : IDisposable
     {

@@ -18,7 +18,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Window
 {
-    // Document and Quiz menus of the main window (J15-J19, J22, J23, J32): what the window's handlers do with the
+    // Document and Quiz menus of the main window: what the window's handlers do with the
     // dialogs they open, driven as the user drives them
     [Collection("QuizFiles")]
     public class DocumentAndQuizTests : IDisposable

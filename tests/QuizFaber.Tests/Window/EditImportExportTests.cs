@@ -14,7 +14,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Window
 {
-    // File > Import (J6-J8), Export to Moodle (J10), Print (J11), the Edit menu (J12-J14) run from the main window's
+    // File > Import, Export to Moodle, Print, the Edit menu run from the main window's
     // menus: the dialogs they open (Mono's file dialogs included) driven as a user does, the window and the quiz after them
     [Collection("QuizFiles")]
     public class EditImportExportTests : IDisposable

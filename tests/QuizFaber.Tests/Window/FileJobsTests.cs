@@ -12,7 +12,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace QuizFaber.Tests.Window
 {
-    // The file jobs of the main window (S1, J1-J5, J34): new, open (also an encrypted backup), save as, restore, close,
+    // The file jobs of the main window: new, open (also an encrypted backup), save as, restore, close,
     // the start page with the recent files, exit with the settings written back
     [Collection("QuizFiles")]
     public class FileJobsTests : IDisposable

@@ -16,7 +16,7 @@ using static QuizFaber.Tests.Dialogs.DialogDriver;
 
 namespace QuizFaber.Tests.Window
 {
-    // Editing questions in the main window (J38-J43 and the formatting toolbars): the questions tree, the question and
+    // Editing questions in the main window and the formatting toolbars: the questions tree, the question and
     // answer editor, their properties, media, categories and slides, driven as a user does
     [Collection("QuizFiles")]
     public class QuestionEditingTests : IDisposable
