@@ -359,13 +359,13 @@ namespace QuizFaber.Database
                     break;
                 case QuestionType.QMAKE_FILLGAP:
                     {
-                        QuizFaber_Database.Dataset.QuizDB.FillGapAnswersRow filLGapRow = this.dbManager.GetFillGapAnswer(quizID, qst.Num);
-                        if (filLGapRow == null)
+                        QuizFaber_Database.Dataset.QuizDB.FillGapAnswersRow fillGapRow = this.dbManager.GetFillGapAnswer(quizID, qst.Num);
+                        if (fillGapRow == null)
                             break;
                         FillGapAnswer answer = (FillGapAnswer)qst.Answer;
-                        answer.TextFormat = (QmakeTextFormat)filLGapRow.TextFormat;
-                        answer.Phrase = filLGapRow.Phrase;
-                        answer.Type = (FillGapAnswerType)filLGapRow.Type;
+                        answer.TextFormat = (QmakeTextFormat)fillGapRow.TextFormat;
+                        answer.Phrase = fillGapRow.Phrase;
+                        answer.Type = (FillGapAnswerType)fillGapRow.Type;
                     }
                     break;
                 case QuestionType.QMAKE_MATCHING:
@@ -643,12 +643,12 @@ namespace QuizFaber.Database
                     break;
                 case QuestionType.QMAKE_FILLGAP:
                     {
-                        FillGapAnswer filLGapAnswer = (FillGapAnswer)qst.Answer;
-                        QuizFaber_Database.Dataset.QuizDB.FillGapAnswersRow filLGapRow = this.dbManager.AddFillGapAnswer(quizID, questNum);
-                        filLGapRow.Phrase = filLGapAnswer.Phrase;
-                        filLGapRow.Type = Convert.ToInt16((int)filLGapAnswer.Type);
-                        filLGapRow.TextFormat = Convert.ToInt16((int)filLGapAnswer.TextFormat);
-                        filLGapRow.Html = ConvertString(filLGapAnswer.Phrase, filLGapAnswer.TextFormat);
+                        FillGapAnswer fillGapAnswer = (FillGapAnswer)qst.Answer;
+                        QuizFaber_Database.Dataset.QuizDB.FillGapAnswersRow fillGapRow = this.dbManager.AddFillGapAnswer(quizID, questNum);
+                        fillGapRow.Phrase = fillGapAnswer.Phrase;
+                        fillGapRow.Type = Convert.ToInt16((int)fillGapAnswer.Type);
+                        fillGapRow.TextFormat = Convert.ToInt16((int)fillGapAnswer.TextFormat);
+                        fillGapRow.Html = ConvertString(fillGapAnswer.Phrase, fillGapAnswer.TextFormat);
                     }
                     break;
                 case QuestionType.QMAKE_MATCHING:

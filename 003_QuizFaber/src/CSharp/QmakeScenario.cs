@@ -686,10 +686,10 @@ namespace QuizFaber
                 string date = now.Year.ToString("D4") + now.Month.ToString("D2") + now.Day.ToString("D2") + 
                     "_" + now.Hour.ToString("D2") + now.Minute.ToString("D2") + now.Second.ToString("D2");
 
-                string fleNameDateTime = Path.GetFileNameWithoutExtension(this.quiz.FileName) + "_" + date + ".qbk";
-                string fleNameDateTimeFullPath = Path.Combine(Path.GetDirectoryName(this.quiz.FileName), fleNameDateTime);
+                string fileNameDateTime = Path.GetFileNameWithoutExtension(this.quiz.FileName) + "_" + date + ".qbk";
+                string fileNameDateTimeFullPath = Path.Combine(Path.GetDirectoryName(this.quiz.FileName), fileNameDateTime);
 
-                File.Copy(this.quiz.FileName, fleNameDateTimeFullPath, true);
+                File.Copy(this.quiz.FileName, fileNameDateTimeFullPath, true);
                 return true;
             }
             catch (Exception e) { LOGS.WriteError(e); }

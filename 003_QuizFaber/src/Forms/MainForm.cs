@@ -424,8 +424,8 @@ namespace QuizFaber
 			/* Se settato, mostra bmp del logo QuizFaber all' avvio */
 			if(!settings.HideIntroBmp)
 			{
-				IntroDlg introBmp = new IntroDlg();						
-				introBmp.ShowDialog();
+				IntroDlg introDlg = new IntroDlg();						
+				introDlg.ShowDialog();
 			}
 
 			//Inizializza labels della statusbar

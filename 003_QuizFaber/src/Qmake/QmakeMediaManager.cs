@@ -119,7 +119,7 @@ namespace QuizFaber
         /// Se rileva la presenza di una parentesi quadra mai chiusa o aperta, cancella quella mancante
         /// </summary>
         /// <param name="textbox"></param>
-        public void BalanceSquareBraket(ExRichTextBox textbox)
+        public void BalanceSquareBrackets(ExRichTextBox textbox)
         {
             if (this.lastText == null)
             {

@@ -209,7 +209,7 @@ namespace QuizFaber.LocalServer
         /// Get mysqld demon info.
         /// </summary>
         /// <returns>True if mysqld is running.</returns>
-        public bool GetMySQLDeamonInfo()
+        public bool GetMySQLDaemonInfo()
         {
             bool res = false;
             _ErrorMsg = null;
@@ -445,7 +445,7 @@ namespace QuizFaber.LocalServer
                 string sqlCmd = string.Format(CMD_EXECUTE, this.DbInfo.DbName, dbSqlScriptPath, SQL_SCRIPT_FILENAME);
 
                 string arg;
-                string bogus;
+                string stdOutput;
 
                 if (!Utility.IsRunningOnMono())
                 {
@@ -459,7 +459,7 @@ namespace QuizFaber.LocalServer
                     LOGS.WriteLine("Cmd argument : " + string.Format(CMD_CONFIGURE_MARIADB_WIN, dataDirPath, binDirPath,
                                                                      this.DbInfo.DbHostName, this.DbInfo.DbUserName, "****", sqlCmd));
 
-                    if (!ProcessHelper.RunCommandLineAndGetOutput(arg, null, out stdError, out bogus))
+                    if (!ProcessHelper.RunCommandLineAndGetOutput(arg, null, out stdError, out stdOutput))
                         return false;
                 }
                 else
@@ -472,7 +472,7 @@ namespace QuizFaber.LocalServer
                     LOGS.WriteLine("Cmd argument : " + string.Format(CMD_CONFIGURE_MARIADB_LINUX, this.DbInfo.DbHostName,
                                                                      this.DbInfo.DbUserName, "****", sqlCmd));
 
-                    if (!ProcessHelper.RunExecutableAndGetOutput("mysql", arg, null, out stdError, out bogus))
+                    if (!ProcessHelper.RunExecutableAndGetOutput("mysql", arg, null, out stdError, out stdOutput))
                         return false;
                 }
 

@@ -609,12 +609,12 @@ namespace QuizFaber
 			ExRichTextBox textBox = (ExRichTextBox)sender;
 			scenario.HasChanges = true;
 
-			Question queston = scenario.Questions[scenario.Num];
-			if (queston != null)
+			Question question = scenario.Questions[scenario.Num];
+			if (question != null)
 			{
-				QmakeMediaManager mediaMgr = new QmakeMediaManager(queston.MediaManager);
+				QmakeMediaManager mediaMgr = new QmakeMediaManager(question.MediaManager);
 				if (!mediaMgr.IsBalancing)
-					mediaMgr.BalanceSquareBraket(textBox);
+					mediaMgr.BalanceSquareBrackets(textBox);
 			}
 		}
 		private void tbAnswer_TextChanged(object sender, EventArgs e)
@@ -622,12 +622,12 @@ namespace QuizFaber
             ExRichTextBox textBox = (ExRichTextBox)sender;
             scenario.HasChanges = true;
 
-            Question queston = scenario.Questions[scenario.Num];
-            if (queston != null)
+            Question question = scenario.Questions[scenario.Num];
+            if (question != null)
             {
-                QmakeMediaManager mediaMgr = new QmakeMediaManager(queston.Answer.MediaManager);
+                QmakeMediaManager mediaMgr = new QmakeMediaManager(question.Answer.MediaManager);
                 if (!mediaMgr.IsBalancing)
-                    mediaMgr.BalanceSquareBraket(textBox);
+                    mediaMgr.BalanceSquareBrackets(textBox);
             }
         }
         private void tbLeft_TextChanged(object sender, EventArgs e)
@@ -668,17 +668,17 @@ namespace QuizFaber
         {
             if (cbRightAns.Checked)
             {
-                Question queston = scenario.Questions[scenario.Num];
+                Question question = scenario.Questions[scenario.Num];
                 TreeNode questionNode = FindQuestionNode(scenario.Num);
-                if (queston != null && questionNode != null)
+                if (question != null && questionNode != null)
                 {
-                    ChoiceAnswer multipleAns = (ChoiceAnswer)queston.Answer;
+                    ChoiceAnswer multipleAns = (ChoiceAnswer)question.Answer;
                     if (multipleAns.SingleAns)
                     {
                         multipleAns.SetCorrect(multipleAns.Curr);
 
                         tvQuestionsTree.BeginUpdate();
-                        for (int i = 1; i <= queston.Answer.Num(); i++)
+                        for (int i = 1; i <= question.Answer.Num(); i++)
                         {
                             TreeNode node = FindAnswerNode(questionNode, i);
                             if (node != null && i != multipleAns.Curr)
@@ -694,11 +694,11 @@ namespace QuizFaber
         }
         private void SetRightAnswerIntoTree(bool correct)
         {
-            Question queston = scenario.Questions[scenario.Num];
+            Question question = scenario.Questions[scenario.Num];
             TreeNode questionNode = FindQuestionNode(scenario.Num);
-            if (queston != null && questionNode != null)
+            if (question != null && questionNode != null)
             {
-                TreeNode nodeCorrect = FindAnswerNode(questionNode, queston.Answer.Curr);
+                TreeNode nodeCorrect = FindAnswerNode(questionNode, question.Answer.Curr);
                 if (nodeCorrect != null)
                 {
                     tvQuestionsTree.BeginUpdate();
@@ -729,13 +729,13 @@ namespace QuizFaber
         }
         private List<QmakeMultimedia> GetCurrentMultimediaList(bool isQuestion)
         {
-            Question queston = scenario.Questions[scenario.Num];
-            if (queston != null)
+            Question question = scenario.Questions[scenario.Num];
+            if (question != null)
             {
                 if (isQuestion)
-                    return queston.MediaObjects;
+                    return question.MediaObjects;
                 else
-                    return queston.Answer.MediaObjects;
+                    return question.Answer.MediaObjects;
             }
             return null;
         }
@@ -750,22 +750,22 @@ namespace QuizFaber
         }
         private void DeleteMediaObject(ExRichTextBox textBox, bool isQuestion)
         {
-            Question queston = scenario.Questions[scenario.Num];
-            if (queston != null)
+            Question question = scenario.Questions[scenario.Num];
+            if (question != null)
             {
                 if (isQuestion)
                 {
-                    QmakeMediaManager mediaMgr = new QmakeMediaManager(queston.MediaManager);
+                    QmakeMediaManager mediaMgr = new QmakeMediaManager(question.MediaManager);
                     QmakeMultimedia media = mediaMgr.GetMultimediaFrom(textBox.SelectedText);
                     if (media != null && mediaMgr.CountMultimedia(textBox.Text, media.Name) == 1)
-                        queston.MediaObjects.Remove(media);
+                        question.MediaObjects.Remove(media);
                 }
                 else
                 {
-                    QmakeMediaManager mediaMgr = new QmakeMediaManager(queston.Answer.MediaManager);
+                    QmakeMediaManager mediaMgr = new QmakeMediaManager(question.Answer.MediaManager);
                     QmakeMultimedia media = mediaMgr.GetMultimediaFrom(textBox.SelectedText);
                     if (media != null && mediaMgr.CountMultimedia(textBox.Text, media.Name) == 1)
-                        queston.Answer.MediaObjects.Remove(media);
+                        question.Answer.MediaObjects.Remove(media);
                 }
             }
         }

@@ -49,7 +49,7 @@ namespace QuizFaber.GUI
             lblNodeVersion.Text = server.GetNodeJSVersion(null)?.Trim() ?? "-";
             string dbVersion = settings.MySQLInfo.GetMySQLVersion();
             lblDbVersion.Text = dbVersion == "" ? "-" : dbVersion;
-            lblDbState.Text = GetString(settings.MySQLInfo.GetMySQLDeamonInfo() ? "STATUS_DB_SERVICE_RUNNING" : "STATUS_DB_SERVICE_STOPPED");
+            lblDbState.Text = GetString(settings.MySQLInfo.GetMySQLDaemonInfo() ? "STATUS_DB_SERVICE_RUNNING" : "STATUS_DB_SERVICE_STOPPED");
             WriteState(null, EventArgs.Empty);
         }
 

@@ -498,13 +498,13 @@ namespace QuizFaber.Report
 
                 using (StreamReader sr = new StreamReader(logFilename, Encoding.Default))
                 {
-                    bool bFirstOk3 = true;
+                    bool bLookForHeader = true;
                     bool bFirstRow = false;
                     while ((info = sr.ReadLine()) != null)
                     {
-                        if (bFirstOk3 && info.ToLower().StartsWith("vers,encrypt,"))
+                        if (bLookForHeader && info.ToLower().StartsWith("vers,encrypt,"))
                         {
-                            bFirstOk3 = false;
+                            bLookForHeader = false;
                             bFirstRow = true;
                         }
                         else
@@ -554,14 +554,14 @@ namespace QuizFaber.Report
                 using (StreamReader sr = new StreamReader(logFilename, Encoding.UTF8))
                 {
                     string info;
-                    bool bFirstOk3 = true;
+                    bool bLookForHeader = true;
                     bool bFirstRow = false;
 
                     while ((info = sr.ReadLine()) != null)
                     {
-                        if (bFirstOk3 && info.ToLower().StartsWith("vers,encrypt,"))
+                        if (bLookForHeader && info.ToLower().StartsWith("vers,encrypt,"))
                         {
-                            bFirstOk3 = false;
+                            bLookForHeader = false;
                             bFirstRow = true;
                         }
                         else

@@ -433,18 +433,18 @@ namespace QuizFaber.Search
             return rc;
         }
 
-        private bool FindExactMatch(string baseString, string strinfToFind, string separator)
+        private bool FindExactMatch(string baseString, string stringToFind, string separator)
         {
             string[] words = baseString.Split(separator.ToCharArray());
             foreach (string word in words)
             {
-                if (word.Equals(strinfToFind))
+                if (word.Equals(stringToFind))
                     return true;
             }
             return false;
         }   
 
-         private int IndexExactMatch(string baseString, string strinfToFind, string separator, int startIndex)
+         private int IndexExactMatch(string baseString, string stringToFind, string separator, int startIndex)
          {
              int sta = startIndex;
              bool found = false;
@@ -454,7 +454,7 @@ namespace QuizFaber.Search
              string[] words = baseString.Substring(startIndex).Split(separator.ToCharArray());
              foreach (string word in words)
              {
-                 if (word.Equals(strinfToFind))
+                 if (word.Equals(stringToFind))
                  {
                      found = true;
                      break;

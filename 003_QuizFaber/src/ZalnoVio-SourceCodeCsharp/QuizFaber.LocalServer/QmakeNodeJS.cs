@@ -399,13 +399,13 @@ namespace QuizFaber.LocalServer
         /// <summary>
         /// Check connection to server
         /// </summary>
-        public bool CheckConnection(string addess, int? port)
+        public bool CheckConnection(string address, int? port)
         {
             try
             {
                 var client = new HttpClient();
                 string result;
-                if (client.ReadResponse(Utility.ComponeURL(addess, port, (string)null, (List<Tuple<string, string>>)null), out result, out _ErrorMsg))
+                if (client.ReadResponse(Utility.ComponeURL(address, port, (string)null, (List<Tuple<string, string>>)null), out result, out _ErrorMsg))
                 {
                     return true;
                 }

@@ -128,23 +128,23 @@ namespace QuizFaber {
             }
         }
 
-        private void PrintPageFooter(Graphics g, int posX, int marginRight, int marginButtom) {
+        private void PrintPageFooter(Graphics g, int posX, int marginRight, int marginBottom) {
             Font printFont = new Font("Arial", 9, FontStyle.Italic);
             if (printParams.IncludePageFooter) {
                 // data in basso a sinistra
                 DateTime date = DateTime.Now;
                 String dateStr = date.ToString("dd/MM/yyyy");
-                g.DrawString(dateStr, printFont, Brushes.Gray, posX, marginButtom);
+                g.DrawString(dateStr, printFont, Brushes.Gray, posX, marginBottom);
 
                 // copyright al centro
                 String text = DLG.ResourceManager.GetString("TXT_COPYRIGHT") + " " + Constants.QUIZFABER_VERSION + " " + Constants.QUIZFABER_SUBVERSION;
                 SizeF textDim = g.MeasureString(text, printFont);
-                g.DrawString(text, printFont, Brushes.Gray, marginRight / 2 - textDim.Width / 2, marginButtom);
+                g.DrawString(text, printFont, Brushes.Gray, marginRight / 2 - textDim.Width / 2, marginBottom);
             }
 
             // numero pagina a destra
             string numPage = numOfPage.ToString();
-            g.DrawString(numPage, printFont, Brushes.Gray, marginRight, marginButtom);
+            g.DrawString(numPage, printFont, Brushes.Gray, marginRight, marginBottom);
         }
 
         #endregion
