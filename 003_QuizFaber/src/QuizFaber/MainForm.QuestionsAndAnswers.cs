@@ -350,13 +350,13 @@ namespace QuizFaber
 
         private void tbQuestion_DoubleClick(object sender, EventArgs e)
         {
-            QmakeMultimedia currList = GetCurrentMultimedia(tbQuestion, true);
-            if (currList != null)
+            QmakeMultimedia media = GetCurrentMultimedia(tbQuestion, true);
+            if (media != null)
             {
 
-                MediaObjectDlg showFrom = new MediaObjectDlg();
-                showFrom.Init(currList, settings, GetCurrentMultimediaList(true), false);
-                showFrom.ShowDialog();
+                MediaObjectDlg dlg = new MediaObjectDlg();
+                dlg.Init(media, settings, GetCurrentMultimediaList(true), false);
+                dlg.ShowDialog();
             }
         }
 
@@ -381,9 +381,9 @@ namespace QuizFaber
                 CustomQuestionType currCstQst = scenario.CustomQst.Find(answer.Name);
                 if (currCstQst != null)
                 {
-                    CustomQstDlg showfrom = new CustomQstDlg(currCstQst.Name);
-                    showfrom.Init(currCstQst, settings, false);
-                    showfrom.ShowDialog();
+                    CustomQstDlg dlg = new CustomQstDlg(currCstQst.Name);
+                    dlg.Init(currCstQst, settings, false);
+                    dlg.ShowDialog();
                 }
                 else
                 {
