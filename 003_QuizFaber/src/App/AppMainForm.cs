@@ -495,7 +495,7 @@ namespace QuizFaber
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                ImportDBQuiz(((int)dlg.GetQuizID).ToString());
+                ImportDBQuiz(dlg.GetQuizID.ToString());
             }
         }
 

@@ -488,7 +488,7 @@ namespace QuizFaber.Loader
 
         private Question ReadQuestion(XElement element, short defNum)
         {
-            short num = (short)GetAttribute(element, "num", defNum);
+            short num = GetAttribute(element, "num", defNum);
             Question qst = new Question(num);
 
             // il tipo per primo: crea la risposta del tipo giusto

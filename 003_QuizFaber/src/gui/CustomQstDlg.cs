@@ -627,7 +627,7 @@ namespace QuizFaber.GUI
             try
             {
                 FileInfo fInfo = new FileInfo(fileName);
-                if (fInfo.Length > 10000)
+                if (fInfo.Length > CustomQuestionType.MAX_ICON_SIZE)
                 {
                     errMsg = string.Format(resourceManager.GetString("DLG_IMG_SIZE_TOO_BIG"), Math.Round(9.765625));
                 }

@@ -402,9 +402,7 @@ namespace QuizFaber.LocalServer
                 dataPath = System.IO.Path.Combine(dataPath, "QuizFaber", "Node.js");
                 string dbConfigFile = Path.Combine(dataPath, DB_CONFIG_FILE);
 
-                bool isFilePresent = File.Exists(dbConfigFile);
-
-                return isFilePresent;
+                return File.Exists(dbConfigFile);
             }
             catch (Exception) { }
 

@@ -208,7 +208,7 @@ namespace QuizFaber.Report
         //---------------------------------------------------------------------
         private bool AnonymizationResults()
         {
-            long startId = 10000;
+            long startId = QmakeQuizReportOptions.ANONYMIZE_BASE_VALUE;
             foreach (QmakeQuizResults result in Results)
             {
                 result.AnonymousId = startId + result.Id;

@@ -316,8 +316,7 @@ namespace QuizFaber {
                 } else {
                     name = resourceManager.GetString("UNTITLED");
                 }
-                DialogResult ret = DLG.ShowQuery(String.Format(resourceManager.GetString("DLG_ASK_SAVE_QUIZ"), name));
-                return ret;
+                return DLG.ShowQuery(String.Format(resourceManager.GetString("DLG_ASK_SAVE_QUIZ"), name));
             } else {
                 return DialogResult.No;
             }

@@ -125,9 +125,7 @@ namespace QuizFaber
 		private static string GetServerExeFileName()
 		{
 			string fullPath = Path.GetDirectoryName( Application.ExecutablePath );
-			string fileName = Path.Combine(fullPath, "QmakeHttpd.exe");
-
-			return fileName;
+			return Path.Combine(fullPath, "QmakeHttpd.exe");
 		}
 
 
