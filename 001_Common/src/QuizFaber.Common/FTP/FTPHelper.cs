@@ -162,9 +162,9 @@ namespace QuizFaber.Common.FTP
             try
             {
                 FtpWebRequest request = GetRequest(remoteUrl, WebRequestMethods.Ftp.ListDirectory, remoteDirectory);
-                using (FtpWebResponse container = (FtpWebResponse)request.GetResponse())
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
                 {
-                    container.Close();
+                    response.Close();
                     request.Abort();
                     isFound = true;
                 }

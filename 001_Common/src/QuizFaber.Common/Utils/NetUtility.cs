@@ -146,12 +146,12 @@ namespace QuizFaber.Common.Utils
             var target = doc.DocumentNode.SelectSingleNode("//body");
             if (target != null)
             {
-                var community = target.InnerText;
-                if (community.StartsWith("\n"))
+                var bodyText = target.InnerText;
+                if (bodyText.StartsWith("\n"))
                 {
-                    community = community.Substring(1);
+                    bodyText = bodyText.Substring(1);
                 }
-                return community.Trim();
+                return bodyText.Trim();
             }
             else
             {

@@ -94,15 +94,15 @@ namespace Qmake
                     return false;
                 }
                 // Copia cartella degl immagini del quiz nella DIR del workspace
-                List<String> imagesFilesError = null;
+                List<String> copiedImageFiles = null;
                 String pathImages = Path.Combine(exePath, "images");
-                if (!Utility.CopyAllFilesFromFolder(pathImages, quizImgDir, out imagesFilesError))
+                if (!Utility.CopyAllFilesFromFolder(pathImages, quizImgDir, out copiedImageFiles))
                 {
                     error = new QmakeError { errorCode = QmakeQuizCodeError.QMAKE_HTML_NO_MAKE, errMsg = _errMsg, errDescr = _errDescr };
                     return false;
                 }
                 // Aggiunta dei file immagine utilizzati dal template come bottoni nella lista dei file da generare
-                quizParams.QuizNamesList.AddRange(imagesFilesError);
+                quizParams.QuizNamesList.AddRange(copiedImageFiles);
 
                 // Copia code JS e CSS nella DIR del workspace
                 // - Script
@@ -332,13 +332,13 @@ namespace Qmake
                         String mmFile = Path.Combine(mediaPath, mediaElem.FileName);
 
                         // Conversione da codifica BASE64 a file
-                        byte[] bytaArray = Convert.FromBase64String(mediaElem.Content);
+                        byte[] byteArray = Convert.FromBase64String(mediaElem.Content);
 
                         using (FileStream fileStm = new FileStream(mmFile, FileMode.Create))
                         {
                             using (BinaryWriter bWrt = new BinaryWriter(fileStm))
                             {
-                                bWrt.Write(bytaArray);
+                                bWrt.Write(byteArray);
                             }
                         }
 

@@ -173,14 +173,14 @@ namespace Qmake.Engine.Questions
                 var idx = textReplaced.IndexOf(paramToFind, idxJS);
                 if (idx < 0)
                     continue;
-                var idxCommaIdx = textReplaced.IndexOf(">", idxJS);
-                string paramWithCommas;
+                var tagEndIdx = textReplaced.IndexOf(">", idxJS);
+                string paramWithQuotes;
                 //sicuramente all'interno di un tag con javascript:
-                if (idx < idxCommaIdx)
-                    paramWithCommas = "'" + originParamValue.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
+                if (idx < tagEndIdx)
+                    paramWithQuotes = "'" + originParamValue.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
                 else
-                    paramWithCommas = originParamValue;
-                textReplaced = textReplaced.ReplaceFirstAt(paramToFind, paramWithCommas, idx);
+                    paramWithQuotes = originParamValue;
+                textReplaced = textReplaced.ReplaceFirstAt(paramToFind, paramWithQuotes, idx);
             }
             return textReplaced.Replace(paramToFind, originParamValue);
         }

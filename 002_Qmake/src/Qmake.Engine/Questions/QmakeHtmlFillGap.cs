@@ -89,10 +89,10 @@ namespace Qmake.Engine.Questions
             jsInitQuestion.AddBodyLine("question.answers.length = 0");
             jsInitQuestion.AddBodyLine("question.shortTextQuestion = \"{0}\"", plainTextAlt);
             int gapIndex = 0;
-            foreach (string wordHashTable in listOfEncodedGaps)
+            foreach (string encodedGap in listOfEncodedGaps)
             {
                 jsInitQuestion.AddBodyLine("choice = $('#idGap{0}_{1}').val()", questNum.ToString(), gapIndex.ToString());
-                var lstWords = GapsWithoutAlt[wordHashTable];
+                var lstWords = GapsWithoutAlt[encodedGap];
                 if(fillGapAns.Type == FillGapAnswerType.QMAKE_FILLGAP_TYPE_OPEN)
                     jsInitQuestion.AddBodyLine("valuation = new Array(1)");
                 else
@@ -127,30 +127,30 @@ namespace Qmake.Engine.Questions
             var listOfHtmlCodesGap = new List<Tuple<string, string>>();
             GapsWithoutAlt = new Dictionary<string, List<string>>();
             var gapIndex = 0;
-            foreach (var wordHashTable in listOfEncodedGaps)
+            foreach (var encodedGap in listOfEncodedGaps)
             {
-                var plainWord = wordHashTable.Split(new[] { "-" }, StringSplitOptions.None)[1];
+                var plainWord = encodedGap.Split(new[] { "-" }, StringSplitOptions.None)[1];
                 var lstWords = fillGapAns.GetWordsFromGap(plainWord);
                 var wordsLength = lstWords.Select(x => x.Length).ToList();
-                GapsWithoutAlt.Add(wordHashTable, lstWords);
+                GapsWithoutAlt.Add(encodedGap, lstWords);
                 if (fillGapAns.Type == FillGapAnswerType.QMAKE_FILLGAP_TYPE_HIDE)
                 {
                     var maxLength = wordsLength.Max();
                     var hiddenGapSize = (maxLength < 10 ) ? 10 : (maxLength > 60) ? 60 : (int)Math.Round(maxLength / 10.0) * 10;
-                    listOfHtmlCodesGap.Add(new Tuple<string, string>(wordHashTable, GetHtmlTagForHiddenGap(questNum, gapIndex, hiddenGapSize)));
+                    listOfHtmlCodesGap.Add(new Tuple<string, string>(encodedGap, GetHtmlTagForHiddenGap(questNum, gapIndex, hiddenGapSize)));
                 }
                 else
                 {
                     var lstShuffled = lstWords.Clone().Shuffle().ToList();
-                    listOfHtmlCodesGap.Add(new Tuple<string, string>(wordHashTable, GetHtmlTagForSelectGap(lstShuffled, questNum, gapIndex)));
+                    listOfHtmlCodesGap.Add(new Tuple<string, string>(encodedGap, GetHtmlTagForSelectGap(lstShuffled, questNum, gapIndex)));
                 }
                 gapIndex = gapIndex + 1;
             }
             var replaced = text;
-            foreach (var hashHtmlCodes in listOfHtmlCodesGap)
+            foreach (var gapHtml in listOfHtmlCodesGap)
             {
-                var wordId = hashHtmlCodes.Item1.Split(new[] { "-" }, StringSplitOptions.None)[1];
-                replaced = replaced.ReplaceFirst("[" + wordId + "]", hashHtmlCodes.Item2);
+                var wordId = gapHtml.Item1.Split(new[] { "-" }, StringSplitOptions.None)[1];
+                replaced = replaced.ReplaceFirst("[" + wordId + "]", gapHtml.Item2);
             }
             return replaced;
         }

@@ -87,7 +87,7 @@ namespace Qmake.Engine.Questions
         string quizIntroTextHtml = GetHTML(quizIntroText, QmakeTextFormat.QMAKE_TXT_RTF, null, 0, 0, 1, quizDir, mediaDir);
         string quizEpilogueTextHtml = GetHTML(quizEpilogueText, QmakeTextFormat.QMAKE_TXT_RTF, null, 0, 0, 2, quizDir, mediaDir);
         // Dictionary
-        Dictionary<string, string> teplateTags = new Dictionary<string, string>
+        Dictionary<string, string> templateTags = new Dictionary<string, string>
         {
           { "PANEL-BODY", GetHtmlDiv(customQuestions) },
           { "SCRIPT_NAME", scriptFileName },
@@ -102,9 +102,9 @@ namespace Qmake.Engine.Questions
           { "HTML_LANG", quizParams.GetDefLanguage().Code },
           { "HTML_CHARSET", GetCurrentCharset(quizParams.GetDefLanguage()) },
         };
-        teplateTags = teplateTags.Concat(quizParams.GetDefLanguage().Table).ToDictionary(x => x.Key, x => x.Value);
-        teplateTags = teplateTags.Concat(GetSoundsDictionary()).ToDictionary(x => x.Key, x => x.Value);
-        pageTemplateText = Utility.MultipleReplace(pageTemplateText, teplateTags);
+        templateTags = templateTags.Concat(quizParams.GetDefLanguage().Table).ToDictionary(x => x.Key, x => x.Value);
+        templateTags = templateTags.Concat(GetSoundsDictionary()).ToDictionary(x => x.Key, x => x.Value);
+        pageTemplateText = Utility.MultipleReplace(pageTemplateText, templateTags);
         string destFile = Path.Combine(pagesFolderDest, pageFileName);
         WriteText(destFile, pageTemplateText);
         quizParams.QuizNamesList.Add(destFile);
@@ -130,7 +130,7 @@ namespace Qmake.Engine.Questions
         string scriptFileName = string.Format("page_{0}.js", digits);
         int questTime = quest.TimeToAnswer * 60 * 1000;
         // Dictionary
-        Dictionary<string, string> teplateTags = new Dictionary<string, string>
+        Dictionary<string, string> templateTags = new Dictionary<string, string>
         {
           { "TEXT_QF_VERSION", QuizFaber.Common.Constants.QUIZFABER_SHORT_VERSION },
           { "TEXT_QF_EMAIL", QuizFaber.Common.Constants.QUIZFABER_EMAIL },
@@ -142,8 +142,8 @@ namespace Qmake.Engine.Questions
           { "QUIZ_CODE_GENERATED_INITQUESTION", htmlAnswer.GetJsInitQuestion() },
           { "QUIZ_CODE_GENERATED_FUNCTIONS", htmlAnswer.GetJsOtherFunctions() },
         };
-        teplateTags = teplateTags.Concat(quizParams.GetDefLanguage().Table).ToDictionary(x => x.Key, x => x.Value);
-        pageTemplateText = Utility.MultipleReplace(pageTemplateText, teplateTags);
+        templateTags = templateTags.Concat(quizParams.GetDefLanguage().Table).ToDictionary(x => x.Key, x => x.Value);
+        pageTemplateText = Utility.MultipleReplace(pageTemplateText, templateTags);
         string destFile = Path.Combine(pagesFolderDest, scriptFileName);
         WriteText(destFile, pageTemplateText);
         quizParams.QuizNamesList.Add(destFile);
@@ -160,9 +160,9 @@ namespace Qmake.Engine.Questions
     {
       QmakeHtmlMultiAns answ = new QmakeHtmlMultiAns(quizParams, quizOptions, quest.SortAns | quizOptions.RandAnswers, quest.Answer.Items().Count);
       // ChoiceAnswer
-      ChoiceAnswer choise = quest.Answer as ChoiceAnswer;
-      answ.AddAnswer(choise, questNum, questSlide);
-      answ.AddJsInitQuestion(quest, choise, PlainTextAlt, questNum, QuestionIndex);
+      ChoiceAnswer choiceAns = quest.Answer as ChoiceAnswer;
+      answ.AddAnswer(choiceAns, questNum, questSlide);
+      answ.AddJsInitQuestion(quest, choiceAns, PlainTextAlt, questNum, QuestionIndex);
       answ.AddJsDefinitions(quest);
       htmlAnswer = answ;
       return true;

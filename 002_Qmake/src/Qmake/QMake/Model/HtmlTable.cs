@@ -33,10 +33,10 @@ namespace Qmake.Model
         public void AddRow(List<string> cellValues)
         {
             HtmlTag row = new HtmlTag("tr", null);
-            foreach (string headerTitle in cellValues)
+            foreach (string cellValue in cellValues)
             {
-                HtmlTag th = new HtmlTag("td", null) { InnerHtml = headerTitle };
-                row.InnerHtml += th.GetHtmlTag();
+                HtmlTag td = new HtmlTag("td", null) { InnerHtml = cellValue };
+                row.InnerHtml += td.GetHtmlTag();
             }
             tbody.InnerHtml += row.GetHtmlTag();
         }

@@ -251,10 +251,10 @@ namespace Qmake.Engine.Questions
 
             htmlForm = new HtmlTag("form", null);
 
-            foreach (HtmlChoiceAnswerItem choiceAns in items)
+            foreach (HtmlChoiceAnswerItem htmlItem in items)
             {
                 HtmlTag htmlTagHint = null;
-                if (!string.IsNullOrEmpty(choiceAns.HintHtml))
+                if (!string.IsNullOrEmpty(htmlItem.HintHtml))
                 {
                     HtmlTag htmlTagImg = new HtmlTag("img", null);
                     htmlTagImg.Attributes = new List<HtmlTagAttribute>
@@ -293,7 +293,7 @@ namespace Qmake.Engine.Questions
                         new HtmlTagAttribute
                         {
                             Name = "title",
-                            Value = choiceAns.HintHtml
+                            Value = htmlItem.HintHtml
                         }
                     };
                 }
@@ -376,7 +376,7 @@ namespace Qmake.Engine.Questions
                         Value = "display:inline-block;width:100%;margin-left:7px;"
                     }
                 };
-                htmlTagAnswer.InnerHtml = htmlTagChoice.GetHtmlTag() + htmlTagHint?.GetHtmlTag() + choiceAns.AnsHtml;
+                htmlTagAnswer.InnerHtml = htmlTagChoice.GetHtmlTag() + htmlTagHint?.GetHtmlTag() + htmlItem.AnsHtml;
 
                 HtmlTag htmlTagBr = new HtmlTag("br", null);
 
@@ -420,10 +420,10 @@ namespace Qmake.Engine.Questions
                 qHtml += htmlTagDiv.GetHtmlTag();
                 
                 // Il div per il feedback della scelta
-                if (!string.IsNullOrEmpty(choiceAns.RemHtml) && !quizParams.IsAnswersOnSameLine)
+                if (!string.IsNullOrEmpty(htmlItem.RemHtml) && !quizParams.IsAnswersOnSameLine)
                 {
                     HtmlTag htmlTagRemark = new HtmlTag("div", null);
-                    htmlTagRemark.InnerHtml = choiceAns.RemHtml;
+                    htmlTagRemark.InnerHtml = htmlItem.RemHtml;
                     htmlTagRemark.Attributes = new List<HtmlTagAttribute>
                     {
                         new HtmlTagAttribute

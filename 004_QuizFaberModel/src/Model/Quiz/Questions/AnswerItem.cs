@@ -264,18 +264,18 @@ namespace QuizFaber.Model.Questions
         //----------------------------------------------------        
         public void SetSentence(int num, string phrase, bool isTrue)
         {
-            int typeOfNumber = num - 1;
-            if ((typeOfNumber >= 0) && (typeOfNumber < items.Count))
+            int index = num - 1;
+            if ((index >= 0) && (index < items.Count))
             {
-                ((BooleanItem)items[typeOfNumber]).Sentence = phrase;
-                ((BooleanItem)items[typeOfNumber]).IsTrue = isTrue;
+                ((BooleanItem)items[index]).Sentence = phrase;
+                ((BooleanItem)items[index]).IsTrue = isTrue;
             }
         }
         public BooleanItem GetSentence(int num)
         {
-            int typeOfNumber = num - 1;
-            if ((typeOfNumber >= 0) && (typeOfNumber < items.Count))
-                return (BooleanItem)items[typeOfNumber];
+            int index = num - 1;
+            if ((index >= 0) && (index < items.Count))
+                return (BooleanItem)items[index];
             return null;
         }
         /// <summary>
@@ -285,9 +285,9 @@ namespace QuizFaber.Model.Questions
         /// <returns>stringa della frase</returns>
         public string GetPhrase(int num)
         {
-            int typeOfNumber = num - 1;
-            if ((typeOfNumber >= 0) && (typeOfNumber < items.Count))
-                return ((BooleanItem)items[typeOfNumber]).Sentence;
+            int index = num - 1;
+            if ((index >= 0) && (index < items.Count))
+                return ((BooleanItem)items[index]).Sentence;
             return null;
         }
         /// <summary>
@@ -297,9 +297,9 @@ namespace QuizFaber.Model.Questions
         /// <param name="phrase">frase da settare</param>
         public void SetPhrase(int num, string phrase)
         {
-            int typeOfNumber = num - 1;
-            if ((typeOfNumber >= 0) && (typeOfNumber < items.Count))
-                ((BooleanItem)items[typeOfNumber]).Sentence = phrase;
+            int index = num - 1;
+            if ((index >= 0) && (index < items.Count))
+                ((BooleanItem)items[index]).Sentence = phrase;
         }
         /// <summary>
         /// Verifica se la frase in posizione num e' vera
@@ -308,8 +308,8 @@ namespace QuizFaber.Model.Questions
         /// <returns>stato di vero (isPhrase) della frase</returns>
         public bool IsTruePhrase(int num) //richiede una frase
         {
-            int typeOfNumber = num - 1;
-            return (typeOfNumber >= 0) && (typeOfNumber < items.Count) && ((BooleanItem)items[typeOfNumber]).IsTrue;
+            int index = num - 1;
+            return (index >= 0) && (index < items.Count) && ((BooleanItem)items[index]).IsTrue;
         }
         /// <summary>
         /// setta lo stato di una frase in posizione num
@@ -318,9 +318,9 @@ namespace QuizFaber.Model.Questions
         /// <param name="isTrue">state di verità della frase</param>
         public void TruePhrase(int num, bool isTrue)
         {
-            int typeOfNumber = num - 1;
-            if ((typeOfNumber >= 0) && (typeOfNumber < items.Count))
-                ((BooleanItem)items[typeOfNumber]).IsTrue = isTrue;
+            int index = num - 1;
+            if ((index >= 0) && (index < items.Count))
+                ((BooleanItem)items[index]).IsTrue = isTrue;
         }
         public override object Clone()
         {

@@ -213,29 +213,29 @@ namespace QuizFaber.Model.Questions
             if (this.TextFormat != newTextFormat)
             {
                 TextFormatConverter questConvrtr = new TextFormatConverter(text, this.textFormat, qstFormat);
-                TextFormatConverter afterQstnCvrtr = new TextFormatConverter(textAbove, this.textFormat, qstBeforeAfterFormat);
-                TextFormatConverter beforeQstnCvrtr = new TextFormatConverter(textBelow, this.textFormat, qstBeforeAfterFormat);
+                TextFormatConverter aboveQstnCvrtr = new TextFormatConverter(textAbove, this.textFormat, qstBeforeAfterFormat);
+                TextFormatConverter belowQstnCvrtr = new TextFormatConverter(textBelow, this.textFormat, qstBeforeAfterFormat);
                 TextFormatConverter remarkCvrtr = new TextFormatConverter(remark, this.textFormat, qstRemarkFormat);
 
                 if (newTextFormat == QmakeTextFormat.QMAKE_TXT_TEXT)
                 {
                     this.Text = questConvrtr.GetPlainText();
-                    this.TextAbove = afterQstnCvrtr.GetPlainText();
-                    this.TextBelow = beforeQstnCvrtr.GetPlainText();
+                    this.TextAbove = aboveQstnCvrtr.GetPlainText();
+                    this.TextBelow = belowQstnCvrtr.GetPlainText();
                     this.Remark = remarkCvrtr.GetPlainText();
                 }
                 else if (newTextFormat == QmakeTextFormat.QMAKE_TXT_RTF)
                 {
                     this.Text = questConvrtr.GetRTF();
-                    this.TextAbove = afterQstnCvrtr.GetRTF();
-                    this.TextBelow = beforeQstnCvrtr.GetRTF();
+                    this.TextAbove = aboveQstnCvrtr.GetRTF();
+                    this.TextBelow = belowQstnCvrtr.GetRTF();
                     this.Remark = remarkCvrtr.GetRTF();
                 }
                 else if (newTextFormat == QmakeTextFormat.QMAKE_TXT_HTML)
                 {
                     this.Text = questConvrtr.GetHTML();
-                    this.TextAbove = afterQstnCvrtr.GetHTML();
-                    this.TextBelow = beforeQstnCvrtr.GetHTML();
+                    this.TextAbove = aboveQstnCvrtr.GetHTML();
+                    this.TextBelow = belowQstnCvrtr.GetHTML();
                     this.Remark = remarkCvrtr.GetHTML();
                 }
                 this.TextFormat = newTextFormat;
