@@ -144,7 +144,7 @@ namespace QuizFaber.Export
                 case QuestionType.QMAKE_MULTIANS:
                     foreach (ChoiceAnswerItem item in qst.Answer.Items())
                     {
-                        QmakeExportAnswer ans = new QmakeExportAnswer(Utility.StringToColumnNumber(n++), item.Text, item.TextFormat);
+                        QmakeExportAnswer ans = new QmakeExportAnswer(Utility.ColumnStringFromNumber(n++), item.Text, item.TextFormat);
                         ans.IsRight = item.Correct;
                         ans.Remark = PlainText(item.Remark, item.TextFormat);
                         answers.Add(ans);
@@ -154,7 +154,7 @@ namespace QuizFaber.Export
                 case QuestionType.QMAKE_BOOLEAN:
                     foreach (BooleanItem item in qst.Answer.Items())
                     {
-                        QmakeExportAnswer ans = new QmakeExportAnswer(Utility.StringToColumnNumber(n++), item.Sentence, item.TextFormat);
+                        QmakeExportAnswer ans = new QmakeExportAnswer(Utility.ColumnStringFromNumber(n++), item.Sentence, item.TextFormat);
                         ans.IsRight = item.IsTrue;
                         answers.Add(ans);
                     }
@@ -191,7 +191,7 @@ namespace QuizFaber.Export
                             n = 0;
                             foreach (string rightItem in matching.GetAllRightItemsRandomly())
                             {
-                                answers.Add(new QmakeExportAnswer(Utility.StringToColumnNumber(n++), rightItem, QmakeTextFormat.QMAKE_TXT_TEXT));
+                                answers.Add(new QmakeExportAnswer(Utility.ColumnStringFromNumber(n++), rightItem, QmakeTextFormat.QMAKE_TXT_TEXT));
                             }
                         }
                     }

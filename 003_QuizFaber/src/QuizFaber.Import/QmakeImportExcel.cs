@@ -196,7 +196,7 @@ namespace QuizFaber.Import
 
 			if (!String.IsNullOrEmpty(celValue))
 			{
-                string numPrefix = Utility.StringToColumnNumber(numAns) + ")";
+                string numPrefix = Utility.ColumnStringFromNumber(numAns) + ")";
 				((ChoiceAnswer)qst.Answer).Type = ChoiceAnswerType.QMAKE_ANS_TYPE_RW;
 				ChoiceAnswerItem choiceAnswer = (ChoiceAnswerItem)qst.NewAnswerItem();
 				choiceAnswer.TextFormat = QmakeTextFormat.QMAKE_TXT_TEXT;

@@ -57,7 +57,7 @@ namespace QuizFaber.Tests.Common
         {
             Assert.Equal(0, Utility.ColumnNumberFromString("A"));
             Assert.Equal(27, Utility.ColumnNumberFromString("AB"));
-            Assert.Equal("AB", Utility.StringToColumnNumber(27));
+            Assert.Equal("AB", Utility.ColumnStringFromNumber(27));
         }
 
         [Fact]

@@ -437,7 +437,7 @@ namespace QuizFaber.Common.Utils
         /// <summary>
         /// Nome della colonna in stile Excel da un numero 0-based: 0 → "A", 1 → "B", 26 → "AA".
         /// </summary>
-        public static string StringToColumnNumber(int number)
+        public static string ColumnStringFromNumber(int number)
         {
             if (number < 0)
             {
@@ -1095,7 +1095,7 @@ namespace QuizFaber.Common.Utils
         /// Copia i file di testo indicati sostituendo i segnaposto "{KEY}" con i valori (vedi MultipleReplace).
         /// </summary>
         /// <returns>Numero dei file copiati</returns>
-        public static int CopyFilesWithSubtitution(string[] fileNames, string sourceDir, string destDir, Dictionary<string, string> values, List<string> copiedFiles)
+        public static int CopyFilesWithSubstitution(string[] fileNames, string sourceDir, string destDir, Dictionary<string, string> values, List<string> copiedFiles)
         {
             int count = 0;
             if (fileNames == null || !CreateDirIfNotExist(destDir))

@@ -186,7 +186,7 @@ namespace Qmake
                 // Librerie (jQuery, Bootstrap): link esterni oppure copie interne in scripts/ e styles/ (UseInternalLibrary)
                 values = values.Concat(quiz.Options.UseInternalLibrary ? internalLinkDict : externalLinkDict).ToDictionary(x => x.Key, x => x.Value);
 
-                if (Utility.CopyFilesWithSubtitution(scriptsFileName, templateScriptDir, quizScriptDir, values, quizParams.QuizNamesList) < scriptsFileName.Length)
+                if (Utility.CopyFilesWithSubstitution(scriptsFileName, templateScriptDir, quizScriptDir, values, quizParams.QuizNamesList) < scriptsFileName.Length)
                 {
                     error = new QmakeError { errorCode = QmakeQuizCodeError.QMAKE_HTML_NO_MAKE, errMsg = _errMsg, errDescr = _errDescr };
                     return false;

@@ -352,7 +352,7 @@ namespace QuizFaber.Model.Quiz.Results
         /// <returns></returns>
         public bool ImportUrlEncodedParam(string httpPost)
         {
-            return ImportUrlEcodedParam(httpPost, false, "");
+            return ImportUrlEncodedParam(httpPost, false, "");
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace QuizFaber.Model.Quiz.Results
         /// </summary>
         /// <param name="httpPost"></param>
         /// <returns></returns>
-        public bool ImportUrlEcodedParam(string httpPost, bool isEncrypted, string password)
+        public bool ImportUrlEncodedParam(string httpPost, bool isEncrypted, string password)
         {
             bool bRet = true;
             if (String.IsNullOrEmpty(httpPost))
