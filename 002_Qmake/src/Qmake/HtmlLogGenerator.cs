@@ -50,9 +50,7 @@ namespace Qmake
                 };
                 data = data.Concat(language.Table).ToDictionary(x => x.Key, x => x.Value);  //aggiunge i tag localizzabili
 
-                string szQuizContentHTML = Utility.MultipleReplace(template, data);
-
-                ok = Utility.WriteText(htmlFileName, szQuizContentHTML);
+                ok = Utility.WriteText(htmlFileName, Utility.MultipleReplace(template, data));
             }
             catch (Exception ex)
             {

@@ -207,8 +207,7 @@ namespace QuizFaber.Model.Questions
         /// </summary>
         public override object Clone()
         {
-            object obj = this.MemberwiseClone();
-            return obj;
+            return this.MemberwiseClone();
         }
     }
 }

@@ -49,8 +49,7 @@ namespace QuizFaber.Model.Questions
         /// </summary>
         public object Clone()
         {
-            object obj = this.MemberwiseClone();
-            return obj;
+            return this.MemberwiseClone();
         }
 
         #endregion

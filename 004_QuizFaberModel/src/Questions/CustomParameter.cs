@@ -136,11 +136,10 @@ namespace QuizFaber.Model.Questions
         /// <returns>Riferimento oggetto clonato</returns>
         public object Clone()
         {
-            CustomParameter obj = new CustomParameter(this.name, 
-                                                      this.type, 
-                                                      this.defValue,
-                                                      this.isEncrypt);
-            return obj;
+            return new CustomParameter(this.name, 
+                                       this.type, 
+                                       this.defValue,
+                                       this.isEncrypt);
         }
         #endregion
 

@@ -434,8 +434,7 @@ namespace Qmake.Engine.Questions
             };
             divField.InnerHtml = inputField.GetHtmlTag();
             divFormGroup.InnerHtml = labelField.GetHtmlTag() + divField.GetHtmlTag();
-            string html = (divFormGroup.GetHtmlTag() + requiredField.GetHtmlTag() + identityField.GetHtmlTag());
-            return html;
+            return divFormGroup.GetHtmlTag() + requiredField.GetHtmlTag() + identityField.GetHtmlTag();
         }
     }
 }

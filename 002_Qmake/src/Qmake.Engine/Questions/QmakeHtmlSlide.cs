@@ -33,8 +33,7 @@ namespace Qmake.Engine.Questions
                 thisSlide.LinkType = 0;
                 if (item.IsExternal)
                 {
-                    string myHtml = mediaDir + "/" + Path.GetFileName(item.HtmlFileName);
-                    thisSlide.TextHtml = myHtml;
+                    thisSlide.TextHtml = mediaDir + "/" + Path.GetFileName(item.HtmlFileName);
                     if (Utility.IsRecognisedImageFile(item.HtmlFileName))
                         thisSlide.LinkType = 1;
                     else if (Utility.IsHTML(item.HtmlFileName))

@@ -48,9 +48,7 @@ namespace Qmake.Engine.Questions
 
                     // Qui devono essere copiati i file multimediali nella directory di uscita
 
-                    string outObjDir = Path.Combine(quizDir, mediaDir);
-
-                    CopyMultimedia(matchingAns.MediaObjects, outObjDir);
+                    CopyMultimedia(matchingAns.MediaObjects, Path.Combine(quizDir, mediaDir));
                 }
                 
                 s++;

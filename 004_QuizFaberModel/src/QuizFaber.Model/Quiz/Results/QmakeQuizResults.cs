@@ -1086,14 +1086,12 @@ namespace QuizFaber.Model.Quiz.Results
             if (!isCSV)
             {
                 // 18-2-2012 11:08:41 
-                System.DateTime completed = System.DateTime.ParseExact(strDateTime, "d-M-yyyy H:m:s", CultureInfo.InvariantCulture);
-                return completed;
+                return System.DateTime.ParseExact(strDateTime, "d-M-yyyy H:m:s", CultureInfo.InvariantCulture);
             }
             else
             {
                 //08/03/2012 - 11:18:01
-                System.DateTime completed = System.DateTime.ParseExact(strDateTime, "d/M/yyyy - H:m:s", CultureInfo.InvariantCulture);
-                return completed;
+                return System.DateTime.ParseExact(strDateTime, "d/M/yyyy - H:m:s", CultureInfo.InvariantCulture);
             }
         }
 
@@ -1105,8 +1103,7 @@ namespace QuizFaber.Model.Quiz.Results
         /// <returns></returns>
         public bool ExportLog(string fileName)
         {
-            string result = GetLogRow();
-            return QuizFaber.Common.Utils.Utility.WriteText(fileName, result);
+            return QuizFaber.Common.Utils.Utility.WriteText(fileName, GetLogRow());
         }
 
         /// <summary>

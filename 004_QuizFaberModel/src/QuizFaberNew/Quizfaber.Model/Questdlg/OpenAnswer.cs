@@ -93,8 +93,7 @@ namespace QuizFaber.Model.Questions
         // -----------------------------------------------------------------------------
         override public object Clone()
         {
-            object cloned = MemberwiseClone();
-            return cloned;
+            return MemberwiseClone();
         }
     }
 }

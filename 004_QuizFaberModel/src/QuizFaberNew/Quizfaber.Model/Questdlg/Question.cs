@@ -411,7 +411,7 @@ namespace QuizFaber.Model.Questions
                     return QuestionType.QMAKE_MULTIANS;
                 case 1:
                     return QuestionType.QMAKE_MULTIANS;
-                case (int)101:
+                case 101:
                     return QuestionType.QMAKE_MULTIANS;
                 case 2:
                     return QuestionType.QMAKE_BOOLEAN;
