@@ -147,7 +147,7 @@ namespace Qmake
                     { "QUIZ_REPORT_MARK_PERCENTAGE",  quiz.Options.Report.MarkPercentage.ToString().ToLower()  },
                     { "QUIZ_REPORT_NOTATION",  Enum.GetName(typeof(QmakeReportNotationType),  quiz.Options.Report.ReportNotation) },
                     { "QUIZ_REVIEW_QUIZ_AT_THE_END",  quiz.Options.FinalAction.ReviewQuiz.ToString().ToLower()  },
-                    { "QUIZ_ALLOW_RETAKE_QUIZ",  (quiz.Options.FinalAction.RepeatMode != 0).ToString().ToLower()  },
+                    { "QUIZ_ALLOW_RETAKE_QUIZ",  (quiz.Options.FinalAction.RepeatMode != QmakeQuizRepeatMode.QMAKE_NO_REPEAT_QUIZ).ToString().ToLower()  },
                     { "QUIZ_MAX_NUM_RETAKE",  quiz.Options.FinalAction.MaxRepeatTimes.ToString()  },
                     { "QUIZ_UPPER_MARK_FOR_RETAKE",  quiz.Options.FinalAction.MinRepeatMark.ToString()  },
                     { "QUIZ_WARN_NEED_RETAKE",  (quiz.Options.FinalAction.RepeatMode == QmakeQuizRepeatMode.QMAKE_AUTO_REPEAT_QUIZ).ToString().ToLower()  },

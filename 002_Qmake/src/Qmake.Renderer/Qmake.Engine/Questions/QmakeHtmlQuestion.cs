@@ -84,8 +84,8 @@ namespace Qmake.Engine.Questions
           }
         }
         // HTML fragments
-        string quizIntroTextHtml = GetHTML(quizIntroText, QmakeTextFormat.QMAKE_TXT_RTF, null, 0, 0, 1, quizDir, mediaDir);
-        string quizEpilogueTextHtml = GetHTML(quizEpilogueText, QmakeTextFormat.QMAKE_TXT_RTF, null, 0, 0, 2, quizDir, mediaDir);
+        string quizIntroTextHtml = GetHTML(quizIntroText, QmakeTextFormat.QMAKE_TXT_RTF, null, 0, 0, (int)HtmlPart.Intro, quizDir, mediaDir);
+        string quizEpilogueTextHtml = GetHTML(quizEpilogueText, QmakeTextFormat.QMAKE_TXT_RTF, null, 0, 0, (int)HtmlPart.Epilogue, quizDir, mediaDir);
         // Dictionary
         Dictionary<string, string> templateTags = new Dictionary<string, string>
         {

@@ -240,7 +240,7 @@ namespace Qmake.Engine.Questions
 
         private string GetDecodeAnswerPointJsCall(int weight, int questNum, int index)
         {
-            return GetDecodeNumberJsCall(weight, questNum, index, -9999, 99999 );
+            return GetDecodeNumberJsCall(weight, questNum, index, ChoiceAnswerItem.MIN_ANSWER_POINTS, ChoiceAnswerItem.MAX_ANSWER_POINTS );
         }
 
         public override string GetHtmlDiv(int questIndex)
