@@ -654,7 +654,7 @@ namespace Qmake
 
                 Model.HtmlTag htmlTagPoints = null;
 
-                if (question.Valid == 3)
+                if (question.Valid == QmakeAnswer.QMAKE_VALIDANS_PARTIAL)
                 {
                     Model.HtmlTag htmlTagPointsText = new Model.HtmlTag("i");
 
@@ -760,12 +760,12 @@ namespace Qmake
             if (generationType != GenerationType.WITH_NO_VALUATION)
             {
                 // è valida
-                if (question.Valid == 1)
+                if (question.Valid == QmakeAnswer.QMAKE_VALIDANS_RIGHT)
                 {
                     textTag = "LABEL_RIGHT_ANSWER";
                 }
                 else
-                if (question.Valid == -1)
+                if (question.Valid == QmakeAnswer.QMAKE_VALIDANS_WRONG)
                 {
                     if (question.NoAnswer == true)
                         textTag = "LABEL_NOT_ANSWERED";
@@ -773,12 +773,12 @@ namespace Qmake
                         textTag = "LABEL_WRONG_ANSWER";
                 }
                 else
-                if (question.Valid == 2 && options.Report.HideRowQuestionsNotValuated == false)
+                if (question.Valid == QmakeAnswer.QMAKE_VALIDANS_NOT_VALUATED && options.Report.HideRowQuestionsNotValuated == false)
                 {
                     textTag = "LABEL_NOT_VALUATED";
                 }
                 else
-                if (question.Valid == 3)
+                if (question.Valid == QmakeAnswer.QMAKE_VALIDANS_PARTIAL)
                 {
                     if (question.Score == question.MaxScore)
                         textTag = "LABEL_RIGHT_ANSWER";
@@ -851,7 +851,7 @@ namespace Qmake
 
                     Model.HtmlTag htmlTagImgIcon = null;
 
-                    if (question.Valid != 2 && generationType != GenerationType.WITH_NO_VALUATION)
+                    if (question.Valid != QmakeAnswer.QMAKE_VALIDANS_NOT_VALUATED && generationType != GenerationType.WITH_NO_VALUATION)
                     {
                         string stringSrc = "";
 

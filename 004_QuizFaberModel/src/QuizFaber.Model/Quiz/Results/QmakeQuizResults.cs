@@ -940,7 +940,7 @@ namespace QuizFaber.Model.Quiz.Results
                 // response valid
                 if (type == 3)
                 {
-                    answer.Valid = 2;
+                    answer.Valid = QmakeAnswer.QMAKE_VALIDANS_NOT_VALUATED;
                     if (!isCSV)
                         i += 2;
                     else
@@ -964,11 +964,11 @@ namespace QuizFaber.Model.Quiz.Results
                     if (GetScores (answer.Response, out response, out maxresponse))
                     {
                         if (response == maxresponse)
-                            answer.Valid = 1;
+                            answer.Valid = QmakeAnswer.QMAKE_VALIDANS_RIGHT;
                         else if (response == 0)
-                            answer.Valid = -1;
+                            answer.Valid = QmakeAnswer.QMAKE_VALIDANS_WRONG;
                         else
-                            answer.Valid = 3;
+                            answer.Valid = QmakeAnswer.QMAKE_VALIDANS_PARTIAL;
                     }
 
                     // points (not exist in QM3.2.X)
@@ -1232,12 +1232,12 @@ namespace QuizFaber.Model.Quiz.Results
             foreach (QmakeQuizResultItem item in Answers)
             {
                 // consider valid(if it's not excluded) 
-                if (item.Valid != 2 && item.Valid != 4)
+                if (item.Valid != QmakeAnswer.QMAKE_VALIDANS_NOT_VALUATED && item.Valid != 4)
                     totalWeight += item.Weight;
  
-                if (item.Valid == 1)
+                if (item.Valid == QmakeAnswer.QMAKE_VALIDANS_RIGHT)
                     numerator += item.Weight;
-                else if (item.Valid == 3)
+                else if (item.Valid == QmakeAnswer.QMAKE_VALIDANS_PARTIAL)
                     numerator += item.Weight * (item.Score - item.MinScore) / (item.MaxScore - item.MinScore);
             }
 
@@ -1283,15 +1283,15 @@ namespace QuizFaber.Model.Quiz.Results
             {
                 FinalPoints += ((item.Points == null) ? 0 : (double)item.Points);
 
-                if (item.Valid == 1)
+                if (item.Valid == QmakeAnswer.QMAKE_VALIDANS_RIGHT)
                     this.NumCorrectAnswers++;
-                else if (item.Valid == -1)
+                else if (item.Valid == QmakeAnswer.QMAKE_VALIDANS_WRONG)
                     this.NumWrongAnswers++;
                 else if (item.Valid == 0)
                     this.NumNotAnswered++;
-                else if (item.Valid == 2)
+                else if (item.Valid == QmakeAnswer.QMAKE_VALIDANS_NOT_VALUATED)
                     this.NumNotValutated++;
-                else if (item.Valid == 3)
+                else if (item.Valid == QmakeAnswer.QMAKE_VALIDANS_PARTIAL)
                 {
                     // short box question
                     double percentage = 100 * (item.Score - item.MinScore) / (item.MaxScore - item.MinScore);

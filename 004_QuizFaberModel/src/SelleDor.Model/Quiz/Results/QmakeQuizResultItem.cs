@@ -199,10 +199,10 @@ namespace QuizFaber.Model.Quiz.Results
                 switch (this.Valid)
                 {
                     case 0: this.ValidExplanation = notAnsweredLabel; break; // not answered
-                    case 1: this.ValidExplanation = rightLabel; break;   // right answer
-                    case -1: this.ValidExplanation = wrongLabel; break;   // wrong ansewr
-                    case 2: this.ValidExplanation = noPointLabel; break; // not valuated question
-                    case 3: this.ValidExplanation = partiallyCorrectLabel; break; // partially correct answer
+                    case QmakeAnswer.QMAKE_VALIDANS_RIGHT: this.ValidExplanation = rightLabel; break;   // right answer
+                    case QmakeAnswer.QMAKE_VALIDANS_WRONG: this.ValidExplanation = wrongLabel; break;   // wrong ansewr
+                    case QmakeAnswer.QMAKE_VALIDANS_NOT_VALUATED: this.ValidExplanation = noPointLabel; break; // not valuated question
+                    case QmakeAnswer.QMAKE_VALIDANS_PARTIAL: this.ValidExplanation = partiallyCorrectLabel; break; // partially correct answer
                     default: this.ValidExplanation = ""; break;
                 }
         }
@@ -244,7 +244,7 @@ namespace QuizFaber.Model.Quiz.Results
 
         public void NullifyAnswer(QmakeLanguage language)
         {
-            this.Valid = 2;
+            this.Valid = QmakeAnswer.QMAKE_VALIDANS_NOT_VALUATED;
             this.Score = 0;
             this.Points = 0;
             this.SetValidExplanation(language);
