@@ -107,5 +107,24 @@ namespace QuizFaber.Tests.Dialogs
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void ServerConfigureCreatesADatabaseWithASpaceAndAQuoteInItsName()
+        {
+            // the program's own user and host: root on localhost, no password
+            QmakeLocalServerSettings settings = new QmakeLocalServerSettings();
+            settings.DbInfo.DbName = "quizfaber d'essai";
+            bool configured = settings.IsDBConfigured;
+            try
+            {
+                string stdError;
+                Assert.True(settings.ConfigureMariaDb(out stdError), stdError);
+            }
+            finally
+            {
+                if (!configured)
+                    settings.DeleteDbConfigFile();
+            }
+        }
     }
 }

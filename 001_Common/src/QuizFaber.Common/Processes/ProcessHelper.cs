@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using QuizFaber.Common.Utils;
 
@@ -20,10 +21,13 @@ namespace QuizFaber.Common.Processes
         }
 
         /// <summary>
-        /// Argomento tra virgolette per Mono su Unix (dentro "..." sono speciali solo \ e ")
+        /// Argomento tra virgolette: per Mono su Unix dentro "..." sono speciali solo \ e ";
+        /// su Windows le \ contano solo prima di " (regole di CommandLineToArgvW)
         /// </summary>
-        private static string Quote(string arg)
+        public static string Quote(string arg)
         {
+            if (!IsUnix)
+                return "\"" + Regex.Replace(arg, "(\\\\*)(\"|\\z)", m => m.Groups[1].Value + m.Groups[1].Value + (m.Groups[2].Length > 0 ? "\\\"" : "")) + "\"";
             return "\"" + arg.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
         }
 
@@ -213,6 +217,14 @@ namespace QuizFaber.Common.Processes
         /// <returns>True if the program ran and ended with exit code 0.</returns>
         public static bool RunExecutableAndGetOutput(string exePath, string arguments, string workingDir, out string stdError, out string stdOutput)
         {
+            return RunExecutableAndGetOutput(exePath, arguments, workingDir, null, out stdError, out stdOutput);
+        }
+
+        /// <summary>
+        /// Run a program with more environment variables (null: none), wait for its end and return what it wrote.
+        /// </summary>
+        public static bool RunExecutableAndGetOutput(string exePath, string arguments, string workingDir, IDictionary<string, string> environment, out string stdError, out string stdOutput)
+        {
             stdError = "";
             stdOutput = "";
             try
@@ -221,6 +233,9 @@ namespace QuizFaber.Common.Processes
                 psi.CreateNoWindow = true;
                 psi.RedirectStandardOutput = true;
                 psi.RedirectStandardError = true;
+                if (environment != null)
+                    foreach (KeyValuePair<string, string> variable in environment)
+                        psi.EnvironmentVariables[variable.Key] = variable.Value;
                 using (Process proc = Process.Start(psi))
                 {
                     // lettura parallela dei due flussi, per non bloccare il processo
@@ -237,17 +252,6 @@ namespace QuizFaber.Common.Processes
                 LOGS.WriteError(ex);
             }
             return false;
-        }
-
-        /// <summary>
-        /// Run a command line through the system shell (cmd.exe /c on Windows, /bin/sh -c on Linux),
-        /// wait for its end and return what it wrote (standard error first, as RunExecutableAndGetOutput).
-        /// </summary>
-        public static bool RunCommandLineAndGetOutput(string cmdLine, string workingDir, out string stdError, out string stdOutput)
-        {
-            if (IsUnix)
-                return RunExecutableAndGetOutput("/bin/sh", "-c " + Quote(cmdLine), workingDir, out stdError, out stdOutput);
-            return RunExecutableAndGetOutput("cmd.exe", "/c " + cmdLine, workingDir, out stdError, out stdOutput);
         }
 
         #endregion

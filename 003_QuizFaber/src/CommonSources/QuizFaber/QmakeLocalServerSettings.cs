@@ -325,9 +325,9 @@ namespace QuizFaber.LocalServer
         private const string DB_CONFIG_FILE = "db.conf";        
         private const string SQL_SCRIPT_FILENAME = "DB_QF_CreateTables.MySQL.sql";
 
-        private const string CMD_EXECUTE = "CREATE DATABASE IF NOT EXISTS {0}; USE {0}; SOURCE {1}/{2};";
-        private const string CMD_CONFIGURE_MARIADB_WIN = "set MYSQL_HOME={0}&& set PATH={1};%PATH%;&&mysql --host={2} --user={3} --password={4} --execute=\"{5}\"";
-        private const string CMD_CONFIGURE_MARIADB_LINUX = "--host={0} --user={1} --password={2} --execute=\"{3}\"";
+        private const string CMD_EXECUTE = "CREATE DATABASE IF NOT EXISTS `{0}`; USE `{0}`; SOURCE {1}/{2};";
+        private const string CMD_CONFIGURE_MARIADB_WIN = "--host={0} --user={1} --execute={2}";
+        private const string CMD_CONFIGURE_MARIADB_LINUX = "--host={0} --user={1} --execute={2}";
 
         /// <summary>
         /// Information of the local web server.
@@ -440,37 +440,36 @@ namespace QuizFaber.LocalServer
 
                 string dataDirPath = System.IO.Path.Combine(this.DbInfo.DbInstallationPath, "Data");
                 string binDirPath = Path.Combine(this.DbInfo.DbInstallationPath, "Bin");
-                string sqlCmd = string.Format(CMD_EXECUTE, this.DbInfo.DbName, dbSqlScriptPath, SQL_SCRIPT_FILENAME);
+                string sqlCmd = string.Format(CMD_EXECUTE, this.DbInfo.DbName.Replace("`", "``"), dbSqlScriptPath, SQL_SCRIPT_FILENAME);
 
                 string arg;
                 string stdOutput;
 
+                // la password passa a mysql nell'ambiente (MYSQL_PWD), non sulla riga di comando
+                Dictionary<string, string> environment = new Dictionary<string, string>();
+                environment["MYSQL_PWD"] = this.DbInfo.DbPassword;
+
                 if (!Utility.IsRunningOnMono())
                 {
-                    arg = string.Format(CMD_CONFIGURE_MARIADB_WIN, dataDirPath,
-                                                                   binDirPath,
-                                                                   this.DbInfo.DbHostName,
-                                                                   this.DbInfo.DbUserName,
-                                                                   this.DbInfo.DbPassword,
-                                                                   sqlCmd);
+                    environment["MYSQL_HOME"] = dataDirPath;
+                    arg = string.Format(CMD_CONFIGURE_MARIADB_WIN, ProcessHelper.Quote(this.DbInfo.DbHostName),
+                                                                   ProcessHelper.Quote(this.DbInfo.DbUserName),
+                                                                   ProcessHelper.Quote(sqlCmd));
 
-                    LOGS.WriteLine("Cmd argument : " + string.Format(CMD_CONFIGURE_MARIADB_WIN, dataDirPath, binDirPath,
-                                                                     this.DbInfo.DbHostName, this.DbInfo.DbUserName, "****", sqlCmd));
+                    LOGS.WriteLine("Cmd argument : " + arg);
 
-                    if (!ProcessHelper.RunCommandLineAndGetOutput(arg, null, out stdError, out stdOutput))
+                    if (!ProcessHelper.RunExecutableAndGetOutput(Path.Combine(binDirPath, "mysql.exe"), arg, null, environment, out stdError, out stdOutput))
                         return false;
                 }
                 else
                 {
-                    arg = string.Format(CMD_CONFIGURE_MARIADB_LINUX, this.DbInfo.DbHostName,
-                                                                     this.DbInfo.DbUserName,
-                                                                     this.DbInfo.DbPassword,
-                                                                     sqlCmd);
+                    arg = string.Format(CMD_CONFIGURE_MARIADB_LINUX, ProcessHelper.Quote(this.DbInfo.DbHostName),
+                                                                     ProcessHelper.Quote(this.DbInfo.DbUserName),
+                                                                     ProcessHelper.Quote(sqlCmd));
 
-                    LOGS.WriteLine("Cmd argument : " + string.Format(CMD_CONFIGURE_MARIADB_LINUX, this.DbInfo.DbHostName,
-                                                                     this.DbInfo.DbUserName, "****", sqlCmd));
+                    LOGS.WriteLine("Cmd argument : " + arg);
 
-                    if (!ProcessHelper.RunExecutableAndGetOutput("mysql", arg, null, out stdError, out stdOutput))
+                    if (!ProcessHelper.RunExecutableAndGetOutput("mysql", arg, null, environment, out stdError, out stdOutput))
                         return false;
                 }
 
