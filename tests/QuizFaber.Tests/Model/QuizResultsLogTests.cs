@@ -92,5 +92,16 @@ namespace QuizFaber.Tests
             string oldVersion = "2" + Make().GetLogRow().Substring(1);
             Assert.False(new QmakeQuizResults().ImportLog(oldVersion, "", false));
         }
+
+        [Fact]
+        public void HttpPost_ImportsTheNamesAndTheAnswersDecoded()
+        {
+            var results = new QmakeQuizResults();
+            Assert.True(results.ImportUrlEncodedParam("title=geo&titleQuiz=Geografia+d%27Europa&user=Mario+Rossi&nQuest=1&mark=6.5&datastore1=3&risposta1=Roma+e+Parigi"));
+            Assert.Equal("Geografia d'Europa", results.Header.Title);
+            Assert.Equal("Mario Rossi", results.UserName);
+            Assert.Equal(6.5, results.FinalMark);
+            Assert.Equal("Roma e Parigi", results.Answers[0].SelectedAnswers);
+        }
     }
 }

@@ -241,7 +241,7 @@ namespace QuizFaber.Model.Quiz
                 if (line.StartsWith(paramName + "="))
                 {
                     if (line.Length > (paramName.Length + 1))
-                        result = line.Substring(paramName.Length + 1);
+                        result = HttpUtility.UrlDecode(line.Substring(paramName.Length + 1));
                     return result;
                 }
             }

@@ -539,7 +539,7 @@ namespace QuizFaber.Model.Quiz.Results
                 if (str.StartsWith(paramName + "="))
                 {
                     if (str.Length > (paramName.Length + 1))
-                        result = (str.Substring(paramName.Length + 1));
+                        result = HttpUtility.UrlDecode(str.Substring(paramName.Length + 1));
                     return result;
                 }
             }
